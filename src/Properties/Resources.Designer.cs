@@ -562,7 +562,7 @@ namespace LordeVex.Properties {
         }
         
         /// <summary>
-        ///   bmp 画像（*.bmp）|*.bmp|PNG 画像（*.png）|*.png にローカライズされた文字列を検索します。
+        ///   JPEG 画像（*.jpg）|*.jpg|bmp 画像（*.bmp）|*.bmp にローカライズされた文字列を検索します。
         /// </summary>
         internal static string Save_Image_Filter {
             get {

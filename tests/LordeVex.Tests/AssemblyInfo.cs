@@ -1,0 +1,2 @@
+// フォームと共有のデータフォルダを使うテストは並行させない
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
