@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 
-using WIA;
 
 using Ionic.Zip;
 

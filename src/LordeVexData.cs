@@ -1658,9 +1658,8 @@ namespace LordeVex
             Document.Transaction.Note1 = old_Document.Transaction.Note1;
             Document.Transaction.Note2 = old_Document.Transaction.Note2;
 
-            //初期化
-            Document.Transaction.CustomerName = "";
-            Document.Transaction.Belong = "";
+            Document.Transaction.CustomerName = old_Document.Transaction.CustomerName;
+            Document.Transaction.Belong = old_Document.Transaction.Belong;
             return (Document);
         }
     }
