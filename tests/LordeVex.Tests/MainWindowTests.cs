@@ -49,6 +49,28 @@ namespace LordeVex.Tests
             typeof(FrmMain).GetField("EnvInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, env);
         }
 
+        private static void Set(object o, string name, object v)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (fi != null) { fi.SetValue(o, v); return; }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        // 開いたダイアログを見てから DialogResult で閉じる応答
+        private static Action<Form> Answer(DialogResult r, Action<Form> look)
+        {
+            return d => { look(d); d.DialogResult = r; };
+        }
+
+        private string HistoryValue(FrmMain f, string file, string column)
+        {
+            DataRow[] rows = TestUtil.Field<DataTable>(f, "dtHistory").Select("[ファイル名] = '" + file + "'");
+            return rows.Length == 0 ? null : rows[0][column].ToString();
+        }
+
         // 数量・単価を入れて欄を離れる
         private static void Enter(FrmMain f, int row, string count, string unitPrice)
         {
@@ -211,6 +233,242 @@ namespace LordeVex.Tests
             Assert.False(f.Visible);
             Assert.IsType<TypeOfEnvironment6>(data.ReadFromBinaryFile(envPath));
             f.Dispose();
+        }
+    
+        [Fact]
+        public void PrintButtonsHandOverDocumentAndStampHistory()
+        {
+            FrmMain f = Open();
+            try
+            {
+                Box(f, "tbxCompanyName").Text = "山田商事";
+                string today = data.GetYYMMDD();
+                string[] buttons = { "btnPrt01", "btnPrt02", "btnPrt03", "btnPrt04", "btnPrt05", "btnPrt06", "btnPrt10" };
+                string[] columns = { "見積", "納品", "請求", "受領", null, null, "領収" };
+                for (int i = 0; i < buttons.Length; i++)
+                {
+                    string company = null;
+                    object layout = null;
+                    using (TestUtil.Answer(Answer(DialogResult.Cancel, d =>
+                    {
+                        company = TestUtil.Field<TypeOfDocument5>(d, "DocData").Transaction.CompanyName;
+                        if (i < 6) layout = TestUtil.Field<LayoutFormatType>(d, "LayoutType");
+                        Set(d, "bPrinted", true);
+                    })))
+                    {
+                        TestUtil.Field<Button>(f, buttons[i]).PerformClick();
+                    }
+                    Assert.Equal("山田商事", company);
+                    if (i < 6) Assert.Equal((LayoutFormatType)i, layout);
+                    if (columns[i] != null) Assert.Equal(today, HistoryValue(f, "* 未保存 *", columns[i]));
+                }
+                Assert.True(File.Exists(Path.Combine(dataFolder, "MITSUMORI.dat")));
+                Assert.True(File.Exists(Path.Combine(dataFolder, "RECIPT.dat")));
+
+                // 前回請求額があれば確認し、取り消しなら印刷しない、OK なら消して印刷
+                Box(f, "tbxBeforeClaimed").Text = "1,000";
+                bool opened = false;
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.Cancel), d => { opened = true; d.DialogResult = DialogResult.Cancel; }))
+                {
+                    TestUtil.Field<Button>(f, "btnPrt03").PerformClick();
+                }
+                Assert.False(opened);
+                Assert.Equal(1000m, Doc(f).PriceCalc.BeforeClaimed);
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.OK), d => { opened = true; d.DialogResult = DialogResult.Cancel; }))
+                {
+                    TestUtil.Field<Button>(f, "btnPrt03").PerformClick();
+                }
+                Assert.True(opened);
+                Assert.Equal(0m, Doc(f).PriceCalc.BeforeClaimed);
+                Assert.Equal("0", Box(f, "tbxBeforeClaimed").Text);
+            }
+            finally { Quit(f); }
+        }
+    
+        [Fact]
+        public void AddressAndFaxGetTheChosenAddresses()
+        {
+            FrmMain f = Open();
+            try
+            {
+                TypeOfEnvironment6 env = Env(f);
+                env.CompanyName = "自社";
+                SetEnv(f, env);
+                Box(f, "tbxCompanyName").Text = "山田商事";
+
+                // 自社 (4) → 宛名印刷
+                System.Collections.Generic.List<TypeOfCustomerInfo3> list = null;
+                int mode = 0;
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "nSelect", 4)),
+                                       Answer(DialogResult.OK, d => Set(d, "Target", 0)),
+                                       Answer(DialogResult.Cancel, d =>
+                                       {
+                                           list = TestUtil.Field<System.Collections.Generic.List<TypeOfCustomerInfo3>>(d, "infoCustomeres");
+                                           mode = TestUtil.Field<int>(d, "nPrintMode");
+                                       })))
+                {
+                    TestUtil.Field<Button>(f, "btnPrt30").PerformClick();
+                }
+                Assert.Equal("自社", list[0].Name);
+                Assert.Equal(4, mode);
+
+                // 作業中の取引先 (3) → FAX 送付状
+                int faxSelect = 0;
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "nSelect", 3)),
+                                       Answer(DialogResult.OK, d => Set(d, "Target", 2)),
+                                       Answer(DialogResult.OK, d => Set(d, "nSelect", 1)),
+                                       Answer(DialogResult.Cancel, d =>
+                                       {
+                                           list = TestUtil.Field<System.Collections.Generic.List<TypeOfCustomerInfo3>>(d, "infoCustomeres");
+                                           faxSelect = TestUtil.Field<int>(d, "nSelect");
+                                       })))
+                {
+                    TestUtil.Field<Button>(f, "btnPrt30").PerformClick();
+                }
+                Assert.Equal("山田商事", list[0].Name);
+                Assert.Equal(1, faxSelect);
+            }
+            finally { Quit(f); }
+        }
+
+        [Fact]
+        public void SettingsDialogsAreTakenOnOkAndSaved()
+        {
+            FrmMain f = Open();
+            try
+            {
+                string envPath = data.GetFilePath(dataFolder, "EnvInfo.dat");
+                Enter(f, 0, "1.5", "333");
+                Assert.Equal("499", Doc(f).Detail[0].Price);
+
+                // 環境設定: 端数処理が変われば金額を計算し直し、背景色も変える
+                using (TestUtil.Answer(Answer(DialogResult.OK, d =>
+                {
+                    TypeOfEnvironment6 e = TestUtil.Field<TypeOfEnvironment6>(d, "EnvInfo");
+                    e.PriceRound = RoundProcessing.RoundUp;
+                    e.BackColor = Color.FromArgb(255, 10, 20, 30);
+                    e.titleTani = "単位名";
+                    Set(d, "EnvInfo", e);
+                })))
+                {
+                    TestUtil.Field<Button>(f, "btnSetEnv").PerformClick();
+                }
+                Assert.Equal("500", Rows<TextBox>(f, "tbxPrices")[0].Text);
+                Assert.Equal("500", Box(f, "tbxSmallSum").Text);
+                Assert.Equal(Color.FromArgb(255, 10, 20, 30), f.BackColor);
+                Assert.Equal("単位名", TestUtil.Field<Label>(f, "lblTani").Text);
+                Assert.Equal(RoundProcessing.RoundUp, ((TypeOfEnvironment6)data.ReadFromBinaryFile(envPath)).PriceRound);
+
+                // 自社情報: OK で取り込んで保存、取り消しなら元のまま
+                Box(f, "tbxCompanyName").Text = "山田商事";
+                string docCompany = null;
+                foreach (DialogResult r in new[] { DialogResult.OK, DialogResult.Cancel })
+                {
+                    using (TestUtil.Answer(Answer(r, d =>
+                    {
+                        docCompany = TestUtil.Field<TypeOfDocument5>(d, "DocData").Transaction.CompanyName;
+                        TypeOfEnvironment6 e = TestUtil.Field<TypeOfEnvironment6>(d, "EnvInfo");
+                        e.CompanyName = r == DialogResult.OK ? "自社" : "取消";
+                        Set(d, "EnvInfo", e);
+                    })))
+                    {
+                        TestUtil.Field<Button>(f, "btnSetPersonal").PerformClick();
+                    }
+                }
+                Assert.Equal("山田商事", docCompany);
+                Assert.Equal("自社", Env(f).CompanyName);
+                Assert.Equal("自社", ((TypeOfEnvironment6)data.ReadFromBinaryFile(envPath)).CompanyName);
+            }
+            finally { Quit(f); }
+        }
+
+        [Fact]
+        public void ListDialogsEditTablesThatAreSaved()
+        {
+            FrmMain f = Open();
+            try
+            {
+                // 品名・単位リスト
+                using (TestUtil.Answer(Answer(DialogResult.Cancel, d =>
+                {
+                    TestUtil.Field<DataTable>(d, "dtItem").Rows.Add("A1", "ボルト", "", "本", "120", "M8");
+                    TestUtil.Field<DataTable>(d, "dtUnit").Rows.Add("本");
+                })))
+                {
+                    TestUtil.Field<Button>(f, "btnItemList").PerformClick();
+                }
+                Assert.Contains("ボルト", File.ReadAllText(Path.Combine(dataFolder, "ItemList.dat"), System.Text.Encoding.GetEncoding("Shift_JIS")));
+                Assert.Contains("本", File.ReadAllText(Path.Combine(dataFolder, "UnitList.dat"), System.Text.Encoding.GetEncoding("Shift_JIS")));
+
+                // 品名欄を続けて 2 回押すと品目選択、選んだ品目が押した行に入る
+                ComboBox item = Rows<ComboBox>(f, "cmbItems")[2];
+                TestUtil.Call(f, "Row_Enter", item, EventArgs.Empty);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+                TestUtil.Call(f, "cmbItem_MouseDoubleClick", item, click);
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "selectItem", 0))))
+                {
+                    TestUtil.Call(f, "cmbItem_MouseDoubleClick", item, click);
+                }
+                Assert.Equal("ボルト", item.Text);
+                Assert.Equal("本", Doc(f).Detail[2].Unit);
+                Assert.Equal("120", Rows<TextBox>(f, "tbxUnitPrices")[2].Text);
+                Assert.Equal("M8", Doc(f).Detail[2].Note);
+
+                // 取引先、履歴: 閉じた後に保存する
+                DataTable passed = null;
+                using (TestUtil.Answer(Answer(DialogResult.Cancel, d => passed = TestUtil.Field<DataTable>(d, "dtCustomer"))))
+                {
+                    TestUtil.Field<Button>(f, "btnSetCustomer").PerformClick();
+                }
+                Assert.Same(TestUtil.Field<DataTable>(f, "dtCustomer"), passed);
+                Assert.True(File.Exists(Path.Combine(dataFolder, "Customer.dat")));
+
+                TestUtil.Field<Button>(f, "btnNew").PerformClick();
+                using (TestUtil.Answer(Answer(DialogResult.Cancel, d => TestUtil.Field<DataTable>(d, "dtHist").Rows[0]["メモ"] = "メモ1")))
+                {
+                    TestUtil.Field<Button>(f, "btnHistoryList").PerformClick();
+                }
+                Assert.Contains("メモ1", File.ReadAllText(Path.Combine(dataFolder, "History.dat"), System.Text.Encoding.GetEncoding("Shift_JIS")));
+            }
+            finally { Quit(f); }
+        }
+
+        [Fact]
+        public void BackupRestoreReloadsAndLayoutGetsItsFolder()
+        {
+            FrmMain f = Open();
+            try
+            {
+                // 復元 (Result 2) の後は読み直す
+                File.WriteAllText(Path.Combine(dataFolder, "UnitList.dat"), "単位\r\n個\r\n", System.Text.Encoding.GetEncoding("Shift_JIS"));
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "Result", 2))))
+                {
+                    TestUtil.Field<Button>(f, "btnBackup").PerformClick();
+                }
+                Assert.Equal("個", TestUtil.Field<DataTable>(f, "dtUnitList").Rows[0][0]);
+
+                // 受領書 (1) の横 → LayoutLst の 3 行目
+                int type = -1;
+                string folder = null, initial = null;
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => { Set(d, "LayoutType", 1); Set(d, "LandScale", true); }),
+                                       Answer(DialogResult.Cancel, d =>
+                                       {
+                                           type = TestUtil.Field<int>(d, "DataType");
+                                           folder = TestUtil.Field<string>(d, "LayoutFolder");
+                                           initial = TestUtil.Field<string>(d, "InitialFileName");
+                                           TypeOfEnvironment6 e = TestUtil.Field<TypeOfEnvironment6>(d, "EnvInfo");
+                                           e.StdTempJyuryouYoko = "受領書標準-横.tpf";
+                                           Set(d, "EnvInfo", e);
+                                       })))
+                {
+                    TestUtil.Field<Button>(f, "btnLayout").PerformClick();
+                }
+                Assert.Equal(3, type);
+                Assert.EndsWith(@"jyuryou\Yoko", folder);
+                Assert.Equal("受領書標準-横.tpf", initial);
+                Assert.Equal("受領書標準-横.tpf", ((TypeOfEnvironment6)data.ReadFromBinaryFile(data.GetFilePath(dataFolder, "EnvInfo.dat"))).StdTempJyuryouYoko);
+            }
+            finally { Quit(f); }
         }
     }
 }
