@@ -518,7 +518,7 @@ namespace LordeVex
             this.tbxBeforeClaimed.Location = new System.Drawing.Point(90, 525);
             this.tbxBeforeClaimed.Name = "tbxBeforeClaimed";
             this.tbxBeforeClaimed.Size = new System.Drawing.Size(130, 23);
-            this.tbxBeforeClaimed.TabIndex = 49;
+            this.tbxBeforeClaimed.TabIndex = 349;
             this.tbxBeforeClaimed.Enter += new System.EventHandler(this.PriceTextBox_Enter);
             this.tbxBeforeClaimed.Leave += new System.EventHandler(this.tbx_Claim_Leave);
             this.tbxBeforeClaimed.TextChanged += new System.EventHandler(this.Data_TextChanged);
@@ -529,7 +529,7 @@ namespace LordeVex
             this.label19.Location = new System.Drawing.Point(235, 528);
             this.label19.Name = "label19";
             this.label19.Size = new System.Drawing.Size(60, 18);
-            this.label19.TabIndex = 50;
+            this.label19.TabIndex = 350;
             this.label19.Text = "入金額";
             // 
             // tbxBeforeReceived
@@ -538,7 +538,7 @@ namespace LordeVex
             this.tbxBeforeReceived.Location = new System.Drawing.Point(295, 525);
             this.tbxBeforeReceived.Name = "tbxBeforeReceived";
             this.tbxBeforeReceived.Size = new System.Drawing.Size(130, 23);
-            this.tbxBeforeReceived.TabIndex = 51;
+            this.tbxBeforeReceived.TabIndex = 351;
             this.tbxBeforeReceived.Enter += new System.EventHandler(this.PriceTextBox_Enter);
             this.tbxBeforeReceived.Leave += new System.EventHandler(this.tbx_Claim_Leave);
             this.tbxBeforeReceived.TextChanged += new System.EventHandler(this.Data_TextChanged);
@@ -550,7 +550,7 @@ namespace LordeVex
             this.button_Tax.Location = new System.Drawing.Point(445, 522);
             this.button_Tax.Name = "button_Tax";
             this.button_Tax.Size = new System.Drawing.Size(100, 28);
-            this.button_Tax.TabIndex = 52;
+            this.button_Tax.TabIndex = 352;
             this.button_Tax.Text = "税率更新";
             this.button_Tax.Click += new System.EventHandler(this.button_Tax_Click);
             // 
@@ -559,7 +559,7 @@ namespace LordeVex
             this.label20.Location = new System.Drawing.Point(10, 558);
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(80, 18);
-            this.label20.TabIndex = 53;
+            this.label20.TabIndex = 353;
             this.label20.Text = "小計";
             // 
             // tbxSmallSum
@@ -569,14 +569,14 @@ namespace LordeVex
             this.tbxSmallSum.Location = new System.Drawing.Point(90, 555);
             this.tbxSmallSum.Name = "tbxSmallSum";
             this.tbxSmallSum.Size = new System.Drawing.Size(130, 23);
-            this.tbxSmallSum.TabIndex = 54;
+            this.tbxSmallSum.TabIndex = 354;
             // 
             // label21
             // 
             this.label21.Location = new System.Drawing.Point(235, 558);
             this.label21.Name = "label21";
             this.label21.Size = new System.Drawing.Size(60, 18);
-            this.label21.TabIndex = 55;
+            this.label21.TabIndex = 355;
             this.label21.Text = "消費税";
             // 
             // tbxTax
@@ -586,14 +586,14 @@ namespace LordeVex
             this.tbxTax.Location = new System.Drawing.Point(295, 555);
             this.tbxTax.Name = "tbxTax";
             this.tbxTax.Size = new System.Drawing.Size(130, 23);
-            this.tbxTax.TabIndex = 56;
+            this.tbxTax.TabIndex = 356;
             // 
             // label22
             // 
             this.label22.Location = new System.Drawing.Point(445, 558);
             this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(60, 18);
-            this.label22.TabIndex = 57;
+            this.label22.TabIndex = 357;
             this.label22.Text = "請求額";
             // 
             // tbx_Claim
@@ -603,7 +603,7 @@ namespace LordeVex
             this.tbx_Claim.Location = new System.Drawing.Point(505, 555);
             this.tbx_Claim.Name = "tbx_Claim";
             this.tbx_Claim.Size = new System.Drawing.Size(150, 23);
-            this.tbx_Claim.TabIndex = 58;
+            this.tbx_Claim.TabIndex = 358;
             this.tbx_Claim.Leave += new System.EventHandler(this.tbx_Claim_Leave);
             // 
             // btnPrt01
@@ -614,7 +614,7 @@ namespace LordeVex
             this.btnPrt01.Location = new System.Drawing.Point(885, 10);
             this.btnPrt01.Name = "btnPrt01";
             this.btnPrt01.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt01.TabIndex = 59;
+            this.btnPrt01.TabIndex = 359;
             this.btnPrt01.Text = "見積書";
             this.btnPrt01.Click += new System.EventHandler(this.btnPrt01_Click);
             this.btnPrt01.MouseEnter += new System.EventHandler(this.btnPrt01_MouseEnter);
@@ -628,7 +628,7 @@ namespace LordeVex
             this.btnPrt02.Location = new System.Drawing.Point(885, 56);
             this.btnPrt02.Name = "btnPrt02";
             this.btnPrt02.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt02.TabIndex = 60;
+            this.btnPrt02.TabIndex = 360;
             this.btnPrt02.Text = "納品書";
             this.btnPrt02.Click += new System.EventHandler(this.btnPrt02_Click);
             this.btnPrt02.MouseEnter += new System.EventHandler(this.btnPrt02_MouseEnter);
@@ -642,7 +642,7 @@ namespace LordeVex
             this.btnPrt03.Location = new System.Drawing.Point(885, 102);
             this.btnPrt03.Name = "btnPrt03";
             this.btnPrt03.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt03.TabIndex = 61;
+            this.btnPrt03.TabIndex = 361;
             this.btnPrt03.Text = "請求書";
             this.btnPrt03.Click += new System.EventHandler(this.btnPrt03_Click);
             this.btnPrt03.MouseEnter += new System.EventHandler(this.btnPrt03_MouseEnter);
@@ -656,7 +656,7 @@ namespace LordeVex
             this.btnPrt04.Location = new System.Drawing.Point(885, 148);
             this.btnPrt04.Name = "btnPrt04";
             this.btnPrt04.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt04.TabIndex = 62;
+            this.btnPrt04.TabIndex = 362;
             this.btnPrt04.Text = "受領書";
             this.btnPrt04.Click += new System.EventHandler(this.btnPrt04_Click);
             this.btnPrt04.MouseEnter += new System.EventHandler(this.btnPrt04_MouseEnter);
@@ -670,7 +670,7 @@ namespace LordeVex
             this.btnPrt05.Location = new System.Drawing.Point(885, 194);
             this.btnPrt05.Name = "btnPrt05";
             this.btnPrt05.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt05.TabIndex = 63;
+            this.btnPrt05.TabIndex = 363;
             this.btnPrt05.Text = "注文書";
             this.btnPrt05.Click += new System.EventHandler(this.btnPrt05_Click);
             this.btnPrt05.MouseEnter += new System.EventHandler(this.btnPrt05_MouseEnter);
@@ -684,7 +684,7 @@ namespace LordeVex
             this.btnPrt06.Location = new System.Drawing.Point(885, 240);
             this.btnPrt06.Name = "btnPrt06";
             this.btnPrt06.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt06.TabIndex = 64;
+            this.btnPrt06.TabIndex = 364;
             this.btnPrt06.Text = "発注書";
             this.btnPrt06.Click += new System.EventHandler(this.btnPrt06_Click);
             this.btnPrt06.MouseEnter += new System.EventHandler(this.btnPrt06_MouseEnter);
@@ -698,7 +698,7 @@ namespace LordeVex
             this.btnPrt10.Location = new System.Drawing.Point(885, 286);
             this.btnPrt10.Name = "btnPrt10";
             this.btnPrt10.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt10.TabIndex = 65;
+            this.btnPrt10.TabIndex = 365;
             this.btnPrt10.Text = "領収書";
             this.btnPrt10.Click += new System.EventHandler(this.btnPrt10_Click);
             this.btnPrt10.MouseEnter += new System.EventHandler(this.btnPrt10_MouseEnter);
@@ -712,7 +712,7 @@ namespace LordeVex
             this.btnReadGousei.Location = new System.Drawing.Point(885, 332);
             this.btnReadGousei.Name = "btnReadGousei";
             this.btnReadGousei.Size = new System.Drawing.Size(130, 40);
-            this.btnReadGousei.TabIndex = 66;
+            this.btnReadGousei.TabIndex = 366;
             this.btnReadGousei.Text = "合計請求書";
             this.btnReadGousei.Click += new System.EventHandler(this.btnReadGousei_Click);
             this.btnReadGousei.MouseEnter += new System.EventHandler(this.btnPrt20_MouseEnter);
@@ -726,7 +726,7 @@ namespace LordeVex
             this.btnPrt30.Location = new System.Drawing.Point(885, 378);
             this.btnPrt30.Name = "btnPrt30";
             this.btnPrt30.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt30.TabIndex = 67;
+            this.btnPrt30.TabIndex = 367;
             this.btnPrt30.Text = "宛名・FAX";
             this.btnPrt30.Click += new System.EventHandler(this.btnPrt30_Click);
             this.btnPrt30.MouseEnter += new System.EventHandler(this.btnPrt30_MouseEnter);
@@ -740,7 +740,7 @@ namespace LordeVex
             this.btnPrt40.Location = new System.Drawing.Point(885, 424);
             this.btnPrt40.Name = "btnPrt40";
             this.btnPrt40.Size = new System.Drawing.Size(130, 40);
-            this.btnPrt40.TabIndex = 68;
+            this.btnPrt40.TabIndex = 368;
             this.btnPrt40.Text = "一覧印刷";
             this.btnPrt40.Click += new System.EventHandler(this.btnPrt40_Click);
             this.btnPrt40.MouseEnter += new System.EventHandler(this.btnPrt40_MouseEnter);
@@ -754,7 +754,7 @@ namespace LordeVex
             this.btnEnd.Location = new System.Drawing.Point(885, 490);
             this.btnEnd.Name = "btnEnd";
             this.btnEnd.Size = new System.Drawing.Size(130, 40);
-            this.btnEnd.TabIndex = 69;
+            this.btnEnd.TabIndex = 369;
             this.btnEnd.Text = "終了";
             this.btnEnd.Click += new System.EventHandler(this.btnEnd_Click);
             this.btnEnd.Enter += new System.EventHandler(this.btnEnd_Enter);
@@ -766,7 +766,7 @@ namespace LordeVex
             this.btnSetPersonal.Location = new System.Drawing.Point(10, 600);
             this.btnSetPersonal.Name = "btnSetPersonal";
             this.btnSetPersonal.Size = new System.Drawing.Size(95, 32);
-            this.btnSetPersonal.TabIndex = 70;
+            this.btnSetPersonal.TabIndex = 370;
             this.btnSetPersonal.Text = "自社情報";
             this.btnSetPersonal.Click += new System.EventHandler(this.btnSetPersonal_Click);
             // 
@@ -776,7 +776,7 @@ namespace LordeVex
             this.btnSetEnv.Location = new System.Drawing.Point(110, 600);
             this.btnSetEnv.Name = "btnSetEnv";
             this.btnSetEnv.Size = new System.Drawing.Size(95, 32);
-            this.btnSetEnv.TabIndex = 71;
+            this.btnSetEnv.TabIndex = 371;
             this.btnSetEnv.Text = "環境設定";
             this.btnSetEnv.Click += new System.EventHandler(this.btnSetEnv_Click);
             // 
@@ -786,7 +786,7 @@ namespace LordeVex
             this.btnSetCustomer.Location = new System.Drawing.Point(210, 600);
             this.btnSetCustomer.Name = "btnSetCustomer";
             this.btnSetCustomer.Size = new System.Drawing.Size(95, 32);
-            this.btnSetCustomer.TabIndex = 72;
+            this.btnSetCustomer.TabIndex = 372;
             this.btnSetCustomer.Text = "取引先";
             this.btnSetCustomer.Click += new System.EventHandler(this.btnSetCustomer_Click);
             // 
@@ -796,7 +796,7 @@ namespace LordeVex
             this.btnItemList.Location = new System.Drawing.Point(310, 600);
             this.btnItemList.Name = "btnItemList";
             this.btnItemList.Size = new System.Drawing.Size(95, 32);
-            this.btnItemList.TabIndex = 73;
+            this.btnItemList.TabIndex = 373;
             this.btnItemList.Text = "品名・単位";
             this.btnItemList.Click += new System.EventHandler(this.btnItemList_Click);
             // 
@@ -806,7 +806,7 @@ namespace LordeVex
             this.btnHistoryList.Location = new System.Drawing.Point(410, 600);
             this.btnHistoryList.Name = "btnHistoryList";
             this.btnHistoryList.Size = new System.Drawing.Size(95, 32);
-            this.btnHistoryList.TabIndex = 74;
+            this.btnHistoryList.TabIndex = 374;
             this.btnHistoryList.Text = "履歴";
             this.btnHistoryList.Click += new System.EventHandler(this.btnHistoryList_Click);
             // 
@@ -816,7 +816,7 @@ namespace LordeVex
             this.btnRead.Location = new System.Drawing.Point(510, 600);
             this.btnRead.Name = "btnRead";
             this.btnRead.Size = new System.Drawing.Size(95, 32);
-            this.btnRead.TabIndex = 75;
+            this.btnRead.TabIndex = 375;
             this.btnRead.Text = "読出";
             this.btnRead.Click += new System.EventHandler(this.btnRead_Click);
             // 
@@ -826,7 +826,7 @@ namespace LordeVex
             this.btnSave.Location = new System.Drawing.Point(610, 600);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(95, 32);
-            this.btnSave.TabIndex = 76;
+            this.btnSave.TabIndex = 376;
             this.btnSave.Text = "保存";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
@@ -836,7 +836,7 @@ namespace LordeVex
             this.btnNew.Location = new System.Drawing.Point(710, 600);
             this.btnNew.Name = "btnNew";
             this.btnNew.Size = new System.Drawing.Size(95, 32);
-            this.btnNew.TabIndex = 77;
+            this.btnNew.TabIndex = 377;
             this.btnNew.Text = "新規";
             this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
             // 
@@ -846,7 +846,7 @@ namespace LordeVex
             this.btnBackup.Location = new System.Drawing.Point(810, 600);
             this.btnBackup.Name = "btnBackup";
             this.btnBackup.Size = new System.Drawing.Size(95, 32);
-            this.btnBackup.TabIndex = 78;
+            this.btnBackup.TabIndex = 378;
             this.btnBackup.Text = "バックアップ";
             this.btnBackup.Click += new System.EventHandler(this.btnBackup_Click);
             // 
@@ -856,7 +856,7 @@ namespace LordeVex
             this.btnLayout.Location = new System.Drawing.Point(910, 600);
             this.btnLayout.Name = "btnLayout";
             this.btnLayout.Size = new System.Drawing.Size(95, 32);
-            this.btnLayout.TabIndex = 79;
+            this.btnLayout.TabIndex = 379;
             this.btnLayout.Text = "レイアウト";
             this.btnLayout.Click += new System.EventHandler(this.btnLayout_Click);
             // 
