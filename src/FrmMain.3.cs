@@ -354,7 +354,6 @@ namespace LordeVex
                                         GouseiInfo[detailIndex].Start = (0 == detailIndex);
                                         GouseiInfo[detailIndex].Year = dtGouseiDate.ToShortDateString();
                                         GouseiInfo[detailIndex].ReceiptNo = infoToAdd.Transaction.ReceiptNo;
-                                        this.Top += 1;
                                     }
                                 }
                                 else
@@ -372,11 +371,7 @@ namespace LordeVex
 
                                     // On overflow the loop stops, but lines merged so far remain
                                     // and the invoice form is still shown.
-                                    if (AddGouseiData(infoData, infoToAdd, GouseiInfo))
-                                    {
-                                        StrCurFileName = cnNEW_HISTORY;
-                                    }
-                                    else
+                                    if (!AddGouseiData(infoData, infoToAdd, GouseiInfo))
                                     {
                                         MessageBox.Show("明細が多すぎます。合計出来ません。");
                                         break;
