@@ -113,7 +113,7 @@ namespace LordeVex
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.DataGridView dataGridView1;
+        protected System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Button btn_Open;
         private System.Windows.Forms.Button btn_Close;
         private System.Windows.Forms.Button btn_DeleteFile;

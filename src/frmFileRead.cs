@@ -25,7 +25,7 @@ namespace LordeVex
         }
 
         //ファイルフォルダ中のファイルをDataGridViewに追加
-        public bool AddToDataGrid()
+        public virtual bool AddToDataGrid()
         {
             dataGridView1.Rows.Clear();
             string folder_path = DataIo.GetFilesFolderPath();
