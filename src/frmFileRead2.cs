@@ -37,7 +37,7 @@ namespace LordeVex{
             this.Column4,
             this.Column5,
             this.Column6});
-            this.dataGridView1.Size = new System.Drawing.Size(864, 414);
+            this.dataGridView1.Width = 864;
             // Column3
             this.Column3.HeaderText = "伝票日付";
             this.Column3.Name = "Column3";
@@ -46,7 +46,7 @@ namespace LordeVex{
             this.Column4.HeaderText = "会社名";
             this.Column4.Name = "Column4";
             this.Column4.ReadOnly = true;
-            this.Column4.Width = 200;
+            this.Column4.Width = 180;
             // Column5
             this.Column5.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column5.HeaderText = "合計金額";
@@ -56,9 +56,9 @@ namespace LordeVex{
             this.Column6.HeaderText = "メモ";
             this.Column6.Name = "Column6";
             this.Column6.ReadOnly = true;
-            this.Column6.Width = 150;
-            // frmFileRead2
-            this.ClientSize = new System.Drawing.Size(896, 498);
+            this.Column6.Width = 140;
+            // frmFileRead2 (高さは frmFileRead のまま)
+            this.ClientSize = new System.Drawing.Size(896, this.ClientSize.Height);
             this.Name = "frmFileRead2";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);

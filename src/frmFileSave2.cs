@@ -38,12 +38,11 @@ namespace LordeVex{
         /// </summary>
         bool bInAddGrid;
         /// <summary>
-        /// Set by SaveFile. If it is still false, Close puts the original name back.
+        /// Set by SaveFile. If it is still false, closing puts the original name back.
         /// </summary>
         bool bSaved;
         /// <summary>
-        /// The name in tbxFileName at Load. The overwrite confirmation is shown only when the typed
-        /// name equals it.
+        /// The name in tbxFileName at Load.
         /// </summary>
         string strOrgSaveFileName;
 
@@ -173,6 +172,7 @@ namespace LordeVex{
             this.Name = "frmFileSave2";
             this.Text = "データの保存";
             this.Load += new System.EventHandler(this.frmFileSave2_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmFileSave2_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -202,6 +202,7 @@ namespace LordeVex{
             bInAddGrid = true;
             int iSelRow = -1;
             dataGridView1.Rows.Clear();
+            dataGridView1.Columns.Clear();
             dataGridView1.AllowUserToAddRows = false;
 
             //グリッド
@@ -391,7 +392,7 @@ namespace LordeVex{
             // The user types the name without the extension; it is added here.
             string strPath = DataIo.GetFilePath(strDir, strFileName + ".EM1");
             //ファイルの存在チェック
-            if (System.IO.File.Exists(strPath) && this.strOrgSaveFileName == strFileName){
+            if (System.IO.File.Exists(strPath)){
                 // bCheck only chooses the wording. Both prompts return without saving unless OK is
                 // pressed.
                 if (bCheck){
@@ -472,11 +473,14 @@ namespace LordeVex{
         }
 
         private void btn_Close_Click(object sender, EventArgs e){
-            //保存せず、上書き前のファイル名をセットして戻る
+            this.Close();
+        }
+
+        private void frmFileSave2_FormClosing(object sender, FormClosingEventArgs e){
+            //保存せず、上書き前のファイル名をセットして戻る (終了ボタンでも×でも)
             if (!bSaved){
                 this.tbxFileName.Text = strOrgSaveFileName;
             }
-            this.Close();
         }
 
         private void dataGridView1_CurrentCellChanged(object sender, EventArgs e){
