@@ -470,5 +470,68 @@ namespace LordeVex.Tests
             }
             finally { Quit(f); }
         }
+    
+        [Fact]
+        public void SaveThenReadBringsTheDocumentBack()
+        {
+            FrmMain f = Open();
+            try
+            {
+                const string name = "主画面テスト";
+                Box(f, "tbxCompanyName").Text = "山田商事";
+                Enter(f, 0, "2", "500");
+                using (TestUtil.Answer(d =>
+                {
+                    TestUtil.Field<TextBox>(d, "tbxFileName").Text = name;
+                    TestUtil.Field<Button>(d, "btn_SaveNew").PerformClick();
+                }))
+                {
+                    TestUtil.Field<Button>(f, "btnSave").PerformClick();
+                }
+                Assert.True(File.Exists(data.GetFilePath(data.GetFilesFolderPath(), name + ".EM1")));
+                Assert.Equal(name, TestUtil.Field<string>(f, "StrCurFileName"));
+                Assert.Equal(DateTime.Today.ToString("yy/MM/dd"), HistoryValue(f, name, "伝票日付"));
+                Assert.Equal("1,000", HistoryValue(f, name, "合計金額"));
+                Assert.Equal("山田商事", HistoryValue(f, name, "会社名"));
+                Assert.Null(HistoryValue(f, "* 未保存 *", "ファイル名"));
+
+                // 開き直して新規の後に読み出す (警告 → 読出条件 → 一覧から開く)
+                Quit(f);
+                f = Open();
+                TestUtil.Field<Button>(f, "btnNew").PerformClick();
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes),
+                                       d => TestUtil.Field<Button>(d, "btnOK").PerformClick(),
+                                       d =>
+                                       {
+                                           DataGridView grid = TestUtil.Field<DataGridView>(d, "dataGridView1");
+                                           foreach (DataGridViewRow row in grid.Rows)
+                                           {
+                                               if (name.Equals(row.Cells[0].Value)) grid.CurrentCell = row.Cells[0];
+                                           }
+                                           TestUtil.Field<Button>(d, "btn_Open").PerformClick();
+                                       }))
+                {
+                    TestUtil.Field<Button>(f, "btnRead").PerformClick();
+                }
+                Assert.Equal("山田商事", Box(f, "tbxCompanyName").Text);
+                Assert.Equal("1,000", Rows<TextBox>(f, "tbxPrices")[0].Text);
+                Assert.Equal("1,000", Box(f, "tbxSmallSum").Text);
+                Assert.Equal(name, TestUtil.Field<string>(f, "StrCurFileName"));
+                Assert.Null(HistoryValue(f, "* 未保存 *", "ファイル名"));
+
+                // 読んだままなら「日付／コード／会社名が変更」にはならない
+                bool changed = true;
+                using (TestUtil.Answer(d =>
+                {
+                    changed = TestUtil.Field<bool>(d, "bCheck");
+                    TestUtil.Field<Button>(d, "btn_Close").PerformClick();
+                }))
+                {
+                    TestUtil.Field<Button>(f, "btnSave").PerformClick();
+                }
+                Assert.False(changed);
+            }
+            finally { Quit(f); }
+        }
     }
 }
