@@ -533,5 +533,101 @@ namespace LordeVex.Tests
             }
             finally { Quit(f); }
         }
+    
+        // 請求書を印刷した伝票を 2 つ作っておく (ファイルと履歴)
+        private void SaveInvoices(params string[] items)
+        {
+            string hist = "ファイル名,最終更新,見積,納品,請求,受領,領収,合計請求,メモ,会社名,会社ID,伝票日付,合計金額\r\n";
+            string today = data.GetYYMMDD();
+            TypeOfEnvironment6 env = new TypeOfEnvironment6();
+            data.InitEnvData(ref env);
+            foreach (string item in items)
+            {
+                TypeOfDocument5 doc = new TypeOfDocument5();
+                data.InitDocData(ref doc, ref env);
+                doc.Transaction.CompanyName = "山田商事";
+                doc.Detail[0].ItemName = item;
+                doc.Detail[0].Price = item.Length == 3 ? "1,000" : "300";
+                data.SaveToBinaryFile(data.GetFilePath(data.GetFilesFolderPath(), "合計" + item + ".EM1"), doc);
+                hist += "合計" + item + "," + today + ",,," + today + ",,,,,山田商事,," + today + ",\r\n";
+            }
+            File.WriteAllText(Path.Combine(dataFolder, "History.dat"), hist, System.Text.Encoding.GetEncoding("Shift_JIS"));
+        }
+
+        private static Action<Form> Period(string typeField, int type)
+        {
+            return Answer(DialogResult.OK, d =>
+            {
+                Set(d, typeField, type);
+                Set(d, "startDate", DateTime.Today.AddDays(-1));
+                Set(d, "endDate", DateTime.Today.AddDays(1));
+            });
+        }
+
+        [Fact]
+        public void CombinedInvoiceMergesChosenDocuments()
+        {
+            SaveInvoices("ボルト", "ナ");
+            FrmMain f = Open();
+            try
+            {
+                Set(f, "StrCurFileName", "作業中");
+                int top = f.Top;
+                int listed = 0;
+                TypeOfDocument5 merged = default(TypeOfDocument5);
+                using (TestUtil.Answer(Period("nList", 2),
+                                       Answer(DialogResult.OK, d =>
+                                       {
+                                           listed = TestUtil.Field<DataTable>(d, "dt").Rows.Count;
+                                           TestUtil.Field<System.Collections.Generic.List<int>>(d, "SelectRows").AddRange(new[] { 0, 1 });
+                                       }),
+                                       Answer(DialogResult.Cancel, d =>
+                                       {
+                                           merged = TestUtil.Field<TypeOfDocument5>(d, "DocData");
+                                           Set(d, "bPrinted", true);
+                                           Set(d, "GouseiFormat", 1);
+                                       })))
+                {
+                    TestUtil.Field<Button>(f, "btnReadGousei").PerformClick();
+                }
+                Assert.Equal(2, listed);
+                Assert.Equal("ボルト", merged.Detail[0].ItemName);
+                Assert.Equal("ナ", merged.Detail[1].ItemName);
+                Assert.Equal(data.GetYYMMDD(), HistoryValue(f, "合計ナ", "合計請求"));
+                Assert.Equal(1, TestUtil.Field<int>(f, "GouseiFormat"));
+                // 作業中の伝票とメイン画面はそのまま
+                Assert.Equal("作業中", TestUtil.Field<string>(f, "StrCurFileName"));
+                Assert.Equal(top, f.Top);
+            }
+            finally { Quit(f); }
+        }
+
+        [Fact]
+        public void ListPrintShowsInvoicesOfThePeriodAndOpensOne()
+        {
+            SaveInvoices("ボルト", "ナ");
+            FrmMain f = Open();
+            try
+            {
+                int rows = 0;
+                string total = null, opened = null;
+                using (TestUtil.Answer(Period("nList", 2),
+                                       Answer(DialogResult.OK, d =>
+                                       {
+                                           rows = TestUtil.Field<DataTable>(d, "dt").Rows.Count;
+                                           total = TestUtil.Field<string>(d, "strGoukei");
+                                           Set(d, "nSelectIndex", 1);
+                                       }),
+                                       Answer(DialogResult.Cancel, d => opened = TestUtil.Field<string>(d, "StrCurFileName")),
+                                       TestUtil.Close(DialogResult.Cancel)))
+                {
+                    TestUtil.Field<Button>(f, "btnPrt40").PerformClick();
+                }
+                Assert.Equal(2, rows);
+                Assert.Equal("1,300", total);
+                Assert.Equal(data.GetFilePath(data.GetFilesFolderPath(), "合計ナ.EM1"), opened);
+            }
+            finally { Quit(f); }
+        }
     }
 }
