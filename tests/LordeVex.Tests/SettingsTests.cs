@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -133,6 +134,117 @@ namespace LordeVex.Tests
                 Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(95, 50).ToArgb());
             }
             Assert.False(System.IO.File.Exists(data.GetFilePath(data.GetImageFolderPath(), "AddrStamp.bmp")));
+        }
+
+        static DataTable ItemTable()
+        {
+            DataTable dt = new DataTable();
+            foreach (string c in new[] { "コード", "品名", "数量", "単位", "単価", "備考" }) dt.Columns.Add(c);
+            dt.Rows.Add("1", "りんご", "", "個", "100", "青森");
+            dt.Rows.Add("2", "みかん", "", "箱", "2000", "");
+            dt.Rows.Add("3", "ぶどう", "", "房", "500", "");
+            return dt;
+        }
+
+        // FrmMain.btnItemList_Click と同じ開き方: 編集・追加・削除した表がそのまま CSV に保存される
+        [Fact]
+        public void ItemList_EditAddDelete_SavedByCaller()
+        {
+            DataTable dtItemList = ItemTable();
+            DataTable dtUnitList = new DataTable();
+            dtUnitList.Columns.Add("単位");
+            dtUnitList.Rows.Add("個");
+            dtUnitList.Rows.Add("箱");
+            TypeOfEnvironment6 EnvInfo = NewEnv();
+
+            frmItemList frmItem = new frmItemList();
+            frmItem.dtItem = dtItemList;
+            frmItem.dtUnit = dtUnitList;
+            frmItem.GridViewWidth = EnvInfo.ItemListWidth;
+            using (TestUtil.Answer(f =>
+            {
+                DataGridView dgv = TestUtil.Field<DataGridView>(f, "dgvItem");
+                dgv.Columns[1].Width = 150;
+                dgv.Rows[0].Cells[4].Value = "120";
+                dgv.CurrentCell = dgv.Rows[1].Cells[1];
+                TestUtil.Field<Button>(f, "btnItemDel").PerformClick();
+                // 追加した行に入力したまま閉じる
+                TestUtil.Field<Button>(f, "btnItemAdd").PerformClick();
+                dgv.EditingControl.Text = "なし";
+                dgv.NotifyCurrentCellDirty(true);
+
+                DataGridView dgvUnit = TestUtil.Field<DataGridView>(f, "dgvUnit");
+                dgvUnit.CurrentCell = dgvUnit.Rows[0].Cells[0];
+                TestUtil.Field<Button>(f, "btnUnitDel").PerformClick();
+                TestUtil.Field<Button>(f, "btnClose").PerformClick();
+            }))
+            {
+                frmItem.ShowDialog();
+            }
+            dtItemList = frmItem.dtItem;
+            dtUnitList = frmItem.dtUnit;
+            EnvInfo.ItemListWidth = frmItem.GridViewWidth;
+            LordeVexData EmtData = new LordeVexData();
+            TestUtil.DataRoot();
+            string strFolder = EmtData.GetDataFolderPath();
+            EmtData.SaveCsvFromDt(strFolder + @"\ItemList.dat", dtItemList);
+            EmtData.SaveCsvFromDt(strFolder + @"\UnitList.dat", dtUnitList);
+
+            DataTable items = ItemTable().Clone();
+            Assert.True(EmtData.ReadCsvToDt(strFolder + @"\ItemList.dat", ref items));
+            Assert.Equal(3, items.Rows.Count);
+            Assert.Equal("120", items.Rows[0][4]);
+            Assert.Equal("ぶどう", items.Rows[1][1]);
+            Assert.Equal("なし", items.Rows[2][0]);
+            DataTable units = dtUnitList.Clone();
+            Assert.True(EmtData.ReadCsvToDt(strFolder + @"\UnitList.dat", ref units));
+            Assert.Single(units.Rows);
+            Assert.Equal("箱", units.Rows[0][0]);
+            Assert.Equal(6, EnvInfo.ItemListWidth.Length);
+            Assert.Equal(150, EnvInfo.ItemListWidth[1]);
+        }
+
+        // FrmMain.ItemSelect と同じ開き方: 並べ替えた表示から選んでも dtItem の行番号が返る
+        [Fact]
+        public void ItemPicker_ReturnsTableIndex_CancelKeepsWidths()
+        {
+            DataTable dtItemList = ItemTable();
+            TypeOfEnvironment6 EnvInfo = NewEnv();
+            frmItemList2 frm = new frmItemList2();
+            frm.dtItem = dtItemList;
+            frm.GridViewWidth = EnvInfo.Item2ListWidth;
+            DialogResult result;
+            using (TestUtil.Answer(f =>
+            {
+                DataGridView dgv = TestUtil.Field<DataGridView>(f, "dgvItem");
+                dgv.Sort(dgv.Columns[1], System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal("ぶどう", dgv.Rows[2].Cells[1].Value);
+                dgv.CurrentCell = dgv.Rows[2].Cells[1];
+                TestUtil.Field<Button>(f, "btnSelect").PerformClick();
+            }))
+            {
+                result = frm.ShowDialog();
+            }
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("ぶどう", dtItemList.Rows[frm.selectItem][1].ToString());
+            Assert.Equal("房", dtItemList.Rows[frm.selectItem][3].ToString());
+            EnvInfo.Item2ListWidth = frm.GridViewWidth;
+            Assert.Equal(6, EnvInfo.Item2ListWidth.Length);
+
+            // キャンセルでも列幅は返る
+            frm = new frmItemList2();
+            frm.dtItem = dtItemList;
+            frm.GridViewWidth = EnvInfo.Item2ListWidth;
+            using (TestUtil.Answer(f =>
+            {
+                TestUtil.Field<DataGridView>(f, "dgvItem").Columns[1].Width = 222;
+                TestUtil.Field<Button>(f, "btnCancel").PerformClick();
+            }))
+            {
+                result = frm.ShowDialog();
+            }
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal(222, frm.GridViewWidth[1]);
         }
     }
 }
