@@ -246,5 +246,60 @@ namespace LordeVex.Tests
             Assert.Equal(DialogResult.Cancel, result);
             Assert.Equal(222, frm.GridViewWidth[1]);
         }
+
+        // 読めない画像はトリミングに進まず、削除した印影は OK でファイルごと消える
+        [Fact]
+        public void Personal_BadImageRejected_ClearedStampDeleted()
+        {
+            TestUtil.DataRoot();
+            LordeVexData data = new LordeVexData();
+            string path = data.GetFilePath(data.GetImageFolderPath(), "Stamp2.bmp");
+            using (Bitmap b = new Bitmap(10, 10)) data.SaveToBitmap(path, b);
+            string bad = data.GetFilePath(data.GetImageFolderPath(), "bad.png");
+            System.IO.File.WriteAllText(bad, "not an image");
+
+            TypeOfEnvironment6 EnvInfo = NewEnv();
+            EnvInfo.StampFname2 = path;
+            frmEnvPersonal frmEnv = new frmEnvPersonal();
+            frmEnv.EnvInfo = EnvInfo;
+            bool shown = false, message = false;
+            using (TestUtil.Answer(f =>
+            {
+                shown = TestUtil.Field<PictureBox>(f, "picStamp3").Image != null;
+                using (TestUtil.Answer(m => { message = !(m is Trimming); m.DialogResult = DialogResult.OK; }))
+                {
+                    TestUtil.Call(f, "SetStamp", 3, bad);
+                }
+                TestUtil.Field<Button>(f, "btnStampClear3").PerformClick();
+                TestUtil.Field<Button>(f, "btnOK").PerformClick();
+            }))
+            {
+                Assert.Equal(DialogResult.OK, frmEnv.ShowDialog());
+            }
+            Assert.True(shown);
+            Assert.True(message);
+            Assert.False(System.IO.File.Exists(path));
+            Assert.Equal("", frmEnv.EnvInfo.StampFname2);
+        }
+
+        // 選択枠のハンドル: 形ごとのハンドル番号、線は始点・終点、枠内は 4、外は -1
+        [Fact]
+        public void Utils_CheckHandleByStyle()
+        {
+            RectangleF r = new RectangleF(10, 20, 100, 50);
+            Assert.Equal(0, Utils.CheckHandle(new PointF(11, 19), r, 0));
+            Assert.Equal(8, Utils.CheckHandle(new Point(110, 70), Rectangle.Round(r)));
+            Assert.Equal(4, Utils.CheckHandle(new PointF(10, 45), r, 0));
+            Assert.Equal(3, Utils.CheckHandle(new PointF(10, 45), r, 1));
+            Assert.Equal(5, Utils.CheckHandle(new PointF(110, 45), r, 1));
+            Assert.Equal(4, Utils.CheckHandle(new PointF(10, 20), r, 3));
+            Assert.Equal(-1, Utils.CheckHandle(new PointF(120, 45), r, 0));
+            // 右上から左下へ引いた線
+            RectangleF line = new RectangleF(110, 20, -100, 50);
+            Assert.Equal(9, Utils.CheckHandle(new PointF(110, 20), line, 2));
+            Assert.Equal(10, Utils.CheckHandle(new PointF(10, 70), line, 2));
+            Assert.Equal(4, Utils.CheckHandle(new PointF(50, 40), line, 2));
+            Assert.Equal(new Point(10, 69), Utils.CheckPoint(new Point(0, 100), Rectangle.Round(r)));
+        }
     }
 }
