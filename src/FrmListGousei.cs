@@ -79,6 +79,12 @@ namespace LordeVex
             dataGridView1.Columns[ 9].ReadOnly = true;
             dataGridView1.Columns[10].ReadOnly = true;
             dataGridView1.Columns[11].ReadOnly = true;
+
+            // 行の位置でファイル (strFileNameList) を選ぶので、dt の並びのまま並べ替えさせない
+            foreach (DataGridViewColumn column in dataGridView1.Columns)
+            {
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
         }
 
         private void dataGridView1_MouseDown(object sender, MouseEventArgs e)

@@ -1067,8 +1067,8 @@ namespace LordeVex
                     string strFilePath1 = basepath + strFilePath + strStdFile;
                     string strFilePath2 = basepath + strFilePath + strMultiPageFile[nPaperKind];
                     string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\" + strTemplateFolder;
-                    TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSei;
-                    if (strStdFile != this.EnvInfo.StdTempMitumoriTate)
+                    TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSeiMeisai;
+                    if (strStdFile != this.EnvInfo.StdTempGouSeiMeisai)
                     {
                         isUseAgk = false;
                     }
