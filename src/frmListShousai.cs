@@ -65,6 +65,8 @@ namespace LordeVex
             printDialog1.Document = printDocument1;
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                // Mono のプレビューは PrintController をプレビュー用のまま残すので、プリンタ用に戻す
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
         }
