@@ -192,7 +192,7 @@ namespace LordeVex
         private System.Windows.Forms.RadioButton rdoRange;
         private System.Windows.Forms.RadioButton rdoLastMonth;
         private System.Windows.Forms.RadioButton rdoThisMonth;
-        private System.Windows.Forms.Button btnOK;
-        private System.Windows.Forms.Button btnCancel;
+        protected System.Windows.Forms.Button btnOK;
+        protected System.Windows.Forms.Button btnCancel;
     }
 }

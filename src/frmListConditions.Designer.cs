@@ -41,6 +41,14 @@ namespace LordeVex
             this.rdoSeikyu.Text = "請求書";
             this.rdoSeikyu.UseVisualStyleBackColor = true;
             // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(206, 254);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(312, 254);
+            // 
             // frmListConditions
             // 
             this.ClientSize = new System.Drawing.Size(424, 298);

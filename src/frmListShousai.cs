@@ -95,7 +95,13 @@ namespace LordeVex
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            Rectangle rc = e.MarginBounds;
+            RectangleF rc = e.MarginBounds;
+            // Mono (libgdiplus) はプリンタへの印刷で文字の位置を Point として扱うので、プリンタには Point 単位で描く
+            if (!printDocument1.PrintController.IsPreview)
+            {
+                g.PageUnit = GraphicsUnit.Point;
+                rc = new RectangleF(rc.X * 0.72f, rc.Y * 0.72f, rc.Width * 0.72f, rc.Height * 0.72f);
+            }
             Font titleFont = new Font("ＭＳ ゴシック", 16, FontStyle.Bold);
             Font font = new Font("ＭＳ ゴシック", 9);
             float lineHeight = font.GetHeight(g) * 1.5f;
@@ -129,9 +135,9 @@ namespace LordeVex
         }
 
         // 1 行分を列に分けて描く。金額 (最後の列) は右寄せ
-        private void DrawRow(Graphics g, Font font, Rectangle rc, float y, float lineHeight, params string[] texts)
+        private void DrawRow(Graphics g, Font font, RectangleF rc, float y, float lineHeight, params string[] texts)
         {
-            float[] colX = { 0f, 0.24f, 0.38f, 0.72f, 0.84f, 1f };
+            float[] colX = { 0f, 0.2f, 0.38f, 0.7f, 0.84f, 1f };
             StringFormat sf = new StringFormat();
             for (int col = 0; col < texts.Length; col++)
             {

@@ -93,9 +93,11 @@ namespace LordeVex.Tests
         private static List<Dictionary<string, string>> CapturePages(frmPrtSumbill prt)
         {
             var pages = new List<Dictionary<string, string>>();
-            TestUtil.Field<PrintDocument>(prt, "printDocument1").PrintPage += (s, e) =>
+            PrintDocument doc = TestUtil.Field<PrintDocument>(prt, "printDocument1");
+            doc.PrintPage += (s, e) =>
             {
-                var page = new Dictionary<string, string>();
+                // プリンタへ出たページか (プレビューでないか) も残す
+                var page = new Dictionary<string, string> { { "(preview)", doc.PrintController.IsPreview.ToString() } };
                 foreach (BasedObj obj in prt.Template.EditDataList)
                 {
                     if (obj.DrawText != "") page[obj.DataName == "Text" ? obj.DrawText : obj.DataName] = obj.DrawText;
@@ -118,6 +120,7 @@ namespace LordeVex.Tests
             {
                 TestUtil.Field<Button>(f, "button_Print").PerformClick();
             }
+            Assert.All(pages, p => Assert.Equal("False", p["(preview)"]));
         }
 
         [Fact]
@@ -315,6 +318,82 @@ namespace LordeVex.Tests
             }
             Assert.True(list.Visible);
             list.Close();
+        }
+
+        [Fact]
+        public void ConditionsAreTakenAtEachShowingOfTheSameDialog()
+        {
+            // btnReadGousei_Click は同じインスタンスを値を変えて出し直す
+            FormGouseiConditiions dlg = new FormGouseiConditiions();
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            foreach (int type in new[] { 2, 1 })
+            {
+                dlg.nList = type;
+                dlg.nMonthType = type;
+                dlg.startDate = DateTime.MinValue;
+                dlg.endDate = DateTime.MinValue;
+                using (TestUtil.Answer(f => TestUtil.Field<Button>(f, "btnOK").PerformClick()))
+                {
+                    Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                }
+                Assert.Equal(type, dlg.nList);
+                Assert.Equal(type, dlg.nMonthType);
+                DateTime start = (type == 2) ? first.AddMonths(-1) : first;
+                Assert.Equal(start, dlg.startDate);
+                Assert.Equal(start.AddMonths(1).AddDays(-1), dlg.endDate);
+            }
+        }
+
+        [Fact]
+        public void MultiPageDetailedInvoiceUsesTheChosenDetailLayout()
+        {
+            // 環境設定で選んだ明細ありのレイアウト (ユーザーのフォルダ) は複数ページの 1 ページ目にも使う
+            string folder = Path.Combine(data.GetLayoutFolderPath(), "GouSeiDetail", "Tate");
+            Directory.CreateDirectory(folder);
+            string layout = Path.Combine(folder, "自作.tpf");
+            File.WriteAllText(layout, "Dir,0\r\nTextObj,\"自作の様式\",12,5,60,5,\"ＭＳ 明朝\",4,0,0xFF000000,L,False,False,True\r\n",
+                System.Text.Encoding.GetEncoding("Shift_JIS"));
+            TypeOfEnvironment6 env = new TypeOfEnvironment6();
+            data.InitEnvData(ref env);
+            env.StdTempGouSei = "別の.tpf";
+            env.StdTempGouSeiMeisai = "自作.tpf";
+            string envPath = data.GetFilePath(data.GetDataFolderPath(), "EnvInfo.dat");
+            Assert.True(data.SaveToBinaryFile(envPath, env));
+            try
+            {
+                string a = SaveDoc("layout-a", new DateTime(2024, 4, 5), "L-1", "様式商事", 30, 100);
+                GouseiInfoData[] info = new GouseiInfoData[100];
+                TypeOfDocument5 doc = Merge(new List<string> { a }, info);
+                frmGousei gousei = new frmGousei();
+                gousei.DocData = doc;
+                gousei.GouseiInfo = info;
+                gousei.GouseiFormat = 1;
+                gousei.Show();
+                List<Dictionary<string, string>> pages = null;
+                using (TestUtil.Answer(f =>
+                {
+                    pages = CapturePages((frmPrtSumbill)f);
+                    using (TestUtil.Answer(pv => { pv.Refresh(); Application.DoEvents(); pv.Close(); }))
+                    {
+                        TestUtil.Field<Button>(f, "button_Preview").PerformClick();
+                    }
+                    TestUtil.Field<Button>(f, "button_Cancel").PerformClick();
+                }))
+                {
+                    TestUtil.Field<Button>(gousei, "btnPrint").PerformClick();
+                }
+                gousei.Close();
+                Assert.Equal(2, pages.Count);
+                Assert.True(pages[0].ContainsKey("自作の様式"));
+                Assert.Equal("layout-a-1", pages[0]["hinmei01"]);
+                Assert.False(pages[1].ContainsKey("自作の様式"));
+                Assert.False(gousei.bPrinted);
+            }
+            finally
+            {
+                File.Delete(envPath);
+                File.Delete(layout);
+            }
         }
     }
 }
