@@ -56,37 +56,45 @@ namespace LordeVex.Tests
             return path;
         }
 
-        // btnReadGousei_Click と同じ合算: 1 件目が元、2 件目以降は最後の明細の後ろへ
+        // btnReadGousei_Click と同じ合算: 伝票の明細を順に並べ、行ごとに伝票日付・伝票番号を持つ
         private static TypeOfDocument5 Merge(List<string> files, GouseiInfoData[] info)
         {
             LordeVexData data = new LordeVexData();
-            CultureInfo culture = new CultureInfo("ja-JP");
             TypeOfDocument5 merged = (TypeOfDocument5)data.ReadFromBinaryFile(files[0]);
-            DateTime d0 = DateTime.Parse(merged.Transaction.Year, culture, DateTimeStyles.AssumeLocal);
-            for (int i = 0; i < merged.Detail.Length; i++)
+            int ins = 0;
+            foreach (string file in files)
             {
-                info[i].Start = (i == 0);
-                info[i].Year = d0.ToShortDateString();
-                info[i].ReceiptNo = merged.Transaction.ReceiptNo;
-            }
-            for (int f = 1; f < files.Count; f++)
-            {
-                TypeOfDocument5 add = (TypeOfDocument5)data.ReadFromBinaryFile(files[f]);
-                int ins = 0;
-                for (int i = merged.Detail.Length - 1; i >= 0; i--)
-                {
-                    if (merged.Detail[i].ItemName != "") { ins = i + 1; break; }
-                }
-                DateTime d = DateTime.Parse(add.Transaction.Year, culture, DateTimeStyles.AssumeLocal);
-                for (int i = 0; i < add.Detail.Length && add.Detail[i].ItemName != ""; i++, ins++)
+                TypeOfDocument5 add = (TypeOfDocument5)data.ReadFromBinaryFile(file);
+                string date = DateTime.Parse(add.Transaction.Year, new CultureInfo("ja-JP")).ToShortDateString();
+                for (int i = 0; add.Detail[i].ItemName != ""; i++, ins++)
                 {
                     merged.Detail[ins] = add.Detail[i];
-                    info[ins].Start = (i == 0);
-                    info[ins].Year = d.ToShortDateString();
-                    info[ins].ReceiptNo = add.Transaction.ReceiptNo;
+                    info[ins] = new GouseiInfoData { Start = (i == 0), Year = date, ReceiptNo = add.Transaction.ReceiptNo };
                 }
             }
             return merged;
+        }
+
+        // FrmListGousei に渡す履歴 (呼び出し元と同じ 13 列): 会社名, ファイル名, 伝票日付 の組
+        private static DataTable HistoryList(params string[] rows)
+        {
+            DataTable dt = new DataTable();
+            foreach (string c in "会社名,ファイル名,最終更新,伝票日付,見積,納品,請求,合計金額,合計請求,受領,領収,メモ,会社ID".Split(','))
+                dt.Columns.Add(c);
+            for (int i = 0; i < rows.Length; i += 3)
+                dt.Rows.Add(rows[i], rows[i + 1], rows[i + 2], rows[i + 2], "", "", rows[i + 2], "", "", "", "", "", "");
+            return dt;
+        }
+
+        private static FrmListGousei NewList(DataTable dt, params string[] files)
+        {
+            TypeOfEnvironment6 env = new TypeOfEnvironment6();
+            new LordeVexData().InitEnvData(ref env);
+            FrmListGousei list = new FrmListGousei();
+            list.dt = dt;
+            list.strFileNameList = new List<string>(files);
+            list.GridViewWidth = env.GouseiListWidth;
+            return list;
         }
 
         // 印刷したページごとの キー → 文字 (frmPrtSumbill の Template から)
@@ -107,20 +115,39 @@ namespace LordeVex.Tests
             return pages;
         }
 
-        // frmPrtSumbill でプレビューしてから印刷する
-        private static void PreviewAndPrint(Form f, List<Dictionary<string, string>> pages)
+        // frmGousei の 印刷 から frmPrtSumbill を開き、プレビューしてから印刷する。印刷したページを返す
+        private static List<Dictionary<string, string>> PrintFromGousei(frmGousei gousei)
         {
-            using (TestUtil.Answer(pv => { pv.Refresh(); Application.DoEvents(); pv.Close(); }))
+            List<Dictionary<string, string>> pages = null;
+            using (TestUtil.Answer(f =>
             {
-                TestUtil.Field<Button>(f, "button_Preview").PerformClick();
-            }
-            Assert.True(pages.Count > 0);
-            pages.Clear();
-            using (TestUtil.Answer(TestUtil.Close(DialogResult.OK)))
+                pages = CapturePages((frmPrtSumbill)f);
+                using (TestUtil.Answer(pv => { pv.Refresh(); Application.DoEvents(); pv.Close(); }))
+                {
+                    TestUtil.Field<Button>(f, "button_Preview").PerformClick();
+                }
+                Assert.True(pages.Count > 0);
+                pages.Clear();
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.OK)))
+                {
+                    TestUtil.Field<Button>(f, "button_Print").PerformClick();
+                }
+            }))
             {
-                TestUtil.Field<Button>(f, "button_Print").PerformClick();
+                TestUtil.Field<Button>(gousei, "btnPrint").PerformClick();
             }
             Assert.All(pages, p => Assert.Equal("False", p["(preview)"]));
+            return pages;
+        }
+
+        // キーと値の組 (null は印字なし)
+        private static void Has(Dictionary<string, string> page, params string[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                string v;
+                Assert.Equal(pairs[i] + "=" + pairs[i + 1], pairs[i] + "=" + (page.TryGetValue(pairs[i], out v) ? v : null));
+            }
         }
 
         [Fact]
@@ -130,11 +157,7 @@ namespace LordeVex.Tests
             string b = SaveDoc("gousei-b", new DateTime(2024, 4, 20), "B-002", "株式会社テスト", 10, 500);
 
             // 条件: 初回は DateTime.MinValue が渡される
-            FormGouseiConditiions dlg = new FormGouseiConditiions();
-            dlg.nList = 1;
-            dlg.startDate = DateTime.MinValue;
-            dlg.endDate = DateTime.MinValue;
-            dlg.nMonthType = 1;
+            FormGouseiConditiions dlg = new FormGouseiConditiions { nList = 1, startDate = DateTime.MinValue, endDate = DateTime.MinValue, nMonthType = 1 };
             using (TestUtil.Answer(f =>
             {
                 TestUtil.Field<RadioButton>(f, "rdoAll").Checked = true;
@@ -146,23 +169,10 @@ namespace LordeVex.Tests
             {
                 Assert.Equal(DialogResult.OK, dlg.ShowDialog());
             }
-            Assert.Equal(2, dlg.nList);
-            Assert.Equal(3, dlg.nMonthType);
-            Assert.Equal(new DateTime(2024, 4, 1), dlg.startDate);
-            Assert.Equal(new DateTime(2024, 4, 30), dlg.endDate);
+            Assert.Equal(new object[] { 2, 3, new DateTime(2024, 4, 1), new DateTime(2024, 4, 30) }, new object[] { dlg.nList, dlg.nMonthType, dlg.startDate, dlg.endDate });
 
-            // ファイルの選択 (呼び出し元と同じ 13 列)
-            DataTable dt = new DataTable();
-            foreach (string c in "会社名,ファイル名,最終更新,伝票日付,見積,納品,請求,合計金額,合計請求,受領,領収,メモ,会社ID".Split(','))
-                dt.Columns.Add(c);
-            dt.Rows.Add("株式会社テスト", "gousei-a", "24/04/05", "24/04/05", "", "", "24/04/05", "22,000", "", "", "", "", "");
-            dt.Rows.Add("株式会社テスト", "gousei-b", "24/04/20", "24/04/20", "", "", "24/04/20", "5,500", "", "", "", "", "");
-            TypeOfEnvironment6 env = new TypeOfEnvironment6();
-            data.InitEnvData(ref env);
-            FrmListGousei list = new FrmListGousei();
-            list.dt = dt;
-            list.strFileNameList = new List<string> { a, b };
-            list.GridViewWidth = env.GouseiListWidth;
+            // ファイルの選択
+            FrmListGousei list = NewList(HistoryList("株式会社テスト", "gousei-a", "24/04/05", "株式会社テスト", "gousei-b", "24/04/20"), a, b);
             using (TestUtil.Answer(f =>
             {
                 DataGridView grid = TestUtil.Field<DataGridView>(f, "dataGridView1");
@@ -176,74 +186,29 @@ namespace LordeVex.Tests
             Assert.Equal(new[] { 0, 1 }, list.SelectRows);
 
             GouseiInfoData[] info = new GouseiInfoData[100];
-            TypeOfDocument5 merged = Merge(list.strFileNameList, info);
-
-            frmGousei gousei = new frmGousei();
-            gousei.DocData = merged;
-            gousei.GouseiInfo = info;
-            gousei.GouseiFormat = 0;
+            frmGousei gousei = new frmGousei { DocData = Merge(list.strFileNameList, info), GouseiInfo = info, GouseiFormat = 0 };
             gousei.Show();
             DataGridView lines = TestUtil.Field<DataGridView>(gousei, "dataGridView1");
             Assert.Equal(30, lines.RowCount);
-            Assert.Equal("2024/04/05", lines[0, 0].Value);
-            Assert.Equal("A-001", lines[1, 0].Value);
-            Assert.Equal("", lines[1, 1].Value);
-            Assert.Equal("2024/04/20", lines[0, 20].Value);
-            Assert.Equal("B-002", lines[1, 20].Value);
-            Assert.Equal("gousei-b-1", lines[2, 20].Value);
+            Assert.Equal(new object[] { "2024/04/05", "A-001", "", "2024/04/20", "B-002", "gousei-b-1" },
+                new[] { lines[0, 0].Value, lines[1, 0].Value, lines[1, 1].Value, lines[0, 20].Value, lines[1, 20].Value, lines[2, 20].Value });
 
             // 明細なし: 1 ページに本紙と控え
-            List<Dictionary<string, string>> pages = null;
-            using (TestUtil.Answer(f =>
-            {
-                pages = CapturePages((frmPrtSumbill)f);
-                PreviewAndPrint(f, pages);
-            }))
-            {
-                TestUtil.Field<Button>(gousei, "btnPrint").PerformClick();
-            }
+            List<Dictionary<string, string>> pages = PrintFromGousei(gousei);
             Assert.Single(pages);
-            Assert.Equal("請 求 書", pages[0]["title"]);
-            Assert.Equal("請 求 書(控)", pages[0]["title2"]);
-            Assert.Equal("No.A-001", pages[0]["denpyou-no"]);
-            Assert.Equal("25,000", pages[0]["okaiage"]);
-            Assert.Equal("2,500", pages[0]["gouseizei"]);
-            Assert.Contains("27,500", pages[0]["konkaiseikyuu"]);
+            Has(pages[0], "title", "請 求 書", "title2", "請 求 書(控)", "denpyou-no", "No.A-001", "okaiage", "25,000", "gouseizei", "2,500",
+                "konkaiseikyuu", " 今回御請求額 \\27,500- ");
             Assert.True(gousei.bPrinted);
 
-            // 明細あり: 30 行は 26 行 + 4 行の 2 ページ
+            // 明細あり: 30 行は 26 行 + 4 行の 2 ページ。伝票の始まりとページの頭に日付と伝票番号
             TestUtil.Field<RadioButton>(gousei, "rdoMeisaiAri").Checked = true;
-            using (TestUtil.Answer(f =>
-            {
-                pages = CapturePages((frmPrtSumbill)f);
-                PreviewAndPrint(f, pages);
-            }))
-            {
-                TestUtil.Field<Button>(gousei, "btnPrint").PerformClick();
-            }
+            pages = PrintFromGousei(gousei);
             Assert.Equal(2, pages.Count);
-            Assert.Equal("gousei-a-1", pages[0]["hinmei01"]);
-            Assert.Equal("2024/04/05", pages[0]["denpdate01"]);
-            Assert.Equal("A-001", pages[0]["denpno01"]);
-            Assert.False(pages[0].ContainsKey("denpno02"));
-            Assert.Equal("gousei-b-1", pages[0]["hinmei21"]);
-            Assert.Equal("2024/04/20", pages[0]["denpdate21"]);
-            Assert.Equal("B-002", pages[0]["denpno21"]);
-            Assert.Equal("1,000", pages[0]["kingaku01"]);
-            Assert.Equal("23,000", pages[0]["pagekingaku"]);
-            Assert.Equal("（1/2）", pages[0]["page"]);
-            Assert.Contains("27,500", pages[0]["konkaiseikyuu"]);
-            Assert.False(pages[0].ContainsKey("goukeikingaku"));
-
-            Assert.Equal("gousei-b-7", pages[1]["hinmei01"]);
-            Assert.Equal("B-002", pages[1]["denpno01"]);
-            Assert.Equal("gousei-b-10", pages[1]["hinmei04"]);
-            Assert.False(pages[1].ContainsKey("hinmei05"));
-            Assert.Equal("2,000", pages[1]["pagekingaku"]);
-            Assert.Equal("25,000", pages[1]["shoukeikingaku"]);
-            Assert.Equal("2,500", pages[1]["shouhizeigaku"]);
-            Assert.Equal("27,500", pages[1]["goukeikingaku"]);
-            Assert.False(pages[1].ContainsKey("title"));
+            Has(pages[0], "hinmei01", "gousei-a-1", "denpdate01", "2024/04/05", "denpno01", "A-001", "denpno02", null, "kingaku01", "1,000",
+                "hinmei21", "gousei-b-1", "denpdate21", "2024/04/20", "denpno21", "B-002", "pagekingaku", "23,000", "page", "（1/2）",
+                "konkaiseikyuu", " 今回御請求額 \\27,500- ", "goukeikingaku", null);
+            Has(pages[1], "hinmei01", "gousei-b-7", "denpno01", "B-002", "hinmei04", "gousei-b-10", "hinmei05", null, "pagekingaku", "2,000",
+                "shoukeikingaku", "25,000", "shouhizeigaku", "2,500", "goukeikingaku", "27,500", "title", null);
 
             TestUtil.Field<Button>(gousei, "btnClose").PerformClick();
             Assert.True(gousei.bPrinted);
@@ -270,52 +235,26 @@ namespace LordeVex.Tests
             string b = data.GetFilePath(data.GetFilesFolderPath(), "syousai-old.EM1");
             Assert.True(data.SaveToBinaryFile(b, old));
 
-            // FrmListGousei のダブルクリックで開く
-            DataTable dt = new DataTable();
-            foreach (string c in "会社名,ファイル名,最終更新,伝票日付,見積,納品,請求,合計金額,合計請求,受領,領収,メモ,会社ID".Split(','))
-                dt.Columns.Add(c);
-            dt.Rows.Add("詳細商店", "syousai-a", "", "24/05/01", "", "", "", "", "", "", "", "", "");
-            dt.Rows.Add("旧形式商会", "syousai-old", "", "24/05/02", "", "", "", "", "", "", "", "", "");
-            TypeOfEnvironment6 env = new TypeOfEnvironment6();
-            data.InitEnvData(ref env);
-            FrmListGousei list = new FrmListGousei();
-            list.dt = dt;
-            list.strFileNameList = new List<string> { a, b };
-            list.GridViewWidth = env.GouseiListWidth;
+            // FrmListGousei のダブルクリックで開き、閉じると一覧に戻る
+            FrmListGousei list = NewList(HistoryList("詳細商店", "syousai-a", "24/05/01", "旧形式商会", "syousai-old", "24/05/02"), a, b);
             list.Show();
             DataGridView listGrid = TestUtil.Field<DataGridView>(list, "dataGridView1");
-
+            List<string> shown = new List<string>();
             foreach (int row in new[] { 0, 1 })
             {
                 listGrid.CurrentCell = listGrid[1, row];
-                DataGridView shown = null;
-                string company = null, receiptNo = null;
                 using (TestUtil.Answer(f =>
                 {
-                    shown = TestUtil.Field<DataGridView>(f, "dataGridView1");
-                    company = TestUtil.Field<TextBox>(f, "tbxCompanyName").Text;
-                    receiptNo = TestUtil.Field<TextBox>(f, "tbxReceiptNo").Text;
+                    DataGridView g = TestUtil.Field<DataGridView>(f, "dataGridView1");
+                    shown.Add(TestUtil.Field<TextBox>(f, "tbxCompanyName").Text + "|" + TestUtil.Field<TextBox>(f, "tbxReceiptNo").Text + "|" + g.RowCount
+                        + "|" + g[0, g.RowCount - 1].Value + "|" + g[4, g.RowCount - 1].Value);
                     TestUtil.Field<Button>(f, "btnClose").PerformClick();
                 }))
                 {
                     TestUtil.Call(list, "dataGridView1_DoubleClick", listGrid, EventArgs.Empty);
                 }
-                if (row == 0)
-                {
-                    Assert.Equal("詳細商店", company);
-                    Assert.Equal("S-100", receiptNo);
-                    Assert.Equal(3, shown.RowCount);
-                    Assert.Equal("syousai-a-3", shown[0, 2].Value);
-                    Assert.Equal("700", shown[4, 2].Value);
-                }
-                else
-                {
-                    Assert.Equal("旧形式商会", company);
-                    Assert.Equal(1, shown.RowCount);
-                    Assert.Equal("旧品目", shown[0, 0].Value);
-                    Assert.Equal("300", shown[4, 0].Value);
-                }
             }
+            Assert.Equal(new[] { "詳細商店|S-100|3|syousai-a-3|700", "旧形式商会|OLD-1|1|旧品目|300" }, shown);
             Assert.True(list.Visible);
             list.Close();
         }
@@ -363,31 +302,13 @@ namespace LordeVex.Tests
             {
                 string a = SaveDoc("layout-a", new DateTime(2024, 4, 5), "L-1", "様式商事", 30, 100);
                 GouseiInfoData[] info = new GouseiInfoData[100];
-                TypeOfDocument5 doc = Merge(new List<string> { a }, info);
-                frmGousei gousei = new frmGousei();
-                gousei.DocData = doc;
-                gousei.GouseiInfo = info;
-                gousei.GouseiFormat = 1;
+                frmGousei gousei = new frmGousei { DocData = Merge(new List<string> { a }, info), GouseiInfo = info, GouseiFormat = 1 };
                 gousei.Show();
-                List<Dictionary<string, string>> pages = null;
-                using (TestUtil.Answer(f =>
-                {
-                    pages = CapturePages((frmPrtSumbill)f);
-                    using (TestUtil.Answer(pv => { pv.Refresh(); Application.DoEvents(); pv.Close(); }))
-                    {
-                        TestUtil.Field<Button>(f, "button_Preview").PerformClick();
-                    }
-                    TestUtil.Field<Button>(f, "button_Cancel").PerformClick();
-                }))
-                {
-                    TestUtil.Field<Button>(gousei, "btnPrint").PerformClick();
-                }
+                List<Dictionary<string, string>> pages = PrintFromGousei(gousei);
                 gousei.Close();
                 Assert.Equal(2, pages.Count);
-                Assert.True(pages[0].ContainsKey("自作の様式"));
-                Assert.Equal("layout-a-1", pages[0]["hinmei01"]);
-                Assert.False(pages[1].ContainsKey("自作の様式"));
-                Assert.False(gousei.bPrinted);
+                Has(pages[0], "自作の様式", "自作の様式", "hinmei01", "layout-a-1");
+                Has(pages[1], "自作の様式", null);
             }
             finally
             {

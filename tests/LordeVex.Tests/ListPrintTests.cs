@@ -33,12 +33,7 @@ namespace LordeVex.Tests
             history.Rows.Add("list-est", "", "24/06/05", "", "", "", "", "", "", "う商店", "", "24/06/05", "9,000");
 
             // 条件: 初回は new DateTime() が渡される
-            frmListConditions cond = new frmListConditions();
-            cond.nType = 1;
-            cond.nList = 1;
-            cond.startDate = new DateTime();
-            cond.endDate = new DateTime();
-            cond.nMonthType = 1;
+            frmListConditions cond = new frmListConditions { nType = 1, nList = 1, startDate = new DateTime(), endDate = new DateTime(), nMonthType = 1 };
             bool seikyuShown = false;
             using (TestUtil.Answer(f =>
             {
@@ -53,10 +48,7 @@ namespace LordeVex.Tests
                 Assert.Equal(DialogResult.OK, cond.ShowDialog());
             }
             Assert.True(seikyuShown);
-            Assert.Equal(1, cond.nType);
-            Assert.Equal(2, cond.nList);
-            Assert.Equal(new DateTime(2024, 6, 1), cond.startDate);
-            Assert.Equal(new DateTime(2024, 6, 30), cond.endDate);
+            Assert.Equal(new object[] { 1, 2, new DateTime(2024, 6, 1), new DateTime(2024, 6, 30) }, new object[] { cond.nType, cond.nList, cond.startDate, cond.endDate });
 
             // btnPrt40_Click と同じく請求書を集め、金額は Keisan の御買上金額
             TypeOfEnvironment6 env = new TypeOfEnvironment6();
@@ -77,12 +69,7 @@ namespace LordeVex.Tests
                 total += amount;
             }
 
-            frmListShousai list = new frmListShousai();
-            list.strGoukei = String.Format("{0:N0}", total);
-            list.nType = cond.nType;
-            list.dt = dt;
-            list.nSelectIndex = 0;
-            list.GridViewWidth = env.ShousaiListWidth;
+            frmListShousai list = new frmListShousai { strGoukei = String.Format("{0:N0}", total), nType = cond.nType, dt = dt, nSelectIndex = 0, GridViewWidth = env.ShousaiListWidth };
             list.Show();
             Assert.Equal("請求書一覧", list.Text);
             DataGridView grid = TestUtil.Field<DataGridView>(list, "dataGridView1");
