@@ -669,6 +669,7 @@ namespace LordeVex
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1134, 606);
+            this.Controls.Add(this.btnModify);
             this.Controls.Add(this.btnDelMulti);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.btnCSVexport);

@@ -221,6 +221,7 @@ namespace LordeVex
                 if (targetp.Y >= 0)
                 {
                     bSelected = true;   //値が返されたことを明示.
+                    dtCustomerID = dataGridView1.Rows[targetp.Y].Cells["ID"].Value.ToString();
                     // ToString turns a DBNull cell into an empty string, so the caller never gets
                     // DBNull.
                     infoCustomer.Code = dataGridView1.Rows[targetp.Y].Cells["CompanyCode"].Value.ToString();
