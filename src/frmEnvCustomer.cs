@@ -192,7 +192,7 @@ namespace LordeVex
                     }
                     if (!isEffective)
                     {
-                        dataGridView1.Rows.RemoveAt(dataGridView1.Rows[i].Index);
+                        cRMBindingSource.RemoveAt(dataGridView1.Rows[i].Index);   // Mono: 一覧の Rows.RemoveAt ではデータが消えない
                     }
                 }
 
@@ -312,7 +312,7 @@ namespace LordeVex
                         {
                             nToSelect = row.Index;
                         }
-                        dataGridView1.Rows.RemoveAt(row.Index);
+                        cRMBindingSource.RemoveAt(row.Index);   // Mono: 一覧の Rows.RemoveAt ではデータが消えない
                     }
                 }
                 if (nToSelect > 0)
@@ -383,6 +383,8 @@ namespace LordeVex
 
         public void FillTable()
         {
+            // Mono: 編集中のセルを残したまま読み直すと、一覧がデータとつながらなくなる
+            dataGridView1.EndEdit();
             try
             {
                 LordeVex.CRMDataSetTableAdapters.CRMTableAdapter ds = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
