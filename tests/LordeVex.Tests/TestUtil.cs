@@ -17,6 +17,9 @@ namespace LordeVex.Tests
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
             new LordeVexData().SetFilePath();
+            // テストホストでは BaseDirectory の末尾に / が無く、exe の横のファイル (BaseDirectory + "CRM.mdb" など) が見つからない
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
         }
 
         /// <summary>データフォルダ (…/CORPUS/LordeVex6) を用意してそのパスを返す。</summary>
