@@ -166,7 +166,7 @@ namespace LordeVex
             int row = (this.LayoutType == LayoutFormatType.Zyuryo ? 2 : 0) + (this.EnvInfo.LandScape ? 1 : 0);
             string[] stdTemp = { this.EnvInfo.StdTempMitumoriTate, this.EnvInfo.StdTempMitumoriYoko, this.EnvInfo.StdTempJyuryouTate, this.EnvInfo.StdTempJyuryouYoko };
             LordeVexData clsEasyData = new LordeVexData();
-            string strFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "用紙情報\\" + LayoutFiles[row]);
+            string strFilePath = AppDomain.CurrentDomain.BaseDirectory + "用紙情報\\" + LayoutFiles[row];
             bool isUseAgk = true;
             string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\" + LayoutFolders[row] + "\\" + stdTemp[row];
             if (File.Exists(TestFilePath))

@@ -138,7 +138,7 @@ namespace LordeVex
         {
             frmPrtMitumori.SetTemplateStyle(this.Template, this.EnvInfo);
             LordeVexData clsEasyData = new LordeVexData();
-            string strFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "用紙情報\\領収書標準.tpf");
+            string strFilePath = AppDomain.CurrentDomain.BaseDirectory + "用紙情報\\領収書標準.tpf";
             bool isUseAgk = true;
             string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\Ryousyuu\\Tate\\" + this.EnvInfo.StdTempRyousyuu;
             if (File.Exists(TestFilePath))
