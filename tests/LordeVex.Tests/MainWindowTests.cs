@@ -282,7 +282,15 @@ namespace LordeVex.Tests
                 Assert.Equal(0m, Doc(f).PriceCalc.BeforeClaimed);
                 Assert.Equal("0", Box(f, "tbxBeforeClaimed").Text);
             }
-            finally { Quit(f); }
+            finally
+            {
+                Quit(f);
+                // 保存された印刷設定は他のテストに残さない
+                foreach (string name in new[] { "MITSUMORI", "NOUHIN", "SEIKYU", "ZYURYO", "CYUMON", "HACHU", "RECIPT" })
+                {
+                    File.Delete(Path.Combine(dataFolder, name + ".dat"));
+                }
+            }
         }
     
         [Fact]
