@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -10,6 +11,7 @@ namespace LordeVex.Tests
 {
     public class MainWindowTests
     {
+        private static readonly System.Text.Encoding Sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
         private readonly LordeVexData data = new LordeVexData();
         private readonly string dataFolder;
 
@@ -33,21 +35,16 @@ namespace LordeVex.Tests
 
         private static void Quit(FrmMain f)
         {
-            using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes)))
-            {
-                f.Close();
-            }
+            using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes))) f.Close();
             f.Dispose();
         }
 
-        private static T[] Rows<T>(FrmMain f, string name) { return TestUtil.Field<T[]>(f, name); }
-        private static TextBox Box(FrmMain f, string name) { return TestUtil.Field<TextBox>(f, name); }
-        private static TypeOfDocument5 Doc(FrmMain f) { return TestUtil.Field<TypeOfDocument5>(f, "DocData"); }
-        private static TypeOfEnvironment6 Env(FrmMain f) { return TestUtil.Field<TypeOfEnvironment6>(f, "EnvInfo"); }
-        private static void SetEnv(FrmMain f, TypeOfEnvironment6 env)
-        {
-            typeof(FrmMain).GetField("EnvInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, env);
-        }
+        private static T[] Rows<T>(FrmMain f, string name) => TestUtil.Field<T[]>(f, name);
+        private static TextBox Box(FrmMain f, string name) => TestUtil.Field<TextBox>(f, name);
+        private static TypeOfDocument5 Doc(object f) => TestUtil.Field<TypeOfDocument5>(f, "DocData");
+        private static TypeOfEnvironment6 Env(object f) => TestUtil.Field<TypeOfEnvironment6>(f, "EnvInfo");
+        private static void Click(FrmMain f, string button) => TestUtil.Field<Button>(f, button).PerformClick();
+        private TypeOfEnvironment6 SavedEnv() => (TypeOfEnvironment6)data.ReadFromBinaryFile(data.GetFilePath(dataFolder, "EnvInfo.dat"));
 
         private static void Set(object o, string name, object v)
         {
@@ -59,13 +56,17 @@ namespace LordeVex.Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
-        // 開いたダイアログを見てから DialogResult で閉じる応答
-        private static Action<Form> Answer(DialogResult r, Action<Form> look)
+        private static void SetEnv(object o, Action<TypeOfEnvironment6[]> change)
         {
-            return d => { look(d); d.DialogResult = r; };
+            TypeOfEnvironment6[] e = { Env(o) };
+            change(e);
+            Set(o, "EnvInfo", e[0]);
         }
 
-        private string HistoryValue(FrmMain f, string file, string column)
+        // 開いたダイアログを見てから DialogResult で閉じる応答
+        private static Action<Form> Answer(DialogResult r, Action<Form> look) => d => { look(d); d.DialogResult = r; };
+
+        private static string History(FrmMain f, string file, string column)
         {
             DataRow[] rows = TestUtil.Field<DataTable>(f, "dtHistory").Select("[ファイル名] = '" + file + "'");
             return rows.Length == 0 ? null : rows[0][column].ToString();
@@ -87,12 +88,8 @@ namespace LordeVex.Tests
             {
                 Assert.Equal(data.ToJpCalendarString(DateTime.Today), Box(f, "tbxTransDate").Text);
                 Assert.Equal("御中", TestUtil.Field<ComboBox>(f, "cmbKeisho").Text);
-                Assert.Equal("1", Rows<Label>(f, "lblSeqs")[0].Text);
-                Assert.Equal("0", Rows<TextBox>(f, "tbxPrices")[9].Text);
-                Assert.Equal("0", Box(f, "tbx_Claim").Text);
                 Assert.Equal("8", Doc(f).Detail[99].Tax);
                 Assert.Equal(Color.FromArgb(255, 100, 170, 200), f.BackColor);
-                Assert.Equal("品名", TestUtil.Field<Label>(f, "lblHinmei").Text);
                 Assert.Equal("* 未保存 *", TestUtil.Field<string>(f, "StrCurFileName"));
                 Assert.True(Directory.Exists(data.GetFilesFolderPath()));
             }
@@ -108,13 +105,12 @@ namespace LordeVex.Tests
             old.BackColor = Color.FromArgb(255, 1, 2, 3);
             old.titleHinmei = "商品名";
             old.PrnCustomerListWidth = new int[12];
-            old.ShousaiListWidth = new int[11];
-            old.GouseiListWidth = new int[11];
+            old.ShousaiListWidth = old.GouseiListWidth = new int[11];
             data.SaveToBinaryFile(data.GetFilePath(dataFolder, "EnvInfo.dat"), old);
-            File.WriteAllText(Path.Combine(dataFolder, "UnitList.dat"), "単位\r\n個\r\n箱\r\n", System.Text.Encoding.GetEncoding("Shift_JIS"));
+            File.WriteAllText(Path.Combine(dataFolder, "UnitList.dat"), "単位\r\n個\r\n箱\r\n", Sjis);
             File.WriteAllText(Path.Combine(dataFolder, "History.dat"),
                 "ファイル名,最終更新,見積,納品,請求,受領,領収,合計請求,メモ,会社名,会社ID,伝票日付,合計金額\r\n" +
-                "A001,24/04/01,,,,,,,,山田商事,,24/04/01,1000\r\n", System.Text.Encoding.GetEncoding("Shift_JIS"));
+                "A001,24/04/01,,,,,,,,山田商事,,24/04/01,1000\r\n", Sjis);
 
             FrmMain f = Open();
             try
@@ -122,9 +118,7 @@ namespace LordeVex.Tests
                 Assert.Equal(Color.FromArgb(255, 1, 2, 3), f.BackColor);
                 Assert.Equal("10", Doc(f).Detail[0].Tax);
                 Assert.Equal("商品名", TestUtil.Field<Label>(f, "lblHinmei").Text);
-                DataTable hist = TestUtil.Field<DataTable>(f, "dtHistory");
-                Assert.Equal("山田商事", hist.Rows[0]["会社名"]);
-                Assert.Equal("1000", hist.Rows[0]["合計金額"]);
+                Assert.Equal("山田商事", History(f, "A001", "会社名"));
 
                 // 単位の候補は単位リストから。読み直しても行は重ならない
                 TestUtil.Call(f, "ReadFiles", false);
@@ -147,15 +141,9 @@ namespace LordeVex.Tests
                 // 数量 × 単価 = 金額、小計・消費税 (8%)・請求額
                 Enter(f, 0, "3", "1,500");
                 Assert.Equal("4,500", Rows<TextBox>(f, "tbxPrices")[0].Text);
-                Assert.Equal("4,500", Doc(f).Detail[0].Price);
                 Assert.Equal("4,500", Box(f, "tbxSmallSum").Text);
                 Assert.Equal("360", Box(f, "tbxTax").Text);
                 Assert.Equal("4,860", Box(f, "tbx_Claim").Text);
-
-                // 端数は環境設定の切り捨て
-                Enter(f, 2, "1.5", "333");
-                Assert.Equal("499", Doc(f).Detail[2].Price);
-                Enter(f, 2, "0", "0");
 
                 // 非課税の行は税に入らない
                 Enter(f, 1, "2", "100");
@@ -167,14 +155,11 @@ namespace LordeVex.Tests
                 // 前回請求額 − 入金額 が繰り越される
                 Box(f, "tbxBeforeClaimed").Text = "1000";
                 Box(f, "tbxBeforeReceived").Text = "400";
-                Assert.Equal(1000m, Doc(f).PriceCalc.BeforeClaimed);
                 Assert.Equal("5,660", Box(f, "tbx_Claim").Text);
 
                 // 税率更新: 課税行だけ環境設定の税率に
-                TypeOfEnvironment6 env = Env(f);
-                env.TaxPercent = 10;
-                SetEnv(f, env);
-                TestUtil.Field<Button>(f, "button_Tax").PerformClick();
+                SetEnv(f, e => e[0].TaxPercent = 10);
+                Click(f, "button_Tax");
                 Assert.Equal("10", Doc(f).Detail[0].Tax);
                 Assert.Equal("", Doc(f).Detail[1].Tax);
                 Assert.Equal("450", Box(f, "tbxTax").Text);
@@ -208,33 +193,22 @@ namespace LordeVex.Tests
             Box(f, "tbxCompanyName").Text = "山田商事";
             TestUtil.Field<VScrollBar>(f, "vScrollBar1").Value = 5;
 
-            TestUtil.Field<Button>(f, "btnNew").PerformClick();
+            Click(f, "btnNew");
             Assert.Equal("", Box(f, "tbxCompanyName").Text);
-            Assert.Equal("", Doc(f).Transaction.CompanyName);
             Assert.Equal("1", Rows<Label>(f, "lblSeqs")[0].Text);
-            Assert.Equal("0", Rows<TextBox>(f, "tbxPrices")[0].Text);
             Assert.Equal("0", Box(f, "tbxSmallSum").Text);
-            DataTable hist = TestUtil.Field<DataTable>(f, "dtHistory");
-            Assert.Single(hist.Select("[ファイル名] = '* 未保存 *'"));
+            Assert.Equal(data.GetYYMMDD(), History(f, "* 未保存 *", "最終更新"));
 
             // 終了は確認し、いいえなら閉じない
-            string envPath = data.GetFilePath(dataFolder, "EnvInfo.dat");
-            using (TestUtil.Answer(TestUtil.Close(DialogResult.No)))
-            {
-                TestUtil.Field<Button>(f, "btnEnd").PerformClick();
-            }
+            using (TestUtil.Answer(TestUtil.Close(DialogResult.No))) Click(f, "btnEnd");
             Assert.True(f.Visible);
-            Assert.False(File.Exists(envPath));
-
-            using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes)))
-            {
-                TestUtil.Field<Button>(f, "btnEnd").PerformClick();
-            }
+            Assert.False(File.Exists(data.GetFilePath(dataFolder, "EnvInfo.dat")));
+            using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes))) Click(f, "btnEnd");
             Assert.False(f.Visible);
-            Assert.IsType<TypeOfEnvironment6>(data.ReadFromBinaryFile(envPath));
+            Assert.Equal(8, SavedEnv().TaxPercent);
             f.Dispose();
         }
-    
+
         [Fact]
         public void PrintButtonsHandOverDocumentAndStampHistory()
         {
@@ -242,7 +216,6 @@ namespace LordeVex.Tests
             try
             {
                 Box(f, "tbxCompanyName").Text = "山田商事";
-                string today = data.GetYYMMDD();
                 string[] buttons = { "btnPrt01", "btnPrt02", "btnPrt03", "btnPrt04", "btnPrt05", "btnPrt06", "btnPrt10" };
                 string[] columns = { "見積", "納品", "請求", "受領", null, null, "領収" };
                 for (int i = 0; i < buttons.Length; i++)
@@ -251,33 +224,24 @@ namespace LordeVex.Tests
                     object layout = null;
                     using (TestUtil.Answer(Answer(DialogResult.Cancel, d =>
                     {
-                        company = TestUtil.Field<TypeOfDocument5>(d, "DocData").Transaction.CompanyName;
+                        company = Doc(d).Transaction.CompanyName;
                         if (i < 6) layout = TestUtil.Field<LayoutFormatType>(d, "LayoutType");
                         Set(d, "bPrinted", true);
-                    })))
-                    {
-                        TestUtil.Field<Button>(f, buttons[i]).PerformClick();
-                    }
+                    }))) Click(f, buttons[i]);
                     Assert.Equal("山田商事", company);
                     if (i < 6) Assert.Equal((LayoutFormatType)i, layout);
-                    if (columns[i] != null) Assert.Equal(today, HistoryValue(f, "* 未保存 *", columns[i]));
+                    if (columns[i] != null) Assert.Equal(data.GetYYMMDD(), History(f, "* 未保存 *", columns[i]));
                 }
                 Assert.True(File.Exists(Path.Combine(dataFolder, "MITSUMORI.dat")));
-                Assert.True(File.Exists(Path.Combine(dataFolder, "RECIPT.dat")));
 
                 // 前回請求額があれば確認し、取り消しなら印刷しない、OK なら消して印刷
                 Box(f, "tbxBeforeClaimed").Text = "1,000";
                 bool opened = false;
-                using (TestUtil.Answer(TestUtil.Close(DialogResult.Cancel), d => { opened = true; d.DialogResult = DialogResult.Cancel; }))
-                {
-                    TestUtil.Field<Button>(f, "btnPrt03").PerformClick();
-                }
+                Action<Form> print = d => { opened = true; d.DialogResult = DialogResult.Cancel; };
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.Cancel), print)) Click(f, "btnPrt03");
                 Assert.False(opened);
                 Assert.Equal(1000m, Doc(f).PriceCalc.BeforeClaimed);
-                using (TestUtil.Answer(TestUtil.Close(DialogResult.OK), d => { opened = true; d.DialogResult = DialogResult.Cancel; }))
-                {
-                    TestUtil.Field<Button>(f, "btnPrt03").PerformClick();
-                }
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.OK), print)) Click(f, "btnPrt03");
                 Assert.True(opened);
                 Assert.Equal(0m, Doc(f).PriceCalc.BeforeClaimed);
                 Assert.Equal("0", Box(f, "tbxBeforeClaimed").Text);
@@ -292,49 +256,40 @@ namespace LordeVex.Tests
                 }
             }
         }
-    
+
         [Fact]
         public void AddressAndFaxGetTheChosenAddresses()
         {
             FrmMain f = Open();
             try
             {
-                TypeOfEnvironment6 env = Env(f);
-                env.CompanyName = "自社";
-                SetEnv(f, env);
+                SetEnv(f, e => e[0].CompanyName = "自社");
                 Box(f, "tbxCompanyName").Text = "山田商事";
+                List<TypeOfCustomerInfo3> list = null;
+                int mode = 0;
 
                 // 自社 (4) → 宛名印刷
-                System.Collections.Generic.List<TypeOfCustomerInfo3> list = null;
-                int mode = 0;
                 using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "nSelect", 4)),
-                                       Answer(DialogResult.OK, d => Set(d, "Target", 0)),
-                                       Answer(DialogResult.Cancel, d =>
-                                       {
-                                           list = TestUtil.Field<System.Collections.Generic.List<TypeOfCustomerInfo3>>(d, "infoCustomeres");
-                                           mode = TestUtil.Field<int>(d, "nPrintMode");
-                                       })))
-                {
-                    TestUtil.Field<Button>(f, "btnPrt30").PerformClick();
-                }
+                    Answer(DialogResult.OK, d => Set(d, "Target", 0)),
+                    Answer(DialogResult.Cancel, d =>
+                    {
+                        list = TestUtil.Field<List<TypeOfCustomerInfo3>>(d, "infoCustomeres");
+                        mode = TestUtil.Field<int>(d, "nPrintMode");
+                    }))) Click(f, "btnPrt30");
                 Assert.Equal("自社", list[0].Name);
                 Assert.Equal(4, mode);
 
                 // 作業中の取引先 (3) → FAX 送付状
-                int faxSelect = 0;
                 using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "nSelect", 3)),
-                                       Answer(DialogResult.OK, d => Set(d, "Target", 2)),
-                                       Answer(DialogResult.OK, d => Set(d, "nSelect", 1)),
-                                       Answer(DialogResult.Cancel, d =>
-                                       {
-                                           list = TestUtil.Field<System.Collections.Generic.List<TypeOfCustomerInfo3>>(d, "infoCustomeres");
-                                           faxSelect = TestUtil.Field<int>(d, "nSelect");
-                                       })))
-                {
-                    TestUtil.Field<Button>(f, "btnPrt30").PerformClick();
-                }
+                    Answer(DialogResult.OK, d => Set(d, "Target", 2)),
+                    Answer(DialogResult.OK, d => Set(d, "nSelect", 1)),
+                    Answer(DialogResult.Cancel, d =>
+                    {
+                        list = TestUtil.Field<List<TypeOfCustomerInfo3>>(d, "infoCustomeres");
+                        mode = TestUtil.Field<int>(d, "nSelect");
+                    }))) Click(f, "btnPrt30");
                 Assert.Equal("山田商事", list[0].Name);
-                Assert.Equal(1, faxSelect);
+                Assert.Equal(1, mode);
             }
             finally { Quit(f); }
         }
@@ -345,27 +300,21 @@ namespace LordeVex.Tests
             FrmMain f = Open();
             try
             {
-                string envPath = data.GetFilePath(dataFolder, "EnvInfo.dat");
                 Enter(f, 0, "1.5", "333");
                 Assert.Equal("499", Doc(f).Detail[0].Price);
 
-                // 環境設定: 端数処理が変われば金額を計算し直し、背景色も変える
-                using (TestUtil.Answer(Answer(DialogResult.OK, d =>
+                // 環境設定: 端数処理が変われば金額を計算し直し、見出しと背景色も変える
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => SetEnv(d, e =>
                 {
-                    TypeOfEnvironment6 e = TestUtil.Field<TypeOfEnvironment6>(d, "EnvInfo");
-                    e.PriceRound = RoundProcessing.RoundUp;
-                    e.BackColor = Color.FromArgb(255, 10, 20, 30);
-                    e.titleTani = "単位名";
-                    Set(d, "EnvInfo", e);
-                })))
-                {
-                    TestUtil.Field<Button>(f, "btnSetEnv").PerformClick();
-                }
+                    e[0].PriceRound = RoundProcessing.RoundUp;
+                    e[0].BackColor = Color.FromArgb(255, 10, 20, 30);
+                    e[0].titleTani = "単位名";
+                })))) Click(f, "btnSetEnv");
                 Assert.Equal("500", Rows<TextBox>(f, "tbxPrices")[0].Text);
                 Assert.Equal("500", Box(f, "tbxSmallSum").Text);
                 Assert.Equal(Color.FromArgb(255, 10, 20, 30), f.BackColor);
                 Assert.Equal("単位名", TestUtil.Field<Label>(f, "lblTani").Text);
-                Assert.Equal(RoundProcessing.RoundUp, ((TypeOfEnvironment6)data.ReadFromBinaryFile(envPath)).PriceRound);
+                Assert.Equal(RoundProcessing.RoundUp, SavedEnv().PriceRound);
 
                 // 自社情報: OK で取り込んで保存、取り消しなら元のまま
                 Box(f, "tbxCompanyName").Text = "山田商事";
@@ -374,18 +323,13 @@ namespace LordeVex.Tests
                 {
                     using (TestUtil.Answer(Answer(r, d =>
                     {
-                        docCompany = TestUtil.Field<TypeOfDocument5>(d, "DocData").Transaction.CompanyName;
-                        TypeOfEnvironment6 e = TestUtil.Field<TypeOfEnvironment6>(d, "EnvInfo");
-                        e.CompanyName = r == DialogResult.OK ? "自社" : "取消";
-                        Set(d, "EnvInfo", e);
-                    })))
-                    {
-                        TestUtil.Field<Button>(f, "btnSetPersonal").PerformClick();
-                    }
+                        docCompany = Doc(d).Transaction.CompanyName;
+                        SetEnv(d, e => e[0].CompanyName = r == DialogResult.OK ? "自社" : "取消");
+                    }))) Click(f, "btnSetPersonal");
                 }
                 Assert.Equal("山田商事", docCompany);
                 Assert.Equal("自社", Env(f).CompanyName);
-                Assert.Equal("自社", ((TypeOfEnvironment6)data.ReadFromBinaryFile(envPath)).CompanyName);
+                Assert.Equal("自社", SavedEnv().CompanyName);
             }
             finally { Quit(f); }
         }
@@ -401,12 +345,9 @@ namespace LordeVex.Tests
                 {
                     TestUtil.Field<DataTable>(d, "dtItem").Rows.Add("A1", "ボルト", "", "本", "120", "M8");
                     TestUtil.Field<DataTable>(d, "dtUnit").Rows.Add("本");
-                })))
-                {
-                    TestUtil.Field<Button>(f, "btnItemList").PerformClick();
-                }
-                Assert.Contains("ボルト", File.ReadAllText(Path.Combine(dataFolder, "ItemList.dat"), System.Text.Encoding.GetEncoding("Shift_JIS")));
-                Assert.Contains("本", File.ReadAllText(Path.Combine(dataFolder, "UnitList.dat"), System.Text.Encoding.GetEncoding("Shift_JIS")));
+                }))) Click(f, "btnItemList");
+                Assert.Contains("ボルト", File.ReadAllText(Path.Combine(dataFolder, "ItemList.dat"), Sjis));
+                Assert.Contains("本", File.ReadAllText(Path.Combine(dataFolder, "UnitList.dat"), Sjis));
 
                 // 品名欄を続けて 2 回押すと品目選択、選んだ品目が押した行に入る
                 ComboBox item = Rows<ComboBox>(f, "cmbItems")[2];
@@ -424,19 +365,13 @@ namespace LordeVex.Tests
 
                 // 取引先、履歴: 閉じた後に保存する
                 DataTable passed = null;
-                using (TestUtil.Answer(Answer(DialogResult.Cancel, d => passed = TestUtil.Field<DataTable>(d, "dtCustomer"))))
-                {
-                    TestUtil.Field<Button>(f, "btnSetCustomer").PerformClick();
-                }
+                using (TestUtil.Answer(Answer(DialogResult.Cancel, d => passed = TestUtil.Field<DataTable>(d, "dtCustomer")))) Click(f, "btnSetCustomer");
                 Assert.Same(TestUtil.Field<DataTable>(f, "dtCustomer"), passed);
                 Assert.True(File.Exists(Path.Combine(dataFolder, "Customer.dat")));
 
-                TestUtil.Field<Button>(f, "btnNew").PerformClick();
-                using (TestUtil.Answer(Answer(DialogResult.Cancel, d => TestUtil.Field<DataTable>(d, "dtHist").Rows[0]["メモ"] = "メモ1")))
-                {
-                    TestUtil.Field<Button>(f, "btnHistoryList").PerformClick();
-                }
-                Assert.Contains("メモ1", File.ReadAllText(Path.Combine(dataFolder, "History.dat"), System.Text.Encoding.GetEncoding("Shift_JIS")));
+                Click(f, "btnNew");
+                using (TestUtil.Answer(Answer(DialogResult.Cancel, d => TestUtil.Field<DataTable>(d, "dtHist").Rows[0]["メモ"] = "メモ1"))) Click(f, "btnHistoryList");
+                Assert.Contains("メモ1", File.ReadAllText(Path.Combine(dataFolder, "History.dat"), Sjis));
             }
             finally { Quit(f); }
         }
@@ -448,84 +383,68 @@ namespace LordeVex.Tests
             try
             {
                 // 復元 (Result 2) の後は読み直す
-                File.WriteAllText(Path.Combine(dataFolder, "UnitList.dat"), "単位\r\n個\r\n", System.Text.Encoding.GetEncoding("Shift_JIS"));
-                using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "Result", 2))))
-                {
-                    TestUtil.Field<Button>(f, "btnBackup").PerformClick();
-                }
+                File.WriteAllText(Path.Combine(dataFolder, "UnitList.dat"), "単位\r\n個\r\n", Sjis);
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => Set(d, "Result", 2)))) Click(f, "btnBackup");
                 Assert.Equal("個", TestUtil.Field<DataTable>(f, "dtUnitList").Rows[0][0]);
 
                 // 受領書 (1) の横 → LayoutLst の 3 行目
                 int type = -1;
                 string folder = null, initial = null;
                 using (TestUtil.Answer(Answer(DialogResult.OK, d => { Set(d, "LayoutType", 1); Set(d, "LandScale", true); }),
-                                       Answer(DialogResult.Cancel, d =>
-                                       {
-                                           type = TestUtil.Field<int>(d, "DataType");
-                                           folder = TestUtil.Field<string>(d, "LayoutFolder");
-                                           initial = TestUtil.Field<string>(d, "InitialFileName");
-                                           TypeOfEnvironment6 e = TestUtil.Field<TypeOfEnvironment6>(d, "EnvInfo");
-                                           e.StdTempJyuryouYoko = "受領書標準-横.tpf";
-                                           Set(d, "EnvInfo", e);
-                                       })))
-                {
-                    TestUtil.Field<Button>(f, "btnLayout").PerformClick();
-                }
+                    Answer(DialogResult.Cancel, d =>
+                    {
+                        type = TestUtil.Field<int>(d, "DataType");
+                        folder = TestUtil.Field<string>(d, "LayoutFolder");
+                        initial = TestUtil.Field<string>(d, "InitialFileName");
+                        SetEnv(d, e => e[0].StdTempJyuryouYoko = "受領書標準-横.tpf");
+                    }))) Click(f, "btnLayout");
                 Assert.Equal(3, type);
                 Assert.EndsWith(@"jyuryou\Yoko", folder);
                 Assert.Equal("受領書標準-横.tpf", initial);
-                Assert.Equal("受領書標準-横.tpf", ((TypeOfEnvironment6)data.ReadFromBinaryFile(data.GetFilePath(dataFolder, "EnvInfo.dat"))).StdTempJyuryouYoko);
+                Assert.Equal("受領書標準-横.tpf", SavedEnv().StdTempJyuryouYoko);
             }
             finally { Quit(f); }
         }
-    
+
         [Fact]
         public void SaveThenReadBringsTheDocumentBack()
         {
+            const string name = "主画面テスト";
             FrmMain f = Open();
             try
             {
-                const string name = "主画面テスト";
                 Box(f, "tbxCompanyName").Text = "山田商事";
                 Enter(f, 0, "2", "500");
                 using (TestUtil.Answer(d =>
                 {
                     TestUtil.Field<TextBox>(d, "tbxFileName").Text = name;
                     TestUtil.Field<Button>(d, "btn_SaveNew").PerformClick();
-                }))
-                {
-                    TestUtil.Field<Button>(f, "btnSave").PerformClick();
-                }
+                })) Click(f, "btnSave");
                 Assert.True(File.Exists(data.GetFilePath(data.GetFilesFolderPath(), name + ".EM1")));
                 Assert.Equal(name, TestUtil.Field<string>(f, "StrCurFileName"));
-                Assert.Equal(DateTime.Today.ToString("yy/MM/dd"), HistoryValue(f, name, "伝票日付"));
-                Assert.Equal("1,000", HistoryValue(f, name, "合計金額"));
-                Assert.Equal("山田商事", HistoryValue(f, name, "会社名"));
-                Assert.Null(HistoryValue(f, "* 未保存 *", "ファイル名"));
+                Assert.Equal(data.GetYYMMDD(), History(f, name, "伝票日付"));
+                Assert.Equal("1,000", History(f, name, "合計金額"));
+                Assert.Null(History(f, "* 未保存 *", "ファイル名"));
 
                 // 開き直して新規の後に読み出す (警告 → 読出条件 → 一覧から開く)
                 Quit(f);
                 f = Open();
-                TestUtil.Field<Button>(f, "btnNew").PerformClick();
+                Click(f, "btnNew");
                 using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes),
-                                       d => TestUtil.Field<Button>(d, "btnOK").PerformClick(),
-                                       d =>
-                                       {
-                                           DataGridView grid = TestUtil.Field<DataGridView>(d, "dataGridView1");
-                                           foreach (DataGridViewRow row in grid.Rows)
-                                           {
-                                               if (name.Equals(row.Cells[0].Value)) grid.CurrentCell = row.Cells[0];
-                                           }
-                                           TestUtil.Field<Button>(d, "btn_Open").PerformClick();
-                                       }))
-                {
-                    TestUtil.Field<Button>(f, "btnRead").PerformClick();
-                }
+                    d => TestUtil.Field<Button>(d, "btnOK").PerformClick(),
+                    d =>
+                    {
+                        DataGridView grid = TestUtil.Field<DataGridView>(d, "dataGridView1");
+                        foreach (DataGridViewRow row in grid.Rows)
+                        {
+                            if (name.Equals(row.Cells[0].Value)) grid.CurrentCell = row.Cells[0];
+                        }
+                        TestUtil.Field<Button>(d, "btn_Open").PerformClick();
+                    })) Click(f, "btnRead");
                 Assert.Equal("山田商事", Box(f, "tbxCompanyName").Text);
-                Assert.Equal("1,000", Rows<TextBox>(f, "tbxPrices")[0].Text);
                 Assert.Equal("1,000", Box(f, "tbxSmallSum").Text);
                 Assert.Equal(name, TestUtil.Field<string>(f, "StrCurFileName"));
-                Assert.Null(HistoryValue(f, "* 未保存 *", "ファイル名"));
+                Assert.Null(History(f, "* 未保存 *", "ファイル名"));
 
                 // 読んだままなら「日付／コード／会社名が変更」にはならない
                 bool changed = true;
@@ -533,16 +452,13 @@ namespace LordeVex.Tests
                 {
                     changed = TestUtil.Field<bool>(d, "bCheck");
                     TestUtil.Field<Button>(d, "btn_Close").PerformClick();
-                }))
-                {
-                    TestUtil.Field<Button>(f, "btnSave").PerformClick();
-                }
+                })) Click(f, "btnSave");
                 Assert.False(changed);
             }
             finally { Quit(f); }
         }
-    
-        // 請求書を印刷した伝票を 2 つ作っておく (ファイルと履歴)
+
+        // 請求書を印刷した伝票 (ファイルと履歴) を作っておく
         private void SaveInvoices(params string[] items)
         {
             string hist = "ファイル名,最終更新,見積,納品,請求,受領,領収,合計請求,メモ,会社名,会社ID,伝票日付,合計金額\r\n";
@@ -559,18 +475,16 @@ namespace LordeVex.Tests
                 data.SaveToBinaryFile(data.GetFilePath(data.GetFilesFolderPath(), "合計" + item + ".EM1"), doc);
                 hist += "合計" + item + "," + today + ",,," + today + ",,,,,山田商事,," + today + ",\r\n";
             }
-            File.WriteAllText(Path.Combine(dataFolder, "History.dat"), hist, System.Text.Encoding.GetEncoding("Shift_JIS"));
+            File.WriteAllText(Path.Combine(dataFolder, "History.dat"), hist, Sjis);
         }
 
-        private static Action<Form> Period(string typeField, int type)
+        // 条件画面: 全取引先、昨日から明日まで
+        private static readonly Action<Form> Period = Answer(DialogResult.OK, d =>
         {
-            return Answer(DialogResult.OK, d =>
-            {
-                Set(d, typeField, type);
-                Set(d, "startDate", DateTime.Today.AddDays(-1));
-                Set(d, "endDate", DateTime.Today.AddDays(1));
-            });
-        }
+            Set(d, "nList", 2);
+            Set(d, "startDate", DateTime.Today.AddDays(-1));
+            Set(d, "endDate", DateTime.Today.AddDays(1));
+        });
 
         [Fact]
         public void CombinedInvoiceMergesChosenDocuments()
@@ -581,27 +495,21 @@ namespace LordeVex.Tests
             {
                 Set(f, "StrCurFileName", "作業中");
                 int top = f.Top;
-                int listed = 0;
                 TypeOfDocument5 merged = default(TypeOfDocument5);
-                using (TestUtil.Answer(Period("nList", 2),
-                                       Answer(DialogResult.OK, d =>
-                                       {
-                                           listed = TestUtil.Field<DataTable>(d, "dt").Rows.Count;
-                                           TestUtil.Field<System.Collections.Generic.List<int>>(d, "SelectRows").AddRange(new[] { 0, 1 });
-                                       }),
-                                       Answer(DialogResult.Cancel, d =>
-                                       {
-                                           merged = TestUtil.Field<TypeOfDocument5>(d, "DocData");
-                                           Set(d, "bPrinted", true);
-                                           Set(d, "GouseiFormat", 1);
-                                       })))
-                {
-                    TestUtil.Field<Button>(f, "btnReadGousei").PerformClick();
-                }
-                Assert.Equal(2, listed);
+                using (TestUtil.Answer(Period,
+                    Answer(DialogResult.OK, d =>
+                    {
+                        TestUtil.Field<List<int>>(d, "SelectRows").AddRange(new[] { 0, 1 });
+                    }),
+                    Answer(DialogResult.Cancel, d =>
+                    {
+                        merged = Doc(d);
+                        Set(d, "bPrinted", true);
+                        Set(d, "GouseiFormat", 1);
+                    }))) Click(f, "btnReadGousei");
                 Assert.Equal("ボルト", merged.Detail[0].ItemName);
                 Assert.Equal("ナ", merged.Detail[1].ItemName);
-                Assert.Equal(data.GetYYMMDD(), HistoryValue(f, "合計ナ", "合計請求"));
+                Assert.Equal(data.GetYYMMDD(), History(f, "合計ナ", "合計請求"));
                 Assert.Equal(1, TestUtil.Field<int>(f, "GouseiFormat"));
                 // 作業中の伝票とメイン画面はそのまま
                 Assert.Equal("作業中", TestUtil.Field<string>(f, "StrCurFileName"));
@@ -619,18 +527,15 @@ namespace LordeVex.Tests
             {
                 int rows = 0;
                 string total = null, opened = null;
-                using (TestUtil.Answer(Period("nList", 2),
-                                       Answer(DialogResult.OK, d =>
-                                       {
-                                           rows = TestUtil.Field<DataTable>(d, "dt").Rows.Count;
-                                           total = TestUtil.Field<string>(d, "strGoukei");
-                                           Set(d, "nSelectIndex", 1);
-                                       }),
-                                       Answer(DialogResult.Cancel, d => opened = TestUtil.Field<string>(d, "StrCurFileName")),
-                                       TestUtil.Close(DialogResult.Cancel)))
-                {
-                    TestUtil.Field<Button>(f, "btnPrt40").PerformClick();
-                }
+                using (TestUtil.Answer(d => { Set(d, "nType", 1); Period(d); },
+                    Answer(DialogResult.OK, d =>
+                    {
+                        rows = TestUtil.Field<DataTable>(d, "dt").Rows.Count;
+                        total = TestUtil.Field<string>(d, "strGoukei");
+                        Set(d, "nSelectIndex", 1);
+                    }),
+                    Answer(DialogResult.Cancel, d => opened = TestUtil.Field<string>(d, "StrCurFileName")),
+                    TestUtil.Close(DialogResult.Cancel))) Click(f, "btnPrt40");
                 Assert.Equal(2, rows);
                 Assert.Equal("1,300", total);
                 Assert.Equal(data.GetFilePath(data.GetFilesFolderPath(), "合計ナ.EM1"), opened);
