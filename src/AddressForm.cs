@@ -194,11 +194,10 @@ namespace LordeVex
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // 部品の文字の大きさは DpiY から決まるので、解像度を決めたビットマップに mm 単位で描いてから用紙に写す
-            const float dpi = 300f;
-            float ratio = dpi / 25.4f;
+            // 部品の文字の大きさは DpiY から決まるので、ビットマップ (96dpi のまま) に 300dpi 相当の細かさで
+            // mm 単位で描いてから用紙に写す
+            float ratio = 300f / 25.4f;
             Bitmap bmp = new Bitmap((int)(paperSize.Width * ratio), (int)(paperSize.Height * ratio));
-            bmp.SetResolution(dpi, dpi);
             Graphics g = Graphics.FromImage(bmp);
             g.Clear(Color.White);
             g.ScaleTransform(ratio, ratio);
