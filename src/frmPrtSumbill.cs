@@ -775,7 +775,8 @@ namespace LordeVex
             //自社情報テンプレートの読み込み
 
             Template.LoadHeaderData(strTempFilePath, e.Graphics, false);
-            Template.Print(e);
+            // プリンタへは Mono の文字位置に合わせた頁で描く (画像保存は sender が null)
+            Template.Print(sender == null ? e : frmPrtMitumori.PrinterPage(this.printDocument1, e));
 
             // CurPage goes back to 1 after the last page. A second pass over the same document,
             // such as printing from the preview window, then starts again at page 1.
@@ -1096,7 +1097,7 @@ namespace LordeVex
             // The own-company header template is read from the user's application data on every
             // page, after the parameters are set.
             this.Template.LoadHeaderData(strTempFilePath, e.Graphics, false);
-            this.Template.Print(e);
+            this.Template.Print(sender == null ? e : frmPrtMitumori.PrinterPage(this.printDocument1, e));
             // Same page advance and reset as in PrintTotal, so both formats behave alike in
             // preview, print and image save.
             if (CurPage < MaxPage)
