@@ -263,7 +263,8 @@ namespace LordeVex
             // infoCustomeres[nPrintIndex]. An empty list throws here.
             this.SetPrintData(this.nPrintIndex);
             this.crmTemplate1.SetSyain("", 0f, 0f, 0f, 0f, 0f);
-            this.crmTemplate1.Print(e);
+            // プリンタへは Mono の文字位置に合わせた頁で描く
+            this.crmTemplate1.Print(frmPrtMitumori.PrinterPage(this.printDocument1, e));
             // With the default MaxPage of 1 this test is always true, so each recipient gets
             // exactly one sheet and the job ends after the last entry in infoCustomeres. After the
             // first recipient CurPage restarts at 1, not 0.

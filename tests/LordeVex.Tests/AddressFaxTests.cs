@@ -39,15 +39,13 @@ namespace LordeVex.Tests
             picked.Add(Customer("鈴木工業", "460-0002", "愛知県名古屋市中区丸の内3-4", "", "鈴木 花子", "総務部", "課長"));
         }
 
-        // テストでは exe の代わりに dotnet の testhost が動く。BaseDirectory の末尾に / が無く、
-        // Application.StartupPath は testhost のフォルダなので、bin に写されたデータをコードが探す場所にも置く
+        // FaxEditForm は送付状を Application.StartupPath\template から読む。
+        // テストでは StartupPath が testhost のフォルダなので、ビルドで exe の横に置かれたものをそこへ写す。
         private static void PlaceDataFiles()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            File.Copy(Path.Combine(bin, "CRM.ALF"), bin + "CRM.ALF", true);
             string template = Path.Combine(Application.StartupPath, "template");
             Directory.CreateDirectory(template);
-            foreach (string file in Directory.GetFiles(Path.Combine(bin, "template")))
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template")))
             {
                 File.Copy(file, Path.Combine(template, Path.GetFileName(file)), true);
             }
