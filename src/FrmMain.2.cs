@@ -434,12 +434,14 @@ namespace LordeVex {
 			{
 				int x = 0;
 
-				// Layout type and orientation select a row of LayoutLst. Quote gives 0 or 1 and
-				// delivery note gives 2 or 3 for portrait or landscape, while invoice, receipt and
-				// order map to 4, 5 and 6. Any other type keeps 0.
+				// Layout type and orientation select a row of LayoutLst. The quote family (quote,
+				// delivery note, invoice, order, purchase order) gives 0 or 1 and the receipt
+				// acknowledgement (受領書) gives 2 or 3 for portrait or landscape, while receipt,
+				// combined invoice and itemised combined invoice map to 4, 5 and 6. Any other type
+				// keeps 0.
 				switch (formLayout.LayoutType)
 				{
-					case 0: // 見積書
+					case 0: // 見積書・納品書・請求書・注文書・発注書
 						if (formLayout.LandScale)
 						{
 							x = 1;
@@ -449,7 +451,7 @@ namespace LordeVex {
 							x = 0;
 						}
 						break;
-					case 1: // 納品書
+					case 1: // 受領書
 						if (formLayout.LandScale)
 						{
 							x = 3;
@@ -459,13 +461,13 @@ namespace LordeVex {
 							x = 2;
 						}
 						break;
-					case 2:	// 請求書
+					case 2:	// 領収書
 						x = 4;
 						break;
-					case 3: // 領収書
+					case 3: // 合計請求書
 						x = 5;
 						break;
-					case 4: // 注文書
+					case 4: // 合計請求書（明細）
 						x = 6;
 						break;
 				}

@@ -1883,7 +1883,7 @@ namespace LordeVex
 				{
 					if (fontProp.Obj.DataName == "Text")
 					{
-						this.CaltTextWidth(fontProp.Obj);
+						fontProp.Obj.Position.Width = this.CaltTextWidth(fontProp.Obj);
 					}
 					Obj = fontProp.Obj;
 					this.pictureBox1.Invalidate();
