@@ -552,6 +552,8 @@ namespace LordeVex
             printDialog1.Document = printDocument1;
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                // Mono のプレビューは PrintController をプレビュー用のまま残すので、プリンタ用に戻す
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
                 this.bPrinted = true;
                 // Setting DialogResult closes the form when it is shown modally. Cancelling the
@@ -773,7 +775,8 @@ namespace LordeVex
             //自社情報テンプレートの読み込み
 
             Template.LoadHeaderData(strTempFilePath, e.Graphics, false);
-            Template.Print(e);
+            // プリンタへは Mono の文字位置に合わせた頁で描く (画像保存は sender が null)
+            Template.Print(sender == null ? e : frmPrtMitumori.PrinterPage(this.printDocument1, e));
 
             // CurPage goes back to 1 after the last page. A second pass over the same document,
             // such as printing from the preview window, then starts again at page 1.
@@ -1067,8 +1070,8 @@ namespace LordeVex
                     string strFilePath1 = basepath + strFilePath + strStdFile;
                     string strFilePath2 = basepath + strFilePath + strMultiPageFile[nPaperKind];
                     string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\" + strTemplateFolder;
-                    TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSei;
-                    if (strStdFile != this.EnvInfo.StdTempMitumoriTate)
+                    TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSeiMeisai;
+                    if (strStdFile != this.EnvInfo.StdTempGouSeiMeisai)
                     {
                         isUseAgk = false;
                     }
@@ -1094,7 +1097,7 @@ namespace LordeVex
             // The own-company header template is read from the user's application data on every
             // page, after the parameters are set.
             this.Template.LoadHeaderData(strTempFilePath, e.Graphics, false);
-            this.Template.Print(e);
+            this.Template.Print(sender == null ? e : frmPrtMitumori.PrinterPage(this.printDocument1, e));
             // Same page advance and reset as in PrintTotal, so both formats behave alike in
             // preview, print and image save.
             if (CurPage < MaxPage)
