@@ -88,10 +88,6 @@ namespace LordeVex.Tests
             Assert.False(select.LandScale);
 
             string folder = data.GetLayoutFolderPath() + Path.DirectorySeparatorChar + @"Mitumori\Tate";
-            // exe の横の 用紙情報 から標準を持ってくるのは FormLayoutManage の Load だが、テストでは
-            // Application.StartupPath が dotnet の testhost を指すので、ここで置いておく
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "用紙情報", "標準-縦.tpf"), folder + "\\標準-縦.tpf", true);
             var mng = new FormLayoutManage();
             mng.EnvInfo = env;
             mng.DocData = doc;
@@ -100,7 +96,7 @@ namespace LordeVex.Tests
             mng.InitialFileName = "標準-縦.tpf";
             mng.Show();
             ListBox list = F<ListBox>(mng, "listBox1");
-            Assert.Equal("標準-縦.tpf", list.SelectedItem);
+            Assert.Equal("標準-縦.tpf", list.SelectedItem);     // exe の横の標準レイアウトを持ってくる
 
             F<TextBox>(mng, "txtName").Text = "自社用";
             F<Button>(mng, "btnCopy").PerformClick();
@@ -144,6 +140,32 @@ namespace LordeVex.Tests
             Assert.Contains("," + width + ",8,\"ＭＳ 明朝\",8,1,0xFF000000,L,", saved);
             // 元の標準は変わらない
             Assert.DoesNotContain("御見積書在中", File.ReadAllText(folder + "\\標準-縦.tpf", Encoding.GetEncoding("Shift_JIS")));
+
+            // 見積書の印刷 (FrmMain.btnPrt01 と同じく開く) は標準にしたレイアウトで印刷する
+            var prt = new frmPrtMitumori();
+            prt.LayoutType = LayoutFormatType.Mitumori;
+            prt.Text = "見積書印刷";
+            prt.txtPrtTitle.Text = "御 見 積 書";
+            prt.DocData = doc;
+            prt.EnvInfo = env;
+            prt.Show();
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
+            using (TestUtil.Answer(TestUtil.Close(DialogResult.OK)))
+            {
+                F<Button>(prt, "button_Print").PerformClick();
+            }
+            Assert.True(prt.bPrinted);
+            TextObj printed = F<TemplateInfo>(prt, "Template").EditDataList.OfType<TextObj>().Single(t => t.DrawText == "御見積書在中");
+            Assert.Equal(movedX, printed.Position.X);
+            Assert.Equal(8f, printed.FontSize);
+            string pdf = null;
+            for (DateTime end = DateTime.Now.AddSeconds(30); pdf == null && DateTime.Now < end; System.Threading.Thread.Sleep(200))
+            {
+                pdf = (Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0]).Except(before).FirstOrDefault();
+            }
+            Assert.NotNull(pdf);
+            prt.Close();
         }
 
         [Fact]
