@@ -20,7 +20,6 @@ namespace LordeVex.Tests
         public AddressFaxTests()
         {
             TestUtil.DataRoot();
-            PlaceDataFiles();
             LordeVexData data = new LordeVexData();
             env = new TypeOfEnvironment6();
             data.InitEnvData(ref env);
@@ -37,18 +36,6 @@ namespace LordeVex.Tests
             data.InitDocData(ref doc, ref env);     // 敬称は 御中
             picked.Add(Customer("山田商事", "100-0001", "東京都千代田区千代田1-1", "ABCビル2F", "", "", ""));
             picked.Add(Customer("鈴木工業", "460-0002", "愛知県名古屋市中区丸の内3-4", "", "鈴木 花子", "総務部", "課長"));
-        }
-
-        // FaxEditForm は送付状を Application.StartupPath\template から読む。
-        // テストでは StartupPath が testhost のフォルダなので、ビルドで exe の横に置かれたものをそこへ写す。
-        private static void PlaceDataFiles()
-        {
-            string template = Path.Combine(Application.StartupPath, "template");
-            Directory.CreateDirectory(template);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template")))
-            {
-                File.Copy(file, Path.Combine(template, Path.GetFileName(file)), true);
-            }
         }
 
         private static TypeOfCustomerInfo3 Customer(string name, string post, string addr1, string addr2, string tantou, string belong, string position)

@@ -17,19 +17,6 @@ namespace LordeVex.Tests
         {
             TestUtil.DataRoot();
             Directory.CreateDirectory(data.GetFilesFolderPath());
-            CopyLayouts();
-        }
-
-        // frmPrtSumbill はレイアウトを Application.StartupPath\用紙情報 から読む。
-        // テストでは StartupPath が testhost のフォルダなので、ビルドで exe の横に置かれたものをそこへ写す。
-        internal static void CopyLayouts()
-        {
-            string dst = Path.Combine(Application.StartupPath, "用紙情報");
-            Directory.CreateDirectory(dst);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "用紙情報"), "合*.tpf"))
-            {
-                File.Copy(file, Path.Combine(dst, Path.GetFileName(file)), true);
-            }
         }
 
         // 伝票を作って Files/<name>.EM1 に保存する (lines 行、1 行 price 円、税 10%)

@@ -20,6 +20,16 @@ namespace LordeVex.Tests
             // テストホストでは BaseDirectory の末尾に / が無く、exe の横のファイル (BaseDirectory + "CRM.mdb" など) が見つからない
             var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
             if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
+            // Application.StartupPath\用紙情報, \template を読むフォームのため、exe の横のデータを testhost のフォルダにも置く
+            foreach (string dir in new[] { "用紙情報", "template" })
+            {
+                string dst = Path.Combine(Application.StartupPath, dir);
+                Directory.CreateDirectory(dst);
+                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dir)))
+                {
+                    File.Copy(file, Path.Combine(dst, Path.GetFileName(file)), true);
+                }
+            }
         }
 
         /// <summary>データフォルダ (…/CORPUS/LordeVex6) を用意してそのパスを返す。</summary>
