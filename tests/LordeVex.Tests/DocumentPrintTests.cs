@@ -19,6 +19,11 @@ namespace LordeVex.Tests
         public DocumentPrintTests()
         {
             TestUtil.DataRoot();
+            // 他のテストが残した印刷設定があると、FrmMain と同じくそれが使われる
+            foreach (string name in new[] { "MITSUMORI", "NOUHIN", "SEIKYU", "ZYURYO", "CYUMON", "HACHU", "RECIPT" })
+            {
+                File.Delete(Path.Combine(data.GetDataFolderPath(), name + ".dat"));
+            }
         }
 
         /// <summary>明細 lines 行 (各 2 × 500 = 1,000、税 10%) の伝票と環境設定</summary>
