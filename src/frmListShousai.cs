@@ -95,13 +95,8 @@ namespace LordeVex
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            RectangleF rc = e.MarginBounds;
-            // Mono (libgdiplus) はプリンタへの印刷で文字の位置を Point として扱うので、プリンタには Point 単位で描く
-            if (!printDocument1.PrintController.IsPreview)
-            {
-                g.PageUnit = GraphicsUnit.Point;
-                rc = new RectangleF(rc.X * 0.72f, rc.Y * 0.72f, rc.Width * 0.72f, rc.Height * 0.72f);
-            }
+            // プリンタへは Mono の文字位置に合わせて Point 単位で描く
+            RectangleF rc = frmPrtMitumori.PrinterPage(printDocument1, e).MarginBounds;
             Font titleFont = new Font("ＭＳ ゴシック", 16, FontStyle.Bold);
             Font font = new Font("ＭＳ ゴシック", 9);
             float lineHeight = font.GetHeight(g) * 1.5f;

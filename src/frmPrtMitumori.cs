@@ -398,8 +398,9 @@ namespace LordeVex
             {
                 b = new Rectangle(0, 0, b.Height, b.Width);
             }
+            Rectangle m = e.MarginBounds;
             e.Graphics.PageUnit = GraphicsUnit.Point;
-            return new PrintPageEventArgs(e.Graphics, e.MarginBounds, new Rectangle(0, 0, b.Width * 72 / 100, b.Height * 72 / 100), e.PageSettings);
+            return new PrintPageEventArgs(e.Graphics, new Rectangle(m.X * 72 / 100, m.Y * 72 / 100, m.Width * 72 / 100, m.Height * 72 / 100), new Rectangle(0, 0, b.Width * 72 / 100, b.Height * 72 / 100), e.PageSettings);
         }
 
         /// <summary>

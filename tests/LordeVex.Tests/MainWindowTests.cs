@@ -19,6 +19,7 @@ namespace LordeVex.Tests
         {
             TestUtil.DataRoot();
             dataFolder = data.GetDataFolderPath();
+            Directory.CreateDirectory(data.GetFilesFolderPath());
             // 前のテストが残した設定・履歴・一覧を消して始める
             foreach (string f in new[] { "EnvInfo.dat", "History.dat", "ItemList.dat", "UnitList.dat", "Customer.dat" })
             {
