@@ -138,29 +138,7 @@ namespace LordeVex
 			LordeVexData oLordeVex = new LordeVexData();
 			string strFolder = oLordeVex.GetDataFolderPath();
 
-			object obj = oLordeVex.ReadFromBinaryFile(oLordeVex.GetFilePath(strFolder, "EnvInfo.dat"));
-			if (obj != null)
-			{
-				// 古い形式は型名で見分けて最新形式に変換する
-				switch (obj.GetType().Name)
-				{
-					case "TypeOfEnvironment":
-						EnvInfo = oLordeVex.Change_TypeOfEnvironment6((TypeOfEnvironment)obj);
-						break;
-					case "TypeOfEnvironment2":
-						EnvInfo = oLordeVex.Change_TypeOfEnvironment6((TypeOfEnvironment2)obj);
-						break;
-					case "TypeOfEnvironment3":
-						EnvInfo = oLordeVex.Change_TypeOfEnvironment6((TypeOfEnvironment3)obj);
-						break;
-					case "TypeOfEnvironment5":
-						EnvInfo = oLordeVex.Change_TypeOfEnvironment6((TypeOfEnvironment5)obj);
-						break;
-					default:
-						EnvInfo = (TypeOfEnvironment6)obj;
-						break;
-				}
-			}
+			oLordeVex.ReadEnvData(ref EnvInfo);
 
 			// 読み直しで行が重ならないよう空にしてから読む
 			dtCustomer.Clear();

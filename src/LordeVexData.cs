@@ -1536,6 +1536,34 @@ namespace LordeVex
             }
         }
 
+        public void ReadEnvData(ref TypeOfEnvironment6 env)
+        {
+            //環境データ (EnvInfo.dat) を読み出す。古い形式は型名で見分けて最新形式に変換する
+            object obj = ReadFromBinaryFile(GetFilePath(GetDataFolderPath(), "EnvInfo.dat"));
+            if (obj == null)
+            {
+                return;
+            }
+            switch (obj.GetType().Name)
+            {
+                case "TypeOfEnvironment":
+                    env = Change_TypeOfEnvironment6((TypeOfEnvironment)obj);
+                    break;
+                case "TypeOfEnvironment2":
+                    env = Change_TypeOfEnvironment6((TypeOfEnvironment2)obj);
+                    break;
+                case "TypeOfEnvironment3":
+                    env = Change_TypeOfEnvironment6((TypeOfEnvironment3)obj);
+                    break;
+                case "TypeOfEnvironment5":
+                    env = Change_TypeOfEnvironment6((TypeOfEnvironment5)obj);
+                    break;
+                default:
+                    env = (TypeOfEnvironment6)obj;
+                    break;
+            }
+        }
+
         public bool ReadPrtData(ref PrtData data, String name)
         {
             //プリント環境データをDataフォルダから読み出す

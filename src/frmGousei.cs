@@ -28,28 +28,7 @@ namespace LordeVex
             // 呼び出し元は環境設定を渡さないので EnvInfo.dat から読む
             EnvInfo = new TypeOfEnvironment6();
             DataIo.InitEnvData(ref EnvInfo);
-            object obj = DataIo.ReadFromBinaryFile(DataIo.GetFilePath(DataIo.GetDataFolderPath(), "EnvInfo.dat"));
-            if (obj != null)
-            {
-                switch (obj.GetType().Name)
-                {
-                    case "TypeOfEnvironment":
-                        EnvInfo = DataIo.Change_TypeOfEnvironment6((TypeOfEnvironment)obj);
-                        break;
-                    case "TypeOfEnvironment2":
-                        EnvInfo = DataIo.Change_TypeOfEnvironment6((TypeOfEnvironment2)obj);
-                        break;
-                    case "TypeOfEnvironment3":
-                        EnvInfo = DataIo.Change_TypeOfEnvironment6((TypeOfEnvironment3)obj);
-                        break;
-                    case "TypeOfEnvironment5":
-                        EnvInfo = DataIo.Change_TypeOfEnvironment6((TypeOfEnvironment5)obj);
-                        break;
-                    default:
-                        EnvInfo = (TypeOfEnvironment6)obj;
-                        break;
-                }
-            }
+            DataIo.ReadEnvData(ref EnvInfo);
 
             // 前回の印刷設定を引き継ぐ。無ければタイトルだけ決めておく
             if (!DataIo.ReadPrtData(ref prtdata, PrtFileName))
