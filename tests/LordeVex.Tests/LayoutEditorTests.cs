@@ -157,7 +157,7 @@ namespace LordeVex.Tests
             }
             Assert.True(prt.bPrinted);
             TextObj printed = F<TemplateInfo>(prt, "Template").EditDataList.OfType<TextObj>().Single(t => t.DrawText == "御見積書在中");
-            Assert.Equal(movedX, printed.Position.X);
+            Assert.Equal(float.Parse(movedX.ToString()), printed.Position.X);   // .tpf に書いて読み戻した値
             Assert.Equal(8f, printed.FontSize);
             string pdf = null;
             for (DateTime end = DateTime.Now.AddSeconds(30); pdf == null && DateTime.Now < end; System.Threading.Thread.Sleep(200))
