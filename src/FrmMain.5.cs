@@ -366,11 +366,16 @@ namespace LordeVex
 		}
 
 		// 入力はそのまま伝票に入れる (印刷ボタンは画面を読まずに DocData を渡す)
+		// 数量・単価が変わればその行の金額と合計も (品目選択の単価を含む)
 		private void Data_TextChanged(object sender, EventArgs e)
 		{
 			if (!bFilling)
 			{
 				GetDocData();
+				if (Array.IndexOf(tbxCounts, sender) >= 0 || Array.IndexOf(tbxUnitPrices, sender) >= 0)
+				{
+					sumPrice(vScrollBar1.Value - 1 + (int)((Control)sender).Tag);
+				}
 			}
 		}
 

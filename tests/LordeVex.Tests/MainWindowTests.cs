@@ -352,6 +352,9 @@ namespace LordeVex.Tests
 
                 // 品名欄を続けて 2 回押すと品目選択、選んだ品目が押した行に入る
                 ComboBox item = Rows<ComboBox>(f, "cmbItems")[2];
+                Rows<TextBox>(f, "tbxCounts")[2].Text = "3";
+                Rows<TextBox>(f, "tbxUnitPrices")[2].Text = "1,500";
+                Assert.Equal("4,500", Rows<TextBox>(f, "tbxPrices")[2].Text);   // 入力だけで金額 (欄を離れる前に)
                 TestUtil.Call(f, "Row_Enter", item, EventArgs.Empty);
                 MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
                 TestUtil.Call(f, "cmbItem_MouseDoubleClick", item, click);
@@ -363,6 +366,12 @@ namespace LordeVex.Tests
                 Assert.Equal("本", Doc(f).Detail[2].Unit);
                 Assert.Equal("120", Rows<TextBox>(f, "tbxUnitPrices")[2].Text);
                 Assert.Equal("M8", Doc(f).Detail[2].Note);
+                // 選んだ単価で行の金額と合計がすぐ変わる
+                Assert.Equal("360", Rows<TextBox>(f, "tbxPrices")[2].Text);
+                Assert.Equal("360", Doc(f).Detail[2].Price);
+                Assert.Equal("360", Box(f, "tbxSmallSum").Text);
+                Assert.Equal("28", Box(f, "tbxTax").Text);
+                Assert.Equal("388", Box(f, "tbx_Claim").Text);
 
                 // 取引先、履歴: 閉じた後に保存する
                 DataTable passed = null;
