@@ -139,7 +139,7 @@ namespace LordeVex
 
             // This list is hidden while the detail form is shown modally, then shown again.
             this.Visible = false;
-            FrmSyousai f = new FrmSyousai();
+            using FrmSyousai f = new FrmSyousai();
             // The grid row index is used directly, so strFileNameList must list files in the same
             // order as the rows of dt.
             f.StrCurFileName = strFileNameList[idx];

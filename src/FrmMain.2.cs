@@ -347,7 +347,7 @@ namespace LordeVex {
 		// 品目選択モジュール
 		private void ItemSelect()
 		{
-			frmItemList2 frm = new frmItemList2();
+			using frmItemList2 frm = new frmItemList2();
 
 			frm.dtItem = this.dtItemList;					// 品目リストを渡す
 			frm.GridViewWidth = EnvInfo.Item2ListWidth;
@@ -385,7 +385,7 @@ namespace LordeVex {
 		#region Buttonがクリックされたイベント
 		private void btnBackup_Click(object sender, System.EventArgs e)
 		{
-			frm_BackupSelect frm = new frm_BackupSelect();
+			using frm_BackupSelect frm = new frm_BackupSelect();
 
 			// 指定したバックアップを適用する
 			if (System.Windows.Forms.DialogResult.OK == frm.ShowDialog() && frm.Result == 2)
@@ -477,7 +477,7 @@ namespace LordeVex {
 
 				string oLayoutFolder = oLordeVex.GetLayoutFolderPath() + cSep + LayoutLst[x, 0];
 
-				FormLayoutManage formMng = new FormLayoutManage();
+				using FormLayoutManage formMng = new FormLayoutManage();
 
 				// 該当するレイアウトディレクトリ名を渡す
 				formMng.EnvInfo = this.EnvInfo;
@@ -555,7 +555,7 @@ namespace LordeVex {
 				strShortName = "";
 				if (iSelectList == 1)
 				{
-					frmEnvCustomer frmCust = new frmEnvCustomer();
+					using frmEnvCustomer frmCust = new frmEnvCustomer();
 					TypeOfCustomerInfo3 infoCustomer = new TypeOfCustomerInfo3();
 
 					// 取引先選択
@@ -808,7 +808,7 @@ namespace LordeVex {
 					// selection, until it is closed without OK.
 					while (true)
 					{
-						frmListShousai frmShousai = new frmListShousai();
+						using frmListShousai frmShousai = new frmListShousai();
 						frmShousai.strGoukei = String.Format("{0:N0}", dGoukei);
 						frmShousai.nType = iSelectType;
 						frmShousai.dt = dt;
@@ -826,7 +826,7 @@ namespace LordeVex {
 
 						EnvInfo.ShousaiListWidth = frmShousai.GridViewWidth;
 
-						FrmSyousai frm = new FrmSyousai();
+						using FrmSyousai frm = new FrmSyousai();
 
 						frm.StrCurFileName = CurFileName;
 

@@ -94,7 +94,7 @@ namespace LordeVex
                     if (nList == 1) // [全て]
                     {
                         TypeOfCustomerInfo3 infoCustomer = default(TypeOfCustomerInfo3);
-                        frmEnvCustomer frmCustomer = new frmEnvCustomer();
+                        using frmEnvCustomer frmCustomer = new frmEnvCustomer();
 
                         String strExpression = "[伝票日付] <> ''";
                         DataRow[] rows = dtHistory.Select(strExpression);
@@ -294,7 +294,7 @@ namespace LordeVex
 
                     if (0 < iList)
                     {
-                        FrmListGousei frmList = new FrmListGousei();
+                        using FrmListGousei frmList = new FrmListGousei();
                         frmList.dt = dt;
                         frmList.strFileNameList = strList;
                         frmList.GridViewWidth = EnvInfo.GouseiListWidth;
@@ -393,7 +393,7 @@ namespace LordeVex
                                  MessageBox.Show("消費税計算方法の設定の異なるデータが含まれます。 \n最初に読み込んだファイルの設定で計算されます。", "注意", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
 
-                            frmGousei frmGouseiDetailForm = new frmGousei();
+                            using frmGousei frmGouseiDetailForm = new frmGousei();
                             frmGouseiDetailForm.DocData = infoData;
                             frmGouseiDetailForm.GouseiInfo = GouseiInfo;
                             frmGouseiDetailForm.GouseiFormat = GouseiFormat;

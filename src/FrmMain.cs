@@ -348,7 +348,7 @@ namespace LordeVex
                 if (datSelection.nSelect == 1)
                 {
                     // 全て表示
-                    frmPrnCustomer frmEnvCust1 = new frmPrnCustomer();
+                    using frmPrnCustomer frmEnvCust1 = new frmPrnCustomer();
                     frmEnvCust1.GridViewWidth = EnvInfo.PrnCustomerListWidth;
                     if (frmEnvCust1.ShowDialog() != DialogResult.OK)
                     {
@@ -363,7 +363,7 @@ namespace LordeVex
                 else if (datSelection.nSelect == 2)
                 {
                     // 得意先でデータを取得
-                    frmPrnCustomer frmEnvCust2 = new frmPrnCustomer();
+                    using frmPrnCustomer frmEnvCust2 = new frmPrnCustomer();
                     // With nSelect 2 the customer form is opened minimized and told to close
                     // itself; SetAllData then supplies every customer without the user picking
                     // any.
@@ -448,6 +448,7 @@ namespace LordeVex
                         // can tell which source the list came from.
                         frmAddress.nPrintMode = datSelection.nSelect;
                         frmAddress.ShowDialog();
+                        frmAddress.Dispose();
                         break;
                     case 1:
                         // 定番販売先リスト（処理なし）
@@ -470,7 +471,7 @@ namespace LordeVex
         }
         private void btnSetPersonal_Click(object sender, EventArgs e)
         {
-            frmEnvPersonal frmEnv = new frmEnvPersonal();
+            using frmEnvPersonal frmEnv = new frmEnvPersonal();
             frmEnv.EnvInfo = EnvInfo;
             frmEnv.DocData = DocData;
             DialogResult bConfirm = frmEnv.ShowDialog();
@@ -520,7 +521,7 @@ namespace LordeVex
         /// </summary>
         private void btnSetCustomer_Click(object sender, EventArgs e)
         {
-            frmEnvCustomer frmEnvCust = new frmEnvCustomer();
+            using frmEnvCustomer frmEnvCust = new frmEnvCustomer();
 
             // The customer table is written back to Customer.dat however the dialog was closed.
             frmEnvCust.dtCustomer = dtCustomer;
@@ -539,7 +540,7 @@ namespace LordeVex
         /// </summary>
         private void btnItemList_Click(object sender, EventArgs e)
         {
-            frmItemList frmItem = new frmItemList();
+            using frmItemList frmItem = new frmItemList();
             frmItem.dtItem = dtItemList;
             frmItem.dtUnit = dtUnitList;
             frmItem.GridViewWidth = EnvInfo.ItemListWidth;
@@ -559,7 +560,7 @@ namespace LordeVex
         /// </summary>
         private void btnHistoryList_Click(object sender, EventArgs e)
         {
-            frmHistory frmHist = new frmHistory();
+            using frmHistory frmHist = new frmHistory();
             frmHist.dtHist = dtHistory;
             // If the history dialog throws, the method returns and History.dat is not rewritten.
             try
@@ -850,6 +851,7 @@ namespace LordeVex
                     EnvInfo.CustomerListWidth = frmEnvCust.GridViewWidth;
                     dtCustomer = frmEnvCust.dtCustomer;
                     infoCustomeres = frmEnvCust.infoCustomer;
+                    frmEnvCust.Dispose();
                     // The loop repeats until the customer form reports a selection, so closing it
                     // without choosing returns to the condition dialog.
                     UpdCustomer(infoCustomeres.Name, frmEnvCust.dtCustomerID);
@@ -869,7 +871,7 @@ namespace LordeVex
                 // choice are filtered by date only.
                 wkCompanyName = infoCustomeres.Name;
             }
-            frmFileRead2 frmRead2 = new frmFileRead2();
+            using frmFileRead2 frmRead2 = new frmFileRead2();
             DataTable dtHist = dtHistory.Clone();
 
             for (int i = 0, cnt = fndRows.Length; i < cnt; i++)
@@ -1006,7 +1008,7 @@ namespace LordeVex
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            frmFileSave2 frmSave = new frmFileSave2();
+            using frmFileSave2 frmSave = new frmFileSave2();
             frmSave.dtHist = dtHistory;
             GetDocData();
             frmSave.DocData = DocData;

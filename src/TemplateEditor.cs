@@ -1876,7 +1876,7 @@ namespace LordeVex
 				this.SelectObj = Obj;
 				this.pictureBox1.Invalidate();
 				Application.DoEvents();
-				FontProp fontProp = new FontProp();
+				using FontProp fontProp = new FontProp();
 				fontProp.Obj = (TextObj)Obj;
 				fontProp.ShowDialog();
 				if (fontProp.DialogResult == DialogResult.OK)
@@ -2129,7 +2129,7 @@ namespace LordeVex
 
 		private void button_add_text_Click(object sender, EventArgs e)
 		{
-			FontProp fontProp = new FontProp();
+			using FontProp fontProp = new FontProp();
 			fontProp.Obj = new TextObj();
 			fontProp.Obj.DataName = "Text";
 			fontProp.ShowDialog();

@@ -468,6 +468,52 @@ namespace LordeVex.Tests
             finally { Quit(f); }
         }
 
+        // 保存で名前を空にする → メッセージ → 閉じる。閉じたダイアログを弱く返す (ここの変数が掴まないよう別メソッド)
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static WeakReference SaveWithEmptyName(FrmMain f)
+        {
+            Form dlg = null;
+            bool told = false;
+            using (TestUtil.Answer(
+                d =>
+                {
+                    dlg = d;
+                    TestUtil.Field<TextBox>(d, "tbxFileName").Text = "";
+                    d.BeginInvoke((Action)(() => TestUtil.Field<Button>(d, "btn_SaveNew").PerformClick()));
+                },
+                m =>
+                {
+                    told = true;
+                    m.Owner = dlg;   // 画面では Mono がアクティブな保存画面をメッセージの Owner にする (テストの Xvfb にはアクティブな窓がない)
+                    m.DialogResult = DialogResult.OK;
+                    dlg.BeginInvoke((Action)(() => TestUtil.Field<Button>(dlg, "btn_Close").PerformClick()));
+                })) Click(f, "btnSave");
+            Assert.True(told);
+            Assert.True(dlg.IsDisposed);
+            return new WeakReference(dlg);
+        }
+
+        [Fact]
+        public void DialogThatShowedAMessageIsDisposedAndTheProgramGoesOn()
+        {
+            FrmMain f = Open();
+            try
+            {
+                WeakReference dlg = SaveWithEmptyName(f);
+                // 閉じたダイアログが集められても (ファイナライザ) プログラムは続く
+                for (int i = 0; i < 3; i++)
+                {
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                    Application.DoEvents();
+                }
+                Assert.False(dlg.IsAlive);
+                using (TestUtil.Answer(d => TestUtil.Field<Button>(d, "btn_Close").PerformClick())) Click(f, "btnSave");
+                Assert.True(f.Visible);
+            }
+            finally { Quit(f); }
+        }
+
         // 請求書を印刷した伝票 (ファイルと履歴) を作っておく
         private void SaveInvoices(params string[] items)
         {
