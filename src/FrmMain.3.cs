@@ -173,8 +173,6 @@ namespace LordeVex
                         infoCustomer = frmCustomer.infoCustomer;
                         // Customer edits made in the dialog are saved to Customer.dat even when
                         // nothing was selected.
-                        UpdCustomer(infoCustomer.Name, frmCustomer.dtCustomerID);
-
                         String strPath = commonData.GetDataFolderPath();
                         String strFile = strPath + "\\Customer.dat";
                         commonData.SaveCsvFromDt(strFile, dtCustomer);

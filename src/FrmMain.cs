@@ -854,7 +854,6 @@ namespace LordeVex
                     frmEnvCust.Dispose();
                     // The loop repeats until the customer form reports a selection, so closing it
                     // without choosing returns to the condition dialog.
-                    UpdCustomer(infoCustomeres.Name, frmEnvCust.dtCustomerID);
                     string strFolder = emtData.GetDataFolderPath();
                     string strCustePath = strFolder + @"\Customer.dat";
                     emtData.SaveCsvFromDt(strCustePath, dtCustomer);

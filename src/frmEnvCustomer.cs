@@ -176,6 +176,7 @@ namespace LordeVex
             if (EffectiveCompanies != null && EffectiveCompanies.Count > 0)
             {
                 int gridRowCount = dataGridView1.Rows.Count;
+                dataGridView1.CurrentCell = null;   // Mono: 編集中の今のセルの行を消すと、その編集が別の行に入る
                 // Walks from the last row down because each RemoveAt shifts the indices of the
                 // rows after it.
                 for (int i = gridRowCount - 1; i >= 0; i--)
@@ -195,6 +196,8 @@ namespace LordeVex
                         cRMBindingSource.RemoveAt(dataGridView1.Rows[i].Index);   // Mono: 一覧の Rows.RemoveAt ではデータが消えない
                     }
                 }
+                // 残った先頭の行を今の行にする (行を押さずに 選択 しても表示中の取引先が返る)
+                if (dataGridView1.Rows.Count > 0) dataGridView1.CurrentCell = dataGridView1.Rows[0].Cells[1];
 
                 // A restricted list cannot be added to, copied, deleted from, imported into or
                 // exported.
@@ -304,7 +307,12 @@ namespace LordeVex
                 int nAfterSelect = dataGridView1.CurrentCell.RowIndex;
                 int nToSelect = nAfterSelect;
 
-                foreach (DataGridViewRow row in dataGridView1.SelectedRows)
+                // Mono は行を消しても今のセルを正しく動かさない (複製した行は編集中のまま今の行)。選んだ行を控え、今のセルから離れて、下の行から消す
+                DataGridViewRow[] selectedRows = new DataGridViewRow[dataGridView1.SelectedRows.Count];
+                dataGridView1.SelectedRows.CopyTo(selectedRows, 0);
+                Array.Sort(selectedRows, (a, b) => b.Index - a.Index);
+                dataGridView1.CurrentCell = null;
+                foreach (DataGridViewRow row in selectedRows)
                 {
                     if (0 <= row.Index)
                     {

@@ -12,7 +12,7 @@ namespace LordeVex.Tests
     {
         // 各テストは空の CRM.mdb から始める。テストの実行時は BaseDirectory の末尾に / が無いので、
         // フォームの代わりに exe の横の CRM.mdb をデータフォルダに写す
-        static CRMDataSet FreshDb(params string[] names)
+        internal static CRMDataSet FreshDb(params string[] names)
         {
             TestUtil.DataRoot();
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CRM.mdb"), new LordeVexData().GetDataFolderPath() + "/CRM.mdb", true);
@@ -117,6 +117,32 @@ namespace LordeVex.Tests
         }
 
         [Fact]
+        public void CopiedRows_DeletedTogether_LeaveTheListUsable()
+        {
+            FreshDb("甲社");
+            var form = new frmEnvCustomer();
+            form.Show();
+            var grid = TestUtil.Field<DataGridView>(form, "dataGridView1");
+            Button copy = TestUtil.Field<Button>(form, "btnCopy"), multi = TestUtil.Field<Button>(form, "btnDelMulti");
+            copy.PerformClick();
+            copy.PerformClick();
+            Assert.Equal(new[] { "甲社", "甲社", "甲社" }, Names(grid));
+
+            // 一括削除: 複製した二行 (今の行は最後の複製のまま) を選んで削除
+            multi.PerformClick();
+            grid.Rows[1].Selected = true;
+            grid.Rows[2].Selected = true;
+            using (TestUtil.Answer(TestUtil.Close(DialogResult.OK)))
+                TestUtil.Field<Button>(form, "btnDel").PerformClick();
+            Assert.Equal(new[] { "甲社" }, Names(grid));
+            Assert.Equal(0, grid.CurrentCell.RowIndex);
+            Assert.Equal("一括削除", multi.Text);
+            Assert.True(copy.Enabled);
+            form.Close();
+            Assert.Equal(new[] { "甲社" }, Names(ReadDb()));
+        }
+
+        [Fact]
         public void Csv_ExportThenImport_RoundTripsJapaneseText()
         {
             FreshDb("株式会社あいう", "有限会社「かきく」, 支店");
@@ -174,6 +200,17 @@ namespace LordeVex.Tests
         public void Select_InListMode_ReturnsChosenCustomerAndId_WithoutSaving()
         {
             CRMDataSet db = FreshDb("甲社", "乙社", "丙社");
+            // 行を押さずに 選択: 絞り込んだ一覧の先頭 (表の先頭ではない) が返る
+            var first = new frmEnvCustomer();
+            first.EffectiveCompanies = new List<string> { "丙社" };
+            first.bSelect = true;
+            first.Show();
+            TestUtil.Field<Button>(first, "btnSelect").PerformClick();
+            Assert.True(first.bSelected);
+            Assert.Equal("丙社", first.infoCustomer.Name);
+            Assert.Equal("C-丙社", first.infoCustomer.Code);   // 消えた行の編集が残った行に入らない
+            first.Dispose();
+
             var form = new frmEnvCustomer();
             form.EffectiveCompanies = new List<string> { "乙社", "丙社" };
             form.bSelect = true;

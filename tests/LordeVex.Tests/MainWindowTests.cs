@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -464,6 +465,41 @@ namespace LordeVex.Tests
                     TestUtil.Field<Button>(d, "btn_Close").PerformClick();
                 })) Click(f, "btnSave");
                 Assert.False(changed);
+            }
+            finally { Quit(f); }
+        }
+
+        [Fact]
+        public void ReadByCustomerLeavesTheHistoryOfTheOpenDocument()
+        {
+            CustomerTests.FreshDb("株式会社テスト商事", "有限会社サンプル工業");
+            string today = data.GetYYMMDD(), hist = "ファイル名,最終更新,見積,納品,請求,受領,領収,合計請求,メモ,会社名,会社ID,伝票日付,合計金額\r\n";
+            foreach (string[] d in new[] { new[] { "読出A", "株式会社テスト商事" }, new[] { "読出B", "有限会社サンプル工業" } })
+            {
+                TypeOfDocument5 doc = new TypeOfDocument5();
+                doc.Transaction.CompanyName = d[1];
+                data.SaveToBinaryFile(data.GetFilePath(data.GetFilesFolderPath(), d[0] + ".EM1"), doc);
+                hist += d[0] + "," + today + ",,,,,,,," + d[1] + ",1," + today + ",\r\n";
+            }
+            File.WriteAllText(Path.Combine(dataFolder, "History.dat"), hist, Sjis);
+            FrmMain f = Open();
+            try
+            {
+                Set(f, "StrCurFileName", "読出A");   // A を開いている
+                string listed = null;
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes), Answer(DialogResult.OK, d => Set(d, "nList", 1)),
+                    d =>
+                    {
+                        DataGridView grid = TestUtil.Field<DataGridView>(d, "dataGridView1");
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "有限会社サンプル工業".Equals(r.Cells["_CompanyName"].Value)).Cells[1];
+                        TestUtil.Field<Button>(d, "btnSelect").PerformClick();
+                    },
+                    Answer(DialogResult.Cancel, d => listed = TestUtil.Field<DataTable>(d, "dtHist").Rows[0]["ファイル名"].ToString()))) Click(f, "btnRead");
+                Assert.Equal("読出B", listed);
+                // 探すために選んだ取引先は開いている伝票の履歴に書かない
+                Assert.Equal("株式会社テスト商事", History(f, "読出A", "会社名"));
+                Assert.Equal("1", History(f, "読出A", "会社ID"));
+                Assert.Contains("読出A," + today + ",,,,,,,,株式会社テスト商事,1,", File.ReadAllText(Path.Combine(dataFolder, "History.dat"), Sjis));
             }
             finally { Quit(f); }
         }
