@@ -128,6 +128,8 @@ namespace LordeVex{
             //編集中のメモを dtHist に確定する
             this.dataGridView1.EndEdit();
             this.BindingContext[dtHist].EndCurrentEdit();
+            //dtHist はメイン画面が持ち続ける。破棄した後もこの表が変更を受けて次に開いた画面に届かなくしないように切り離す
+            this.dataGridView1.DataSource = null;
         }
     }
 }

@@ -101,6 +101,9 @@ namespace LordeVex
             {
                 GridViewWidth[i] = dgvItem.Columns[i].Width;
             }
+            // 表はメイン画面が持ち続ける。破棄した後もこの表が変更を受けて次に開いた画面に届かなくしないように切り離す
+            dgvItem.DataSource = null;
+            dgvUnit.DataSource = null;
         }
     }
 }

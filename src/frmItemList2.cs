@@ -64,6 +64,8 @@ namespace LordeVex
             {
                 GridViewWidth[i] = dgvItem.Columns[i].Width;
             }
+            // 品名リストはメイン画面が持ち続ける。破棄した後もこの表が変更を受けて品名・単位の画面に届かなくしないように切り離す
+            dgvItem.DataSource = null;
         }
     }
 }

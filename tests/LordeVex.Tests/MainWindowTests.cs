@@ -550,6 +550,62 @@ namespace LordeVex.Tests
             finally { Quit(f); }
         }
 
+        // 閉じるボタンを押す。閉じずに例外が出たら errors に入れてダイアログを隠す (テストが止まらないように)
+        private static void Shut(Form d, string button, List<Exception> errors)
+        {
+            System.Threading.ThreadExceptionEventHandler keep = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += keep;
+            TestUtil.Field<Button>(d, button).PerformClick();
+            Application.ThreadException -= keep;
+            if (d.Visible) d.Hide();
+        }
+
+        // 履歴と品名・単位: 1 回目に 1 行、2 回目に残りの 1 行を消すと閉じて空の一覧が保存される (前回のダイアログは破棄済み)
+        [Fact]
+        public void LastRowDeletedOnASecondVisitIsSaved()
+        {
+            File.WriteAllText(Path.Combine(dataFolder, "History.dat"),
+                "ファイル名,最終更新,見積,納品,請求,受領,領収,合計請求,メモ,会社名,会社ID,伝票日付,合計金額\r\n" +
+                "doc1,24/04/01,,,,,,,,甲社,,24/04/01,\r\ndoc2,24/04/02,,,,,,,,乙社,,24/04/02,\r\n", Sjis);
+            File.WriteAllText(Path.Combine(dataFolder, "ItemList.dat"), "コード,品名,数量,単位,単価,備考\r\nA01,,,,,\r\nA02,,,,,\r\n", Sjis);
+            File.WriteAllText(Path.Combine(dataFolder, "UnitList.dat"), "単位\r\n個\r\n箱\r\n", Sjis);
+            var errors = new List<Exception>();
+            FrmMain f = Open();
+            try
+            {
+                // 品目選択 (同じ品名リストを表示) を取り消してから
+                using (TestUtil.Answer(TestUtil.Close(DialogResult.Cancel))) TestUtil.Call(f, "ItemSelect");
+                foreach (int row in new[] { 1, 0 })
+                {
+                    // 行をクリックして削除 (履歴は確認に Yes)、閉じる
+                    using (TestUtil.Answer(d =>
+                    {
+                        DataGridView grid = TestUtil.Field<DataGridView>(d, "dataGridView1");
+                        grid.CurrentCell = grid.Rows[row].Cells[0];
+                        using (TestUtil.Answer(TestUtil.Close(DialogResult.Yes))) TestUtil.Field<Button>(d, "btn_Delete").PerformClick();
+                        Shut(d, "btn_Close", errors);
+                    })) Click(f, "btnHistoryList");
+                    using (TestUtil.Answer(d =>
+                    {
+                        foreach (string list in new[] { "Item", "Unit" })
+                        {
+                            DataGridView grid = TestUtil.Field<DataGridView>(d, "dgv" + list);
+                            grid.CurrentCell = grid.Rows[row].Cells[0];
+                            TestUtil.Field<Button>(d, "btn" + list + "Del").PerformClick();
+                        }
+                        Shut(d, "btnClose", errors);
+                    })) Click(f, "btnItemList");
+                }
+                Assert.Empty(errors);
+                foreach (string file in new[] { "History.dat", "ItemList.dat", "UnitList.dat" })
+                {
+                    Assert.Single(File.ReadAllLines(Path.Combine(dataFolder, file), Sjis));
+                }
+                Assert.False(Application.OpenForms.Cast<Form>().Any(d => d is frmHistory || d is frmItemList));
+            }
+            finally { Quit(f); }
+        }
+
         // 請求書を印刷した伝票 (ファイルと履歴) を作っておく
         private void SaveInvoices(params string[] items)
         {
