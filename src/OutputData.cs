@@ -53,6 +53,7 @@ namespace LordeVex
 
             Pen drawPen = new Pen(col, 0);
             g.DrawRectangle(drawPen, Position.Left, Position.Top, Position.Width, Position.Height);
+            drawPen.Dispose();
         }
 
         //基本矩形塗りつぶし
@@ -69,6 +70,7 @@ namespace LordeVex
 
             SolidBrush drawbrs = new SolidBrush(Color.FromArgb(128, col));
             g.FillRectangle(drawbrs, Position);
+            drawbrs.Dispose();
         }
 
         //オブジェクトのフレーム座標取得
@@ -181,6 +183,8 @@ namespace LordeVex
 
             DrawMultiLine(g, DrawFont, FontColor, Position, feed);
             DrawFont.Dispose();
+            drawbrs.Dispose();
+            sampleFontFamily.Dispose();
         }
 
         //フレーム付き描画
@@ -224,6 +228,8 @@ namespace LordeVex
 
             DrawMultiLine(g, DrawFont, FontColor, DrawRect, feed);
             DrawFont.Dispose();
+            drawbrs.Dispose();
+            sampleFontFamily.Dispose();
         }
 
         //複数行描画処理
@@ -262,6 +268,8 @@ namespace LordeVex
                 }
                 DrawRect.Y += feed;
             }
+            drawbrs.Dispose();
+            sf.Dispose();
         }
 
         //座標とサイズ設定
@@ -312,6 +320,7 @@ namespace LordeVex
                         Pen LinePen = new Pen((ColorFlag == 0) ? Color.Black : LineColor, LineWidth);
                         LinePen.DashStyle = LineStyle;
                         g.DrawLine(LinePen, Position.Left, Position.Top, Position.Right, Position.Bottom);
+                        LinePen.Dispose();
                     }
                     break;
 
@@ -323,6 +332,7 @@ namespace LordeVex
                     {
                         SolidBrush fillbrush = new SolidBrush((ColorFlag == 0) ? Color.Black : FillColor);
                         g.FillRectangle(fillbrush, Position.Left, Position.Top, Position.Width, Position.Height);
+                        fillbrush.Dispose();
                     }
                     break;
             }
@@ -392,6 +402,7 @@ namespace LordeVex
             Pen LinePen = new Pen(Color.Black, LineWidth);
             g.DrawRectangle(LinePen, Position.X, Position.Y, Position.Width, TitleHeight);
             g.DrawRectangle(LinePen, Position.X, Position.Y + TitleHeight, Position.Width, StampHeight);
+            LinePen.Dispose();
        }
 
         //フレーム付き描画
@@ -435,6 +446,7 @@ namespace LordeVex
             Pen LinePen = new Pen(Color.Black, LineWidth);
             g.DrawRectangle(LinePen, PrintPos.X, PrintPos.Y, PrintPos.Width, TitleHeight);
             g.DrawRectangle(LinePen, PrintPos.X, PrintPos.Y + TitleHeight, PrintPos.Width, StampHeight);
+            LinePen.Dispose();
         }
     }
     #endregion
@@ -489,6 +501,8 @@ namespace LordeVex
                         }
                         Font msgFont = new Font("ＭＳ 明朝", 3 * FontSize);
                         g.DrawString(msg, msgFont, drawbrs, Position, sf);
+                        msgFont.Dispose();
+                        drawbrs.Dispose();
                     }
                 }
             }
@@ -527,6 +541,8 @@ namespace LordeVex
                         }
                         Font msgFont = new Font("ＭＳ 明朝", 3 * FontSize);
                         g.DrawString(msg, msgFont, drawbrs, PrintPos, sf);
+                        msgFont.Dispose();
+                        drawbrs.Dispose();
                     }
                 }
             }

@@ -1109,6 +1109,7 @@ namespace LordeVex
 			System.Drawing.Graphics graphics = base.CreateGraphics();
 			this.TemplateData = new TemplateInfo();
 			this.TemplateData.SetTemplate(text, graphics, true);
+			graphics.Dispose();
 			// DataType picks the edit height: below 4 uses 100, exactly 4 uses 148.5, and anything
 			// else 130.
 			if (this.DataType < 4)
@@ -1141,6 +1142,7 @@ namespace LordeVex
 			}
 			System.Drawing.Graphics graphics = base.CreateGraphics();
 			this.TemplateData.SetHeader(text, graphics, true);
+			graphics.Dispose();
 		}
 
 		private bool LoadTemplateFile(string FileName, ref string text)
@@ -1179,13 +1181,14 @@ namespace LordeVex
 			StreamWriter streamWriter = null;
 			try
 			{
-				// The file is overwritten, not appended to. An exception from opening or writing
-				// ends the call without reaching the caller.
+				// The file is overwritten, not appended to.
+				// 開けない・書けないときは、保存できなかったことを知らせる。
 				streamWriter = new StreamWriter(FileName, false, Encoding.GetEncoding("Shift_JIS"));
 				streamWriter.Write(template);
 			}
 			catch
 			{
+				MessageBox.Show("レイアウトを保存できませんでした。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
@@ -2159,6 +2162,8 @@ namespace LordeVex
 			// units.
 			Font font = new Font(Obj.FontName, Obj.FontSize * 10f);
 			Size size = TextRenderer.MeasureText(graphics, Obj.DrawText, font);
+			font.Dispose();
+			graphics.Dispose();
 			return Obj.FontSize * (float)size.Width / (float)size.Height;
 		}
 

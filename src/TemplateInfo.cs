@@ -179,6 +179,7 @@ namespace LordeVex
         /// and a line needs at least one comma. Fields are split on every ',', including commas
         /// inside quotes. A field that fails float.Parse or Int32.Parse throws out of this method,
         /// and items added before it stay in EditDataList.
+        /// TextObj の文字だけは、後ろの 12 項目を除いた残りを ',' でつなぎ直す (文字の ',' を読み戻す)。
         /// </summary>
         public void SetTemplate(String alltext, Graphics g, bool bClear)
         {
@@ -279,6 +280,14 @@ namespace LordeVex
                             }
                             else if (f0 == "TextObj")
                             {
+                                // 文字に ',' があると区切りで分かれるので、後ろの 12 項目を残して文字へつなぎ直す
+                                if (fds.Length > 14)
+                                {
+                                    List<String> items = new List<String>(fds);
+                                    items[1] = String.Join(",", fds, 1, fds.Length - 13);
+                                    items.RemoveRange(2, fds.Length - 14);
+                                    fds = items.ToArray();
+                                }
                                 if (fds.Length >= 14)
                                 {
                                     // テキストデータ
@@ -1098,6 +1107,7 @@ namespace LordeVex
 
             //描画する文字列の大きさを計測する
             Size strSize = TextRenderer.MeasureText(g, Obj.DrawText, drawFont);
+            drawFont.Dispose();
 
             // An empty DrawText measures zero pixels high, which makes this 0/0.
             float Width = Obj.FontSize * strSize.Width / strSize.Height;

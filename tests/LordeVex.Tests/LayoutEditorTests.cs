@@ -250,6 +250,51 @@ namespace LordeVex.Tests
         }
 
         [Fact]
+        public void FreeTextWithCommaReadsBack()
+        {
+            // GetTemplate は文字を "" で囲んで書く。読み戻しても文字と後の項目が崩れない
+            var t = new TemplateInfo();
+            t.EditDataList.Add(new TextObj { DataName = "Text", DrawText = "1,000円,税込", FontSize = 4, Position = new RectangleF(10, 20, 30, 4), Enable = true });
+            t.EditDataList.Add(new FigureObj { DataName = "Line", Type = FigureType.Line, Position = new RectangleF(10, 30, 50, 0), Enable = true });
+            var back = new TemplateInfo();
+            using (var bmp = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                back.SetTemplate(t.GetTemplate(), g, true);
+            }
+            Assert.Equal(2, back.EditDataList.Count);
+            TextObj text = (TextObj)back.EditDataList[0];
+            Assert.Equal("1,000円,税込", text.DrawText);
+            Assert.Equal(new RectangleF(10, 20, 30, 4), text.Position);
+            Assert.Equal(4f, text.FontSize);
+            Assert.Equal("L", text.Alignment);
+        }
+
+        [Fact]
+        public void FailedLayoutSaveIsReported()
+        {
+            // 編集中にフォルダが無くなると保存できない。保存できなかったことを知らせる
+            string folder = data.GetLayoutFolderPath() + "\\jyuryou\\Yoko";
+            var mng = new FormLayoutManage { EnvInfo = env, DocData = doc, DataType = 3, LayoutFolder = folder, InitialFileName = "受領書標準-横.tpf" };
+            mng.Show();
+            string shown = null;
+            using (TestUtil.Answer(f =>
+            {
+                Directory.Delete(folder, true);
+                F<Button>(f, "button_save").PerformClick();
+            }, f =>
+            {
+                shown = f.Text;
+                f.DialogResult = DialogResult.OK;
+            }))
+            {
+                F<Button>(mng, "btnEdit").PerformClick();
+            }
+            Assert.Equal("エラー", shown);
+            mng.Close();
+        }
+
+        [Fact]
         public void FigurePropsAndGridEditTheLayout()
         {
             var ed = new TemplateEditor();
