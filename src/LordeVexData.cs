@@ -384,7 +384,8 @@ namespace LordeVex
 
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(path,
+                // 読めないファイルでも閉じる
+                using System.IO.FileStream fs = new System.IO.FileStream(path,
                     System.IO.FileMode.Open,
                     System.IO.FileAccess.Read);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -432,20 +433,17 @@ namespace LordeVex
             DataTable dt = new DataTable();
             dt.Reset();
             dt.Columns.Add("data");
-            for (int i = 0; i < cmb.Items.Count; i++)
-            {
-                cmb.Items.Clear();
-                foreach (DataRow dr in dt.Rows)
-                {
-                    cmb.Items.Add(dr[0].ToString());
-                    dt.Rows.Add(cmb.Items[i].ToString());
-                }
-            }
 
             String dirPath = GetDataFolderPath();
             String fPath = dirPath + fname;
 
             bool ret = ReadCsvToDt(fPath, ref dt);
+            // 読んだ行でコンボボックスを入れ替える
+            cmb.Items.Clear();
+            foreach (DataRow dr in dt.Rows)
+            {
+                cmb.Items.Add(dr[0].ToString());
+            }
             return (ret);
         }
 
@@ -888,6 +886,10 @@ namespace LordeVex
                 }
                 if (strSyosu.Length > 0) strSyosu = "." + strSyosu;
                 chrStr = strSeisu + strSyosu;
+                if (chrStr == "")
+                {
+                    return (0.0m);  //"-" や "." だけ
+                }
                 if (chrStr.Length > TextLen)
                 {
                     chrStr = chrStr.Substring(0, TextLen);
@@ -1058,7 +1060,7 @@ namespace LordeVex
         {
             int nLen = 0;
             int nHalfPos = 0;
-            string RetStr = "";
+            string RetStr = str;    //幅が num に届かなければ全体を返す
 
             byte[] bt;
             bt = System.Text.Encoding.Unicode.GetBytes(str);

@@ -56,13 +56,22 @@ namespace LordeVex
         public static readonly Color colorLinePurple = Color.FromArgb(128, 0, 128);
     }
 
-    // 保存された型を同じ短い名前の LordeVex の型に結び付ける (古いアセンブリのファイル用)
+    // 保存された型を同じ短い名前の LordeVex の型に結び付ける (古いアセンブリのファイル用)。
+    // 文書・設定の型 (構造体と列挙) とその中の Color, Point, Rectangle, FormWindowState のほかは作らない
     public class Version1ToVersion2DeserializationBinder : SerializationBinder
     {
+        private static readonly Type[] FrameworkTypes = { typeof(Color), typeof(Point), typeof(Rectangle), typeof(FormWindowState) };
+
         public override Type BindToType(string assemblyName, string typeName)
         {
             string shortName = typeName.Substring(typeName.LastIndexOf('.') + 1);
-            return Assembly.GetExecutingAssembly().GetType("LordeVex." + shortName);
+            Type type = Assembly.GetExecutingAssembly().GetType("LordeVex." + shortName)
+                ?? Array.Find(FrameworkTypes, t => t.FullName == typeName);
+            if (type == null || !(type.IsArray ? type.GetElementType() : type).IsValueType)
+            {
+                throw new SerializationException("読めない型です: " + typeName);
+            }
+            return type;
         }
     }
 

@@ -89,6 +89,7 @@ namespace LordeVex{
                 fl = new frmFileSaveDialog();
             }
 
+            using (fl)  //閉じた後に破棄する
             while (true){
                 DialogResult result = fl.ShowDialog();
                 // Only Cancel leaves. Any other non-OK result shows the prompt again.
@@ -111,7 +112,7 @@ namespace LordeVex{
                     if (r != DialogResult.OK){
                         continue;
                     }
-                    SaveFile(path);
+                    if (!SaveFile(path)) continue;
                     //ドキュメント名更新
                     this.tbxFileName.Text = strFileName;
                     MessageBox.Show("データを保存しました。", "保存");
@@ -123,7 +124,7 @@ namespace LordeVex{
                     if (strFileName == ""){
                         continue;
                     }
-                    SaveFile(path);
+                    if (!SaveFile(path)) continue;
                     //ドキュメント名更新
                     this.tbxFileName.Text = strFileName;
                     this.Close();
@@ -133,10 +134,13 @@ namespace LordeVex{
         }
 
         /// <summary>
-        /// Always returns true; exceptions from SaveToBinaryFile propagate.
+        /// 書けたときだけ true。書けなければそう伝えて false を返す (名前の入力に戻る)
         /// </summary>
         private bool SaveFile(string Path){
-            DataIo.SaveToBinaryFile(Path, DocData);
+            if (!DataIo.SaveToBinaryFile(Path, DocData)){
+                MessageBox.Show("データを保存できませんでした。", "保存");
+                return false;
+            }
             return true;
         }
         #endregion
@@ -166,7 +170,7 @@ namespace LordeVex{
                 MessageBox.Show("ファイルを選択してください！");
                 return;
             }
-            DialogResult r = MessageBox.Show(this.dataGridView1.CurrentCell.Value.ToString() + "を削除します。\r\nよろしいでしょうか？",
+            DialogResult r = MessageBox.Show(this.dataGridView1.CurrentRow.Cells[0].Value.ToString() + "を削除します。\r\nよろしいでしょうか？",
                 "削除の確認",
                 MessageBoxButtons.YesNo);
             if (r == DialogResult.Yes){

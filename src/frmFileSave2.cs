@@ -413,24 +413,26 @@ namespace LordeVex{
                     }
                 }
                 // Only the overwrite path shows a success message. A new save closes silently.
-                SaveFile(strPath);
+                if (!SaveFile(strPath)) return;
                 MessageBox.Show("データを保存しました。", "保存");
                 this.Close();
                 return;
             } else {
-                SaveFile(strPath);
+                if (!SaveFile(strPath)) return;
                 this.Close();
                 return;
             }
         }
 
         /// <summary>
-        /// Always returns true. If SaveToBinaryFile throws, bSaved stays false.
+        /// 書けたときだけ true (bSaved も)。書けなければそう伝えて false を返し、画面は開いたまま
         /// </summary>
         private bool SaveFile(string Path){
-            DataIo.SaveToBinaryFile(Path, DocData);
-            bSaved = true;
-            return true;
+            bSaved = DataIo.SaveToBinaryFile(Path, DocData);
+            if (!bSaved){
+                MessageBox.Show("データを保存できませんでした。", "保存");
+            }
+            return bSaved;
         }
 
         /// <summary>

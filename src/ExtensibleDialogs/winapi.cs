@@ -4,32 +4,26 @@ namespace ExtensibleDialogs
 {
 
     /// <summary>
-    /// Explicit offsets lay this out with 4-byte pointers: hWndFrom at 0, idFrom at 4, code at 8.
+    /// 並び順のまま置く: idFrom (UINT_PTR) はポインタの大きさ、code (UINT) は 4 バイト。
+    /// 32 ビットでは 0, 4, 8 (12 バイト)、64 ビットでは 0, 8, 16 (24 バイト)
     /// </summary>
-    [StructLayout(LayoutKind.Explicit, CharSet = CharSet.Auto)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     internal struct NMHDR
     {
-        [FieldOffset(0)]
         public System.IntPtr hWndFrom;
-        [FieldOffset(4)]
-        public System.UInt16 idFrom;
-        [FieldOffset(8)]
-        public System.UInt16 code;
+        public System.IntPtr idFrom;
+        public System.UInt32 code;
 
     };
 
-    [StructLayout(LayoutKind.Explicit, CharSet = CharSet.Auto)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     internal struct OfNotify
     {
-        [FieldOffset(0)]
         public NMHDR hdr;
         /// <summary>
-        /// ipOfn starts at byte 12, directly after the 12-byte header, and ipFile follows four
-        /// bytes later at 16.
+        /// ipOfn はヘッダの直後 (32 ビットで 12、64 ビットで 24)、ipFile はその次のポインタ
         /// </summary>
-        [FieldOffset(12)]
         public System.IntPtr ipOfn;
-        [FieldOffset(16)]
         public System.IntPtr ipFile;
     };
 
@@ -53,6 +47,6 @@ namespace ExtensibleDialogs
     }
 
     //  OPENFILENAME dialog callback defition
-    internal delegate System.IntPtr OfnHookProc(System.IntPtr hWnd, System.UInt16 msg, int wParam, int lParam);
+    internal delegate System.IntPtr OfnHookProc(System.IntPtr hWnd, System.UInt16 msg, System.IntPtr wParam, System.IntPtr lParam);
 
 }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,7 +74,38 @@ namespace LordeVex.Tests
         {
             Version1ToVersion2DeserializationBinder binder = new Version1ToVersion2DeserializationBinder();
             Assert.Equal(typeof(TypeOfDocument3), binder.BindToType("LordeVex5, Version=5.0.0.0", "LordeVex5.TypeOfDocument3"));
-            Assert.Null(binder.BindToType("System.Drawing", "System.Drawing.Color"));
+            Assert.Equal(typeof(Color), binder.BindToType("System.Drawing", "System.Drawing.Color"));
+
+            // 文書・設定の型でないものを入れたファイルは作らずに null
+            string path = TempFile(".EM1");
+            Assert.True(data.SaveToBinaryFile(path, new System.Collections.ArrayList { "見積" }));
+            Assert.Null(data.ReadFromBinaryFile(path));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void TextHelpersTakeShortAndSignOnlyInput()
+        {
+            // 数量・単価に "-" や "." だけを入れても 0
+            Assert.Equal(0m, data.StrToDec("-", 17));
+            Assert.Equal(0m, data.StrToDec(".", 17));
+            Assert.Equal("0", data.FormatNumberString("-", 17, 0));
+            Assert.Equal(-1.5m, data.StrToDec("-1.5", 17));
+
+            // 幅に届かない文字列はそのまま
+            Assert.Equal("見積abc", data.HalfString("見積abc", 20));
+            Assert.Equal("見積a", data.HalfString("見積abc", 5));
+
+            // 保存したリストをコンボボックスに読み込む
+            string name = "\\LVTEST_" + Guid.NewGuid().ToString("N") + ".csv";
+            ComboBox cmb = new ComboBox();
+            cmb.Items.AddRange(new object[] { "個", "式" });
+            Assert.True(data.SaveComboList(name, ref cmb));
+            ComboBox back = new ComboBox();
+            back.Items.Add("古い");
+            Assert.True(data.ReadComboList(name, ref back));
+            Assert.Equal(new object[] { "個", "式" }, back.Items.Cast<object>());
+            File.Delete(data.GetDataFolderPath() + name);
         }
 
         [Fact]

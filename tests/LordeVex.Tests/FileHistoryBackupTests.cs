@@ -134,6 +134,22 @@ namespace LordeVex.Tests
         }
 
         [Fact]
+        public void SaveThatCannotWriteSaysSoAndKeepsTheName()
+        {
+            var save = new frmFileSave2 { dtHist = NewHistory(), DocData = new TypeOfDocument5() };
+            save.tbxFileName.Text = "* 未保存 *";
+            save.Show();
+            save.tbxFileName.Text = new string('見', 90);   // ファイル名に長すぎて書けない
+            string caption = null;
+            using (TestUtil.Answer(m => { caption = m.Text; m.DialogResult = DialogResult.OK; }))
+                Click(save, "btn_SaveNew");
+            Assert.Equal("保存", caption);
+            Assert.True(save.Visible);
+            save.Close();
+            Assert.Equal("* 未保存 *", save.tbxFileName.Text);
+        }
+
+        [Fact]
         public void ReadConditionsResolvePresetAndFollowTheCallerOnReshow()
         {
             var cond = new frmReadConditions { startDate = new DateTime(), endDate = new DateTime() };
