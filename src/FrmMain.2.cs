@@ -208,7 +208,7 @@ namespace LordeVex {
 						{
 							row["会社名"] = name;
 							row["会社ID"] = id;
-							return;
+							break;
 						}
 					}
 				}
@@ -526,7 +526,7 @@ namespace LordeVex {
 			while (true)
 			{
 				// 一覧印刷条件設定ウインドウ
-				frmListConditions frmCond = new frmListConditions();
+				using frmListConditions frmCond = new frmListConditions();
 				frmCond.nType = iSelectType;
 
 				frmCond.nList = iSelectList;
@@ -622,17 +622,18 @@ namespace LordeVex {
 							{
 								// When the document date column cannot be parsed, the invoice or
 								// quote column for the chosen type is tried instead.
+								// どちらも読めない行は dtCheck が DateTime.MinValue のままで範囲外になる
 								dtCheck = DateTime.Parse(rows[i]["伝票日付"].ToString());
 							}
 							catch
 							{
 								if (iSelectType == 1)
 								{
-									dtCheck = DateTime.Parse(rows[i]["請求"].ToString());
+									DateTime.TryParse(rows[i]["請求"].ToString(), out dtCheck);
 								}
 								else
 								{
-									dtCheck = DateTime.Parse(rows[i]["見積"].ToString());
+									DateTime.TryParse(rows[i]["見積"].ToString(), out dtCheck);
 								}
 							}
 
@@ -766,7 +767,12 @@ namespace LordeVex {
 						string receiptNo = TmpDocData.Transaction.ReceiptNo;
 
 						// 渡された日付範囲に発行日が合致しているか？
-						DateTime dtCheck = DateTime.Parse(rs[i]["伝票日付"].ToString());
+						DateTime dtCheck;
+						if (!DateTime.TryParse(rs[i]["伝票日付"].ToString(), out dtCheck))
+						{
+							// 取引先を選ぶときと同じく、伝票日付が読めなければ請求/見積の日付で見る (どちらも読めなければ範囲外)
+							DateTime.TryParse(rs[i][(iSelectType == 1) ? "請求" : "見積"].ToString(), out dtCheck);
+						}
 						if (dtStartDate <= dtCheck && dtCheck <= dtEndDate)
 						{
 							Keisan oPa = new Keisan();

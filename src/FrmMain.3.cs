@@ -53,7 +53,7 @@ namespace LordeVex
             // been shown.
             while(true)
             {
-                FormGouseiConditiions dlg = new FormGouseiConditiions();
+                using FormGouseiConditiions dlg = new FormGouseiConditiions();
 
                 // Inner loop. When nList is 1, the condition dialog repeats until a customer is
                 // picked. Any other nList leaves at once with strCompany empty, so every company
@@ -387,7 +387,6 @@ namespace LordeVex
 
                             if (bCalcChange2)
                             {
-                                 infoData.PriceCalc.BaseTaxPercent = EnvInfo.TaxPercent;
                                  MessageBox.Show("消費税計算方法の設定の異なるデータが含まれます。 \n最初に読み込んだファイルの設定で計算されます。", "注意", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
 

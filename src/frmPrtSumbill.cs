@@ -1585,6 +1585,7 @@ namespace LordeVex
                         imf = System.Drawing.Imaging.ImageFormat.Bmp;
                     }
                     map.Save(fName, imf);
+                    map.Dispose();
                 }
             }
         }

@@ -247,6 +247,18 @@ namespace LordeVex.Tests
         }
 
         [Fact]
+        public void FileListOpensWithoutWidths()
+        {
+            // 幅を渡さずに開いても一覧が出て、閉じると 11 個の幅が返る
+            FrmListGousei list = NewList(HistoryList("幅商店", "width-a", "24/05/01"), "width-a.EM1");
+            list.GridViewWidth = null;
+            list.Show();
+            Assert.Equal(1, TestUtil.Field<DataGridView>(list, "dataGridView1").RowCount);
+            list.Close();
+            Assert.Equal(11, list.GridViewWidth.Length);
+        }
+
+        [Fact]
         public void ConditionsAreTakenAtEachShowingOfTheSameDialog()
         {
             // btnReadGousei_Click は同じインスタンスを値を変えて出し直す

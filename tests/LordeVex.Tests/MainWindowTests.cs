@@ -638,9 +638,15 @@ namespace LordeVex.Tests
         public void CombinedInvoiceMergesChosenDocuments()
         {
             SaveInvoices("ボルト", "ナ");
+            // 二つ目は端数処理の違う伝票、環境設定の税率は伝票 (8%) と違う 10%
+            string nut = data.GetFilePath(data.GetFilesFolderPath(), "合計ナ.EM1");
+            TypeOfDocument5 other = (TypeOfDocument5)data.ReadFromBinaryFile(nut);
+            other.PriceCalc.TaxRound = RoundProcessing.RoundUp;
+            data.SaveToBinaryFile(nut, other);
             FrmMain f = Open();
             try
             {
+                SetEnv(f, e => e[0].TaxPercent = 10);
                 Set(f, "StrCurFileName", "作業中");
                 int top = f.Top;
                 TypeOfDocument5 merged = default(TypeOfDocument5);
@@ -649,6 +655,7 @@ namespace LordeVex.Tests
                     {
                         TestUtil.Field<List<int>>(d, "SelectRows").AddRange(new[] { 0, 1 });
                     }),
+                    TestUtil.Close(DialogResult.OK),
                     Answer(DialogResult.Cancel, d =>
                     {
                         merged = Doc(d);
@@ -657,11 +664,40 @@ namespace LordeVex.Tests
                     }))) Click(f, "btnReadGousei");
                 Assert.Equal("ボルト", merged.Detail[0].ItemName);
                 Assert.Equal("ナ", merged.Detail[1].ItemName);
+                // 「最初に読み込んだファイルの設定で計算」: 税率も端数処理も一つ目の伝票のまま
+                Assert.Equal(new object[] { 8, RoundProcessing.RoundDown }, new object[] { merged.PriceCalc.BaseTaxPercent, merged.PriceCalc.TaxRound });
                 Assert.Equal(data.GetYYMMDD(), History(f, "合計ナ", "合計請求"));
                 Assert.Equal(1, TestUtil.Field<int>(f, "GouseiFormat"));
                 // 作業中の伝票とメイン画面はそのまま
                 Assert.Equal("作業中", TestUtil.Field<string>(f, "StrCurFileName"));
                 Assert.Equal(top, f.Top);
+            }
+            finally { Quit(f); }
+        }
+
+        [Fact]
+        public void ListPrintTakesRowsWithoutDocumentDate()
+        {
+            // 伝票日付の無い古い履歴: 請求の日付がある行と、合計請求だけの行
+            SaveInvoices("ボルト", "ナ");
+            CustomerTests.FreshDb("山田商事");
+            string today = data.GetYYMMDD();
+            File.WriteAllText(Path.Combine(dataFolder, "History.dat"), "ファイル名,最終更新,見積,納品,請求,受領,領収,合計請求,メモ,会社名,会社ID,伝票日付,合計金額\r\n"
+                + "合計ボルト," + today + ",,," + today + ",,,,,山田商事,,,\r\n" + "合計ナ," + today + ",,,,,," + today + ",,山田商事,,,\r\n", Sjis);
+            FrmMain f = Open();
+            try
+            {
+                string[] listed = null;
+                using (TestUtil.Answer(Answer(DialogResult.OK, d => { Set(d, "nType", 1); Period(d); Set(d, "nList", 1); }),
+                    d =>
+                    {
+                        DataGridView grid = TestUtil.Field<DataGridView>(d, "dataGridView1");
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "山田商事".Equals(r.Cells["_CompanyName"].Value)).Cells[1];
+                        TestUtil.Field<Button>(d, "btnSelect").PerformClick();
+                    },
+                    Answer(DialogResult.Cancel, d => listed = TestUtil.Field<DataTable>(d, "dt").Rows.Cast<DataRow>().Select(r => r["取引先名"] + " " + r["金額"]).ToArray())))
+                    Click(f, "btnPrt40");
+                Assert.Equal(new[] { "山田商事 1,000" }, listed);
             }
             finally { Quit(f); }
         }
