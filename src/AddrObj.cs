@@ -171,7 +171,7 @@ namespace LordeVex {
 			sf.Alignment = StringAlignment.Near;
 			sf.FormatFlags |= StringFormatFlags.DirectionVertical;
 
-			Font ft = new Font(this.FontName, point, fs);
+			Font ft = new Font(Fontname, point, fs);
 			StringFormat sf2 = new StringFormat();
 			sf2.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
 			sf2.Alignment = StringAlignment.Center;
@@ -196,11 +196,11 @@ namespace LordeVex {
 						if (txt.Length < 3) {
 							e.DrawString(txt, ft, sb, x + size * 2 / 3, y, sf2);
 						} else if (txt.Length == 3) {
-							Font ft2 = new Font(this.FontName, point * 0.66f, fs);
+							Font ft2 = new Font(Fontname, point * 0.66f, fs);
 							e.DrawString(txt, ft2, sb, x + size * 2 / 3, y + size * 0.33f, sf2);
 							ft2.Dispose();
 						} else {
-							Font ft2 = new Font(this.FontName, point * 0.5f, fs);
+							Font ft2 = new Font(Fontname, point * 0.5f, fs);
 							e.DrawString(txt, ft2, sb, x + size * 2 / 3, y + size * 0.5f, sf2);
 							ft2.Dispose();
 						}
@@ -213,6 +213,9 @@ namespace LordeVex {
 				DrawRect.X -= (size + gap);
 			}
 			ft.Dispose();
+			sf2.Dispose();
+			sf.Dispose();
+			sb.Dispose();
 		}
 
 		private void DrawYoko(Graphics e, float ratio) {
@@ -233,13 +236,16 @@ namespace LordeVex {
 			float sizeh = (this.Position.Height / lines.Count);
 			float point = sizew < sizeh ? sizew : sizeh;
 			switch (this.FontSize) {
-				case 0:
+				case 0:			//小
+				case 3:
 					point *= 0.8f;
 					break;
-				case 1:
+				case 1:			//中
+				case 4:
 					point *= 0.9f;
 					break;
-				case 2:
+				case 2:			//大
+				case 5:
 					break;
 			}
 			point = point * 100 / (100 + ColumnSpacing);	//文字の間隔分大きさを引く
@@ -300,6 +306,8 @@ namespace LordeVex {
 				}
 				DrawRect.Y += (size + gap);
 			}
+			sf.Dispose();
+			sb.Dispose();
 		}
 
 	}

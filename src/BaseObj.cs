@@ -43,7 +43,10 @@ namespace LordeVex {
 
 		public virtual void DrawBase(Graphics e, float ratio) {
 			SolidBrush sbr = new SolidBrush(Color.SkyBlue);
-			e.DrawRectangle(new Pen(sbr, 0.0f), Position.Left, Position.Top, Position.Width, Position.Height);
+			Pen pen = new Pen(sbr, 0.0f);
+			e.DrawRectangle(pen, Position.Left, Position.Top, Position.Width, Position.Height);
+			pen.Dispose();
+			sbr.Dispose();
 		}
 
 		public virtual RectangleF GetFrameRect() {

@@ -75,6 +75,8 @@ namespace LordeVex
             Pen borderPen = new Pen(Color.Black, 0f);
             borderPen.DashStyle = DashStyle.Solid;
             graphics.DrawRectangle(borderPen, paper);
+            borderPen.Dispose();
+            paperBrush.Dispose();
 
             DrawParts(graphics);
         }
@@ -135,6 +137,7 @@ namespace LordeVex
                         int.Parse(cols[6]);
                         Pen pen = new Pen(LineColor, lineWidth);
                         g.DrawLine(pen, x1, y1, x2, y2);
+                        pen.Dispose();
                     }
                 }
                 else if (kind == "RowRect")
@@ -153,6 +156,7 @@ namespace LordeVex
                         {
                             SolidBrush brush = new SolidBrush(colorType == 0 ? Color.Black : FigColor);
                             g.FillRectangle(brush, left, top, right - left, bottom - top);
+                            brush.Dispose();
                         }
                     }
                 }
@@ -209,6 +213,7 @@ namespace LordeVex
                                 SolidBrush brush = new SolidBrush(color);
                                 g.DrawString(text, font, brush, x, y, format);
                                 font.Dispose();
+                                brush.Dispose();
                             }
                         }
                     }
@@ -246,6 +251,7 @@ namespace LordeVex
                                 SolidBrush brush = new SolidBrush(color);
                                 g.DrawString(text, font, brush, rect, format);
                                 font.Dispose();
+                                brush.Dispose();
                             }
                         }
                     }
@@ -277,6 +283,7 @@ namespace LordeVex
                                 SolidBrush brush = new SolidBrush(color);
                                 g.DrawString(text, font, brush, x, y, format);
                                 font.Dispose();
+                                brush.Dispose();
                             }
                         }
                     }
@@ -305,6 +312,7 @@ namespace LordeVex
                             SolidBrush brush = new SolidBrush(Color.Black);
                             g.DrawString(text, font, brush, rect, format);
                             font.Dispose();
+                            brush.Dispose();
                         }
                     }
                 }
@@ -356,6 +364,7 @@ namespace LordeVex
                                 Pen pen = new Pen(Color.Black, penWidth);
                                 g.DrawRectangle(pen, x, y, width, titleHeight);
                                 g.DrawRectangle(pen, x, y + titleHeight, width, imageHeight);
+                                pen.Dispose();
                             }
                         }
                     }
@@ -456,6 +465,7 @@ namespace LordeVex
                 }
             }
             g.DrawImage(bitmap, x + (w - width) / 2f, y + (h - height) / 2f, (float)width, (float)height);
+            bitmap.Dispose();
         }
 
         /// <summary>

@@ -265,12 +265,11 @@ namespace LordeVex
             this.crmTemplate1.SetSyain("", 0f, 0f, 0f, 0f, 0f);
             // プリンタへは Mono の文字位置に合わせた頁で描く
             this.crmTemplate1.Print(frmPrtMitumori.PrinterPage(this.printDocument1, e));
-            // With the default MaxPage of 1 this test is always true, so each recipient gets
-            // exactly one sheet and the job ends after the last entry in infoCustomeres. After the
-            // first recipient CurPage restarts at 1, not 0.
+            // 既定の MaxPage 1 ではいつも成り立ち、宛先 1 件につき 1 枚で、infoCustomeres の最後で
+            // 終わる。次の宛先の CurPage は 0 から数え直す。
             if ((this.CurPage + 1) >= this.MaxPage)
             {
-                this.CurPage = 1;
+                this.CurPage = 0;
                 this.nPrintIndex++;
                 if (this.infoCustomeres.Count <= this.nPrintIndex)
                 {
@@ -298,12 +297,14 @@ namespace LordeVex
         }
 
         /// <summary>
-        /// Used for the on-screen preview, which always shows the first recipient. infoCustomeres
-        /// must therefore hold at least one entry before the form loads.
+        /// 画面の表示用で、いつも 1 件目の宛先で表示する。宛先が無いときはひな形だけを表示する。
         /// </summary>
         private void SetPrintData()
         {
-            this.SetPrintData(0);
+            if (this.infoCustomeres.Count > 0)
+            {
+                this.SetPrintData(0);
+            }
         }
 
         private void SetPrintData(int nIndex)
@@ -684,6 +685,8 @@ namespace LordeVex
                 this.textBox_totlapage.Enabled = false;
                 this.Text = "書類送付状編集";
             }
+            // 宛先が無ければ印刷しない
+            this.button_print.Enabled = this.infoCustomeres.Count > 0;
             // Defaults to today's date. The box stays editable and its text is printed as typed.
             this.textBox_date.Text = DateTime.Today.ToString("yyyy年MM月dd日");
             this.printDocument1.DefaultPageSettings.Landscape = false;

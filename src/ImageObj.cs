@@ -84,10 +84,13 @@ namespace LordeVex
                     {
                         Font fnt = new Font("ＭＳ 明朝", 3f * size);
                         g.DrawString("画像", fnt, b, Position, fmt);
+                        fnt.Dispose();
                     }
                     catch
                     {
                     }
+                    b.Dispose();
+                    fmt.Dispose();
                 }
             }
         }
@@ -120,6 +123,7 @@ namespace LordeVex
 
         public BackBmpObj(string[] ParamList)
         {
+            DataName = "BackBmpObj";
             ParamSet(ref ParamList);
         }
 

@@ -174,6 +174,8 @@ namespace LordeVex
                     DrawRect.Y += feed;
                 }
             }
+            b.Dispose();
+            strfmt.Dispose();
         }
     }
 }

@@ -258,6 +258,7 @@ namespace LordeVex
                     }
                 }
                 writer.Close();
+                bRet = true;
             }
             catch
             {

@@ -129,7 +129,7 @@ namespace LordeVex
             int LineCount = 1;
             int size;
             //会社名
-            if (CompanyName.Length > MaxChar)
+            if (CompanyName != "")
             {
                 if (CompanyName.Length > MaxChar)
                 {
@@ -383,6 +383,7 @@ namespace LordeVex
             }
             sfnt.Dispose();
             fnt.Dispose();
+            b.Dispose();
         }
 
         /// <summary>
@@ -496,6 +497,7 @@ namespace LordeVex
                 }
             }
             fnt.Dispose();
+            b.Dispose();
         }
 
         /// <summary>
@@ -677,7 +679,7 @@ namespace LordeVex
                         // honorifics line up with the three-part lines.
                         y += (spc + size) * MaxCharSei;
                         y = DrawWordTate(g, fnt, b, strfmt, x, y, size, spc, MaxCharMei, Line[0]);
-                        y = DrawWordTate(g, fnt, b, strfmt, x, y, size, spc, MaxCharKei, Line[1]);
+                        y = DrawWordTate(g, fnt, b, strfmt, x, y, size, spc, MaxCharKei, Line.Count > 1 ? Line[1] : "");
                     }
                     x -= size * 1.25f;
                 }
@@ -701,12 +703,13 @@ namespace LordeVex
                     {
                         x += MaxByteSei * size / 2f + spc * MaxCharSei;
                         x = DrawWordYoko(g, fnt, b, strfmt, x, y, size, spc, MaxCharMei, MaxByteMei, Line[0]);
-                        x = DrawWordYoko(g, fnt, b, strfmt, x, y, size, spc, MaxCharKei, MaxByteKei, Line[1]);
+                        x = DrawWordYoko(g, fnt, b, strfmt, x, y, size, spc, MaxCharKei, MaxByteKei, Line.Count > 1 ? Line[1] : "");
                     }
                     y += size * 1.25f;
                 }
             }
             fnt.Dispose();
+            b.Dispose();
         }
 
         /// <summary>

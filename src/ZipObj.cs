@@ -162,6 +162,8 @@ namespace LordeVex {
 					e.DrawRectangle(p, rect[4].Left, rect[4].Top, rect[4].Width, rect[4].Height);
 					e.DrawRectangle(p, rect[5].Left, rect[5].Top, rect[5].Width, rect[5].Height);
 					e.DrawRectangle(p, rect[6].Left, rect[6].Top, rect[6].Width, rect[6].Height);
+					p.Dispose();
+					s.Dispose();
 				}
 			}
 
@@ -170,6 +172,7 @@ namespace LordeVex {
 					float yy = (rect[2].Top + rect[2].Bottom) / 2;
 					Pen p = new Pen(Color.Black, 0.2f);
 					e.DrawLine(p, rect[2].Right, yy, rect[3].Left, yy);
+					p.Dispose();
 				}
 
 				// Glyph height in layout units; with Height 8 and FontSize 1 it is 7.
@@ -204,6 +207,8 @@ namespace LordeVex {
 						e.DrawString(txt, font, b, rect[i], sf);
 					}
 					font.Dispose();
+					b.Dispose();
+					sf.Dispose();
 				}
 			}
 		}

@@ -112,6 +112,80 @@ namespace LordeVex.Tests
             }
         }
 
+        /// <summary>部品を宛名印刷と同じく mm 単位に拡大したビットマップに描き、インクのある範囲 (mm) を返す</summary>
+        private static RectangleF Ink(BaseObj part, string text)
+        {
+            const float ratio = 4f;
+            using (Bitmap bmp = new Bitmap(400, 600))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.ScaleTransform(ratio, ratio);
+                    part.DrawText = text;
+                    part.Draw(g, ratio, true);
+                }
+                int x1 = bmp.Width, y1 = bmp.Height, x2 = 0, y2 = 0;
+                for (int y = 0; y < bmp.Height; y++)
+                    for (int x = 0; x < bmp.Width; x++)
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+                        {
+                            x1 = Math.Min(x1, x); y1 = Math.Min(y1, y); x2 = Math.Max(x2, x + 1); y2 = Math.Max(y2, y + 1);
+                        }
+                return RectangleF.FromLTRB(x1 / ratio, y1 / ratio, x2 / ratio, y2 / ratio);
+            }
+        }
+
+        [Fact]
+        public void AddressParts_HorizontalSizes_DrawnToSize()
+        {
+            // 横書きの住所は 大きさ 3 (小)・4 (中) が 5 (大) より小さい
+            string addr = "東京都千代田区千代田1-1";
+            float[] w = new float[3];
+            for (int i = 0; i < 3; i++)
+                w[i] = Ink(new AddrObj(("Addr,100,100,800,300,ＭＳ 明朝,0,0," + (3 + i) + ",0,512,80,10,10,0").Split(',')), addr).Width;
+            Assert.True(w[0] < w[1] && w[1] < w[2], string.Join(" < ", w));
+        }
+
+        [Fact]
+        public void NameParts_CompanyAndJointNames_FitTheirBox()
+        {
+            // 担当者あての宛名 (枠は y 10-25mm)。2 文字の会社名も 1 行に数えて枠に収める
+            NameObj name = new NameObj("Name,100,100,800,150,ＭＳ 明朝,0,0,4,0,512".Split(','));
+            name.bCompanyData = true;
+            name.CompanyName = "丸井";
+            name.DivisionName = "総務部";
+            name.PositionName = "課長";
+            RectangleF ink = Ink(name, "鈴木 花子 様");
+            Assert.True(ink.Top >= 10f && ink.Bottom <= 25f, ink.ToString());
+
+            // 連名: 空白の無い (1 語の) 名前の行も描く。縦書き・横書きとも
+            foreach (string size in new[] { "1", "4" })
+            {
+                NameObj joint = new NameObj(("Name,100,100,800,300,ＭＳ 明朝,0,0," + size + ",0,512").Split(','));
+                joint.JointNames = new List<string> { "花子" };
+                Ink(joint, "山田 太郎 様");
+            }
+        }
+
+        [Fact]
+        public void LayoutSave_ReportsSuccess()
+        {
+            LayoutInfo layout = new LayoutInfo();
+            LayoutBlock block = layout.GetDefaultBlockData("はがき", "はがき横書き");
+            string alc = TestUtil.DataRoot() + "/CRM.ALC";
+            try
+            {
+                Assert.True(layout.Save("はがき", block));
+                Assert.True(layout.Load());
+                Assert.Equal(block.DataList, layout.FindBlock("はがき", "はがき横書き").DataList);
+            }
+            finally
+            {
+                File.Delete(alc);
+            }
+        }
+
         [Fact]
         public void AddressPrint_PickedCustomers_OnePagePerCustomer()
         {
@@ -168,6 +242,21 @@ namespace LordeVex.Tests
             }
             Assert.NotNull(answered);
             Assert.IsNotType<PrintPreviewDialog>(answered);
+            f.Close();
+        }
+
+        [Fact]
+        public void CoverSheet_NoRecipient_OpensWithoutPrint()
+        {
+            // 全ての取引先 で取引先が 1 件も無いとき
+            FaxEditForm f = new FaxEditForm();
+            f.nSelect = 10;
+            f.DocData = doc;
+            f.EnvInfo = env;
+            f.Show();
+            Assert.Equal("ファックス送付状編集", f.Text);
+            TestUtil.Field<Button>(f, "button_update").PerformClick();
+            Assert.False(TestUtil.Field<Button>(f, "button_print").Enabled);
             f.Close();
         }
 
