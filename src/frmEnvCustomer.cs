@@ -66,7 +66,7 @@ namespace LordeVex
             // Migration runs only when the data folder has no CRM.mdb. The first older data folder
             // found wins: its CRM.mdb is copied and its Customer.dat imported. Otherwise the blank
             // CRM.mdb beside the executable is copied, which is also the fallback when any step
-            // throws.
+            // throws before a CRM.mdb was copied.
             if (!File.Exists(dataio.GetDataFolderPath() + "\\CRM.mdb"))
             {
                 string MyExePath = System.AppDomain.CurrentDomain.BaseDirectory;
@@ -108,7 +108,9 @@ namespace LordeVex
                 }
                 catch
                 { 
-                     File.Copy(MyExePath + "CRM.mdb", dataio.GetDataFolderPath() + "\\CRM.mdb");
+                     // 旧データの CRM.mdb を写した後の失敗なら、写したものをそのまま使う
+                     if (!File.Exists(dataio.GetDataFolderPath() + "\\CRM.mdb"))
+                         File.Copy(MyExePath + "CRM.mdb", dataio.GetDataFolderPath() + "\\CRM.mdb");
                  }
             }
         }
@@ -120,6 +122,7 @@ namespace LordeVex
             bMultiDelMode = false;
             // The designer adapter fills first. FillTable then fills again through connectString,
             // which may have been redirected in the constructor.
+            dataGridView1.EndEdit();   // Mono: 編集中のセルを残したまま読み直すと、一覧がデータとつながらなくなる (旧データを取り込んだ後)
             cRMTableAdapter.Fill(this.CRMDataSet.CRM);
             FillTable();
 
@@ -797,47 +800,47 @@ namespace LordeVex
                 int ncol = this.CRMDataSet.CRM.Columns.Count;
                 for (int j = 0; j < ncol + 1; j++)
                 {
-                    if (j == 1)    //[ID]
+                    if (j == 3)    //[CompanyCode]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][0];
                     }
-                    else if (j == 33)  //[CompanyName]
+                    else if (j == 34)  //[CompanyName]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][1];
                     }
-                    else if (j == 34)  //[CompanyPost]
+                    else if (j == 36)  //[CompanyPost]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][2];
                     }
-                    else if (j == 35)  //[CompanyAddress1]
+                    else if (j == 37)  //[CompanyAddress1]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][3];
                     }
-                    else if (j == 36)  //[CompanyAddress2]
+                    else if (j == 38)  //[CompanyAddress2]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][4];
                     }
-                    else if (j == 37)  //[CompanyTEL1]
+                    else if (j == 39)  //[CompanyTEL1]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][5];
                     }
-                    else if (j == 39)  //[CompanyFAX]
+                    else if (j == 40)  //[CompanyFAX]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][6];
                     }
-                    else if (j == 40)  //[CompanyBelong]
+                    else if (j == 41)  //[CompanyBelong]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][7];
                     }
-                    else if (j == 41)  //[CustomerName]
+                    else if (j == 43)  //[CustomerName]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][8];
                     }
-                    else if (j == 42)  //[CompanyPosition]
+                    else if (j == 53)  //[CompanyPosition]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][9];
                     }
-                    else if (j == 43)  //[CompanyKana]
+                    else if (j == 35)  //[CompanyKana]
                     {
                         CSVMapDB[i, j] = CSVbuf[i + 1][10];
                     }

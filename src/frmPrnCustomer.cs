@@ -42,15 +42,20 @@ namespace LordeVex
             bSelected = false;
 
             // Migration runs only while the data folder has no CRM.mdb. The checks go from
-            // LordeVex3 down to LordeVex, so the first one found wins. Its CRM.mdb is copied, and
-            // its Customer.dat is loaded into the table.
+            // LordeVex5 down to LordeVex (取引先一覧と同じ順), so the first one found wins. Its
+            // CRM.mdb is copied, and its Customer.dat is loaded into the table and saved.
             if (!File.Exists(dataio.GetDataFolderPath() + "\\CRM.mdb"))
             {
                 string cBaseDir = AppDomain.CurrentDomain.BaseDirectory;
                 try
                 {
                     //旧バージョンの取引先情報データがある場合はコピーしておき繋ぐ
-                    if (File.Exists(appDataString + "\\CORPUS\\LordeVex3\\Data\\Customer.dat"))
+                    if (File.Exists(appDataString + "\\CORPUS\\LordeVex5\\Data\\Customer.dat"))
+                    {
+                        File.Copy(appDataString + "\\CORPUS\\LordeVex5\\Data\\CRM.mdb", dataio.GetDataFolderPath() + "\\CRM.mdb");
+                        LoadOldData(appDataString + "\\CORPUS\\LordeVex5\\Data\\Customer.dat");
+                    }
+                    else if (File.Exists(appDataString + "\\CORPUS\\LordeVex3\\Data\\Customer.dat"))
                     {
                         File.Copy(appDataString + "\\CORPUS\\LordeVex3\\Data\\CRM.mdb", dataio.GetDataFolderPath() + "\\CRM.mdb");
                         // This runs before the Fill below. LoadOldData takes its column count from
@@ -83,7 +88,9 @@ namespace LordeVex
                 {
                     // Any failure above, including one while loading the old data, falls back to
                     // copying the CRM.mdb that sits beside the executable.
-                    File.Copy(cBaseDir + "CRM.mdb", dataio.GetDataFolderPath() + "\\CRM.mdb");
+                    // 旧データの CRM.mdb を写した後の失敗なら、写したものをそのまま使う
+                    if (!File.Exists(dataio.GetDataFolderPath() + "\\CRM.mdb"))
+                        File.Copy(cBaseDir + "CRM.mdb", dataio.GetDataFolderPath() + "\\CRM.mdb");
                 }
             }
             infoCustomeres = new List<TypeOfCustomerInfo3>();
@@ -378,54 +385,55 @@ namespace LordeVex
             // csvデータ格納先の2次元配列。csv一行目はスキップする為、CsvLine.Count-1で対応
             string[,] CSVMapDB = new string[CsvLine.Count - 1, CRMDataSet.CRM.Columns.Count+1];
             // CsvLine[i + 1] skips the header line. Each data line must split into at least 11
-            // fields, or indexing past its end throws out of this method. Field 0 goes to index 1,
-            // fields 1 to 5 go to 33 to 37, and fields 6 to 10 go to 39 to 43. Every other index
+            // fields, or indexing past its end throws out of this method. Every other index
             // stays null.
+            // 旧データの列 (コード, 会社名, 郵便番号, 住所1, 住所2, TEL, FAX, 所属, 担当者, 役職, 読み) を
+            // AddCsvData が読む CRM の列 (3, 34, 36, 37, 38, 39, 40, 41, 43, 53, 35) へ入れる
             for (int i = 0; i < CsvLine.Count - 1; i++)
             {
                 for (int j = 0; j < CRMDataSet.CRM.Columns.Count+1; j++)
                 {                    
-                    if (j == 1)
+                    if (j == 3)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][0];
                     }
-                    else if (j == 33)
+                    else if (j == 34)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][1];
                     }
-                    else if (j == 34)
+                    else if (j == 36)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][2];
                     }
-                    else if (j == 35)
+                    else if (j == 37)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][3];
                     }
-                    else if (j == 36)
+                    else if (j == 38)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][4];
                     }
-                    else if (j == 37)
+                    else if (j == 39)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][5];
                     }
-                    else if (j == 39)
+                    else if (j == 40)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][6];
                     }
-                    else if (j == 40)
+                    else if (j == 41)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][7];
                     }
-                    else if (j == 41)
+                    else if (j == 43)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][8];
                     }
-                    else if (j == 42)
+                    else if (j == 53)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][9];
                     }
-                    else if (j == 43)
+                    else if (j == 35)
                     {
                         CSVMapDB[i, j] = CsvLine[i + 1][10];
                     }
@@ -488,8 +496,7 @@ namespace LordeVex
                 try
                 {                    
                     // A failed row is reported and skipped, and the remaining rows are still
-                    // tried. Rows go into the in-memory table only, because this method never
-                    // calls the adapter's Update.
+                    // tried.
                     CRMDataSet.CRM.Rows.Add(DataB);
                 }
                 catch (NoNullAllowedException)
@@ -509,6 +516,10 @@ namespace LordeVex
                     noooo = false;
                 }
             }
+            // 取り込んだ行をデータベースに書き込んでから読み直す
+            LordeVex.CRMDataSetTableAdapters.CRMTableAdapter adapter = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
+            adapter.Connection.ConnectionString = connectString;
+            adapter.Update(this.CRMDataSet.CRM);
             FillTable();
 
             if (!noooo)

@@ -257,5 +257,42 @@ namespace LordeVex.Tests
             Assert.Equal(new[] { "甲社", "乙社", "丙社" }, all.infoCustomeres.Select(c => c.Name).ToArray());
             Assert.Equal("C-乙社", all.infoCustomeres[1].Code);
         }
+
+        // 旧バージョンのデータ (CORPUS/<版>/Data の CRM.mdb と Customer.dat) を置き、新しいデータフォルダの CRM.mdb を消す
+        static string OldData(string version, params string[] lines)
+        {
+            string old = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CORPUS", version);
+            Directory.CreateDirectory(Path.Combine(old, "Data"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CRM.mdb"), Path.Combine(old, "Data", "CRM.mdb"), true);
+            File.WriteAllLines(Path.Combine(old, "Data", "Customer.dat"), new[] { "コード,会社名,郵便番号,住所1,住所2,TEL,FAX,所属,担当者,役職,読み" }.Concat(lines), System.Text.Encoding.GetEncoding(932));
+            File.Delete(new LordeVexData().GetDataFolderPath() + "/CRM.mdb");
+            return old;
+        }
+
+        [Fact]
+        public void OldCustomerDat_MigratedOnFirstOpen_OfEitherList()
+        {
+            TestUtil.DataRoot();
+            string line = "C001,旧データ商事,100-0001,東京都千代田区,丸の内1-1,03-1111-2222,03-1111-3333,営業部,旧田一郎,部長,キュウデータ";
+            foreach (Func<Form> open in new Func<Form>[] { () => new frmEnvCustomer(), () => new frmPrnCustomer() })
+            {
+                string old = OldData("LordeVex5", line);
+                Form form = open();
+                form.Show();
+                Assert.Equal(new[] { "旧データ商事" }, Names(TestUtil.Field<DataGridView>(form, "dataGridView1")));
+                form.Close();
+                DataRow r = ReadDb().CRM.Rows.Cast<DataRow>().Single();
+                Assert.Equal("C001/旧データ商事/キュウデータ/100-0001/東京都千代田区/丸の内1-1/03-1111-2222/03-1111-3333/営業部/旧田一郎/部長",
+                    string.Join("/", new[] { "CompanyCode", "CompanyName", "CompanyKana", "CompanyPost", "CompanyAddress1", "CompanyAddress2",
+                        "CompanyTEL1", "CompanyFAX", "CompanyBelong", "CustomerName", "CompanyPosition" }.Select(c => r[c])));
+                Directory.Delete(old, true);
+
+                // 読めない行 (列の足りない行) があっても一覧は開く
+                old = OldData("LordeVex", line, "C002,短い行");
+                open().Dispose();
+                Assert.True(File.Exists(new LordeVexData().GetDataFolderPath() + "/CRM.mdb"));
+                Directory.Delete(old, true);
+            }
+        }
     }
 }
