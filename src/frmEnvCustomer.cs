@@ -425,7 +425,11 @@ namespace LordeVex
                 ds.Connection.ConnectionString = connectString;
                 ds.Update(this.CRMDataSet.CRM);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("取引先情報をデータベースに書き込めませんでした。\n" + ex.Message, "エラー",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         //////////////////////////////////////////////////////////////////////////
