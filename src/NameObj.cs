@@ -400,28 +400,28 @@ namespace LordeVex
                 if (!char.IsWhiteSpace(c)) { DrawString += c; }
             }
 
-            int LineCount = 2;
+            int MaxByte = 2;
             int MaxChar = 2;
-            int MaxByte = 1;
+            int LineCount = 1;
             if (MaxChar < DrawString.Length) { MaxChar = DrawString.Length; }
             // The byte count is taken from DrawText including any whitespace, while the character
             // count uses the stripped text.
             int size = Encoding.GetEncoding("Shift_JIS").GetByteCount(DrawText);
-            if (size > LineCount) { LineCount = size; }
+            if (size > MaxByte) { MaxByte = size; }
 
             float fontW;
             float fontH;
             if (FontSize < 3)
             {
                 //縦書きフォント
-                fontW = Position.Width / MaxByte;
+                fontW = Position.Width / LineCount;
                 fontH = Position.Height / MaxChar;
             }
             else
             {
                 //横書きフォント
-                fontW = Position.Width / LineCount * 2f;
-                fontH = Position.Height / MaxByte;
+                fontW = Position.Width / MaxByte * 2f;
+                fontH = Position.Height / LineCount;
             }
             float fontmm = (fontW < fontH) ? fontW : fontH;
             switch (FontSize)
