@@ -128,15 +128,15 @@ namespace LordeVex {
 			//データの分布からフォントサイズを割り出す
 			float sizew = (this.Position.Width / lines.Count);
 			float sizeh = (this.Position.Height / MinLineCount);
-			float point = sizew < sizeh ? sizew : sizeh;
+			float size = sizew < sizeh ? sizew : sizeh;
 			switch (this.FontSize) {
 				case 0:			//小
 				case 3:
-					point *= 0.8f;
+					size *= 0.8f;
 					break;
 				case 1:			//中
 				case 4:
-					point *= 0.9f;
+					size *= 0.9f;
 					break;
 				case 2:			//大
 				case 5:
@@ -144,23 +144,23 @@ namespace LordeVex {
 			}
 			// Example: with ColumnSpacing 10, a 10 mm cell gives 10*100/110 = 9.09 mm so glyph
 			// plus gap fits.
-			point = point * 100 / (100 + ColumnSpacing);	//文字の間隔分大きさを引く
+			size = size * 100 / (100 + ColumnSpacing);	//文字の間隔分大きさを引く
 
 			// FontSizeMax is in points; converted to millimetres for the comparison.
 			float max = this.FontSizeMax * 25.4f / 72f;
-			if (point > max) {
-				point = max;
+			if (size > max) {
+				size = max;
 			}
 
-			float usepoint = point * 72f / 25.4f;
+			float usepoint = size * 72f / 25.4f;
 			if (ratio != 1.0f) {
-				usepoint = point * 72f / e.DpiY;			//こうするとプリンタでの描画位置がなぜかぴったりに
+				usepoint = size * 72f / e.DpiY;			//こうするとプリンタでの描画位置がなぜかぴったりに
 			}
 			string famname = this.FontName;
 			FontStyle fs = 0;
 			if (GetSafeFontStyle(ref famname, ref fs) == true) {
 				fs |= this.FonyStyle;
-				DrawMultiLine(e, famname, usepoint, fs, this.FontColor, this.Position, point, dawlines);
+				DrawMultiLine(e, famname, usepoint, fs, this.FontColor, this.Position, size, dawlines);
 			}
 		}
 
@@ -176,7 +176,7 @@ namespace LordeVex {
 			sf2.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
 			sf2.Alignment = StringAlignment.Center;
 
-			float hankaku = size * this.ColumnSpacing / 100f;
+			float charGap = size * this.ColumnSpacing / 100f;
 			float gap = size * this.LineSpacing / 100f;
 			for (int i = 0; i < DataList.Count; i++) {
 				List<string> list = (List<string>)DataList[i];
@@ -184,9 +184,9 @@ namespace LordeVex {
 				float y = DrawRect.Top;
 				// Address2Pos 0 bottom-aligns lines after the first; 2 indents them one cell.
 				if (i != 0 && this.Address2Pos == 0) {
-					y = DrawRect.Bottom - size - (size + hankaku) * (list.Count - 1);
+					y = DrawRect.Bottom - size - (size + charGap) * (list.Count - 1);
 				} else if (i != 0 && this.Address2Pos == 2) {
-					y += size + hankaku;
+					y += size + charGap;
 				}
 				for (int j = 0; j < list.Count; j++) {
 					string txt = list[j];
@@ -207,7 +207,7 @@ namespace LordeVex {
 					} else {
 						e.DrawString(txt, ft, sb, x, y, sf);
 					}
-					y += size + hankaku;
+					y += size + charGap;
 				}
 				// Columns advance right to left.
 				DrawRect.X -= (size + gap);
@@ -234,37 +234,37 @@ namespace LordeVex {
 			// Throws division into infinity only if lines is empty, which Draw prevents by
 			// rejecting empty text.
 			float sizeh = (this.Position.Height / lines.Count);
-			float point = sizew < sizeh ? sizew : sizeh;
+			float size = sizew < sizeh ? sizew : sizeh;
 			switch (this.FontSize) {
 				case 0:			//小
 				case 3:
-					point *= 0.8f;
+					size *= 0.8f;
 					break;
 				case 1:			//中
 				case 4:
-					point *= 0.9f;
+					size *= 0.9f;
 					break;
 				case 2:			//大
 				case 5:
 					break;
 			}
-			point = point * 100 / (100 + ColumnSpacing);	//文字の間隔分大きさを引く
+			size = size * 100 / (100 + ColumnSpacing);	//文字の間隔分大きさを引く
 
 			float max = this.FontSizeMax * 25.4f / 72f;
-			if (point > max) {
-				point = max;
+			if (size > max) {
+				size = max;
 			}
 
-			float usepoint = point * 72f / 25.4f;
+			float usepoint = size * 72f / 25.4f;
 			if (ratio != 1.0f) {
-				usepoint = point * 72f / e.DpiY;
+				usepoint = size * 72f / e.DpiY;
 			}
 			string famname = this.FontName;
 			FontStyle fs = 0;
 			if (GetSafeFontStyle(ref famname, ref fs) == true) {
 				fs |= this.FonyStyle;
 				Font ft = new Font(famname, usepoint, fs);
-				DrawMultiLineYoko(e, ft, this.FontColor, this.Position, point, lines);
+				DrawMultiLineYoko(e, ft, this.FontColor, this.Position, size, lines);
 				ft.Dispose();
 			}
 		}
@@ -275,7 +275,7 @@ namespace LordeVex {
 			sf.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
 			sf.Alignment = StringAlignment.Near;
 
-			float hankaku = size * this.ColumnSpacing / 100f;
+			float charGap = size * this.ColumnSpacing / 100f;
 			float gap = size * this.LineSpacing / 100f;
 			for (int i = 0; i < Lines.Count; i++) {
 				string txt = Lines[i];
@@ -295,14 +295,14 @@ namespace LordeVex {
 				float x = DrawRect.Left;
 				float y = DrawRect.Top;
 				if (i != 0 && this.Address2Pos == 0) {
-					x = DrawRect.Right - w - hankaku * (txt.Length - 1);
+					x = DrawRect.Right - w - charGap * (txt.Length - 1);
 				} else if (i != 0 && this.Address2Pos == 2) {
-					x += size + hankaku;
+					x += size + charGap;
 				}
 				for (int j = 0; j < txt.Length; j++) {
 					string txt2 = txt.Substring(j, 1);
 					e.DrawString(txt2, DrawFont, sb, x, y, sf);
-					x += (asize[j] + hankaku);
+					x += (asize[j] + charGap);
 				}
 				DrawRect.Y += (size + gap);
 			}
