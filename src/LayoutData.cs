@@ -139,7 +139,7 @@ namespace LordeVex
                                 string strBlockName = GetParam(strList, 2);
                                 // With only three fields this is null, and SaveBlockData later
                                 // writes it out as an empty field.
-                                string EditorName = GetParam(strList, 3);
+                                string strDescription = GetParam(strList, 3);
 
                                 LayoutBlock Block = FindBlock(Group, strBlockName);
                                 //無い時は
@@ -149,7 +149,7 @@ namespace LordeVex
                                     Block = new LayoutBlock();
                                     Block.GroupName = strGroupName;
                                     Block.BlockName = strBlockName;
-                                    Block.Description = EditorName;
+                                    Block.Description = strDescription;
                                     Group.BlockList.Add(Block);																		 
 
                                     //データ区切り文字まで、ブロック行データを読み込む
