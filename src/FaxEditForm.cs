@@ -98,22 +98,22 @@ namespace LordeVex
             base.Dispose(disposing);
         }
 
-        private int GetFileIndex(int index)
+        private int GetFileIndex(int code)
         {
             // Codes 10, 11 and 12 select the three fax templates and 20, 21 and 22 (0x15, 0x16)
             // the three document templates. For example, nSelect 21 gives index 4, "書類送付2.tpf".
             // Any other code, including the default -1, falls back to index 0.
-            int[,] numArray = new int[,] { { 10, 0 }, { 11, 1 }, { 12, 2 }, { 20, 3 }, { 0x15, 4 }, { 0x16, 5 } };
-            int num2 = 0;
+            int[,] codeTable = new int[,] { { 10, 0 }, { 11, 1 }, { 12, 2 }, { 20, 3 }, { 0x15, 4 }, { 0x16, 5 } };
+            int fileIndex = 0;
             for (int i = 0; i < 6; i++)
             {
-                if (numArray[i, 0] == index)
+                if (codeTable[i, 0] == code)
                 {
-                    num2 = numArray[i, 1];
+                    fileIndex = codeTable[i, 1];
                     break;
                 }
             }
-            return num2;
+            return fileIndex;
         }
 
         private void InitializeComponent()
