@@ -100,10 +100,10 @@ namespace LordeVex
 
         private int GetFileIndex(int code)
         {
-            // Codes 10, 11 and 12 select the three fax templates and 20, 21 and 22 (0x15, 0x16)
+            // Codes 10, 11 and 12 select the three fax templates and 20, 21 and 22
             // the three document templates. For example, nSelect 21 gives index 4, "書類送付2.tpf".
             // Any other code, including the default -1, falls back to index 0.
-            int[,] codeTable = new int[,] { { 10, 0 }, { 11, 1 }, { 12, 2 }, { 20, 3 }, { 0x15, 4 }, { 0x16, 5 } };
+            int[,] codeTable = new int[,] { { 10, 0 }, { 11, 1 }, { 12, 2 }, { 20, 3 }, { 21, 4 }, { 22, 5 } };
             int fileIndex = 0;
             for (int i = 0; i < 6; i++)
             {
