@@ -29,8 +29,7 @@ namespace LordeVex {
 		}
 
 		public virtual string ParamGet() {
-			string ret = "";
-			return ret;
+			return "";
 		}
 
 		public virtual bool CheckPrint(RectangleF PrintArea) {

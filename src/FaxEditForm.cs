@@ -661,10 +661,8 @@ namespace LordeVex
             // Templates are loaded from a template folder beside the executable. TemplateFileName
             // is indexed by GetFileIndex, so the two must keep the same order.
             string tFile = Application.StartupPath + @"\template\" + this.TemplateFileName[fileIndex];
-            Color black = Color.Black;
-            Color lineColor = Color.Black;
-            this.crmTemplate1.FigColor = black;
-            this.crmTemplate1.LineColor = lineColor;
+            this.crmTemplate1.FigColor = Color.Black;
+            this.crmTemplate1.LineColor = Color.Black;
             // The template file is set before SetPrintData, so the parameter text and the
             // GetToriInfo flags are applied to the newly chosen template.
             this.crmTemplate1.SetTemplateFile(tFile);

@@ -48,8 +48,6 @@ namespace LordeVex
         public LayoutInfo()
         {
             LordeVexData cDataIO = new LordeVexData();
-            //アプリケーション情報
-            string DataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             //既定のファイル（プログラムのフォルダにあるALFファイル）
             LayoutInfoFileName_Base = AppDomain.CurrentDomain.BaseDirectory + "CRM.ALF";
             //変更を保存したファイル
@@ -99,10 +97,9 @@ namespace LordeVex
                     //･･･はコメント
                     if (sline[0] != ';' && sline[0] != '#')
                     {
-                        string s1 = sline;
                         // Fields are split on every comma, so group, block and description names
                         // cannot hold a comma without shifting the later fields.
-                        string[] strList = s1.Split(',');
+                        string[] strList = sline.Split(',');
 
                         // A line needs at least three comma fields, so a two-field
                         // "FormGroup,Name" line is skipped here; the group is then created by its
