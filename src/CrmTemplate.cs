@@ -464,7 +464,7 @@ namespace LordeVex
                     height = (int)h;
                 }
             }
-            g.DrawImage(bitmap, x + (w - width) / 2f, y + (h - height) / 2f, (float)width, (float)height);
+            g.DrawImage(bitmap, x + (w - width) / 2f, y + (h - height) / 2f, width, height);
             bitmap.Dispose();
         }
 
