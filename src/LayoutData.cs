@@ -220,7 +220,7 @@ namespace LordeVex
             //グループを探す
             LayoutGroup Group = FindGroup(tempList, GroupName);
             //無い時は
-            if ((Group == null) && (Group == null))
+            if (Group == null)
             {
                 //項目属性を追加する
                 Group = new LayoutGroup();
