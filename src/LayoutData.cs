@@ -48,8 +48,6 @@ namespace LordeVex
         public LayoutInfo()
         {
             LordeVexData cDataIO = new LordeVexData();
-            //アプリケーション情報
-            string DataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             //既定のファイル（プログラムのフォルダにあるALFファイル）
             LayoutInfoFileName_Base = AppDomain.CurrentDomain.BaseDirectory + "CRM.ALF";
             //変更を保存したファイル
@@ -99,10 +97,9 @@ namespace LordeVex
                     //･･･はコメント
                     if (sline[0] != ';' && sline[0] != '#')
                     {
-                        string s1 = sline;
                         // Fields are split on every comma, so group, block and description names
                         // cannot hold a comma without shifting the later fields.
-                        string[] strList = s1.Split(',');
+                        string[] strList = sline.Split(',');
 
                         // A line needs at least three comma fields, so a two-field
                         // "FormGroup,Name" line is skipped here; the group is then created by its
@@ -139,7 +136,7 @@ namespace LordeVex
                                 string strBlockName = GetParam(strList, 2);
                                 // With only three fields this is null, and SaveBlockData later
                                 // writes it out as an empty field.
-                                string EditorName = GetParam(strList, 3);
+                                string strDescription = GetParam(strList, 3);
 
                                 LayoutBlock Block = FindBlock(Group, strBlockName);
                                 //無い時は
@@ -149,7 +146,7 @@ namespace LordeVex
                                     Block = new LayoutBlock();
                                     Block.GroupName = strGroupName;
                                     Block.BlockName = strBlockName;
-                                    Block.Description = EditorName;
+                                    Block.Description = strDescription;
                                     Group.BlockList.Add(Block);																		 
 
                                     //データ区切り文字まで、ブロック行データを読み込む
@@ -223,7 +220,7 @@ namespace LordeVex
             //グループを探す
             LayoutGroup Group = FindGroup(tempList, GroupName);
             //無い時は
-            if ((Group == null) && (Group == null))
+            if (Group == null)
             {
                 //項目属性を追加する
                 Group = new LayoutGroup();
