@@ -775,18 +775,18 @@ namespace LordeVex {
 						}
 						if (dtStartDate <= dtCheck && dtCheck <= dtEndDate)
 						{
-							Keisan oPa = new Keisan();
-							decimal tax5 = 0;
-							decimal tax = 0;
-							decimal priceTax0 = 0;
-							decimal priceTax5 = 0;
-							// The figure shown as the amount and added to the total is the tax
+							Keisan clsKeisan = new Keisan();
+							decimal kurikoshi = 0;
+							decimal okaiage = 0;
+							decimal zei = 0;
+							decimal seikyu = 0;
+							// The figure shown as the amount and added to the total is the okaiage
 							// value returned by ChangeTax.
-							oPa.ChangeTax(TmpDocData, EnvInfo, ref tax5, ref tax, ref priceTax0, ref priceTax5);
+							clsKeisan.ChangeTax(TmpDocData, EnvInfo, ref kurikoshi, ref okaiage, ref zei, ref seikyu);
 
 							// 金額
-							string goukei = String.Format("{0:N0}", tax);
-							dGoukei += tax;
+							string goukei = String.Format("{0:N0}", okaiage);
+							dGoukei += okaiage;
 
 							// rowに代入
 							DataRow row = dt.NewRow();
