@@ -1117,17 +1117,17 @@ namespace LordeVex
 
         private string CreateFrameText()
         {
-            decimal strParamKurikoshi = 0.0m;
-            decimal strParamOkaiage = 0.0m;
-            decimal strParamGouseizei = 0.0m;
-            decimal strParamKonkai = 0.0m;
+            decimal kurikoshi = 0.0m;
+            decimal okaiage = 0.0m;
+            decimal gouseizei = 0.0m;
+            decimal konkaiseikyuu = 0.0m;
             LordeVexData clsEasyData = new LordeVexData();
             Keisan clsKeisan = new Keisan();
-            clsKeisan.ChangeTax(this.DocData, this.EnvInfo, ref strParamKurikoshi, ref strParamOkaiage, ref strParamGouseizei, ref strParamKonkai);
+            clsKeisan.ChangeTax(this.DocData, this.EnvInfo, ref kurikoshi, ref okaiage, ref gouseizei, ref konkaiseikyuu);
 
             //今回調整額は繰越額のマイナス設定
-            strParamKurikoshi = strParamKurikoshi - AdjustValue;
-            strParamKonkai = strParamKonkai - AdjustValue;
+            kurikoshi = kurikoshi - AdjustValue;
+            konkaiseikyuu = konkaiseikyuu - AdjustValue;
             string str = "";
             // Header, customer, own-company and balance fields print only on page 1. Totals print
             // only on the last page. A one-page bill gets both.
@@ -1229,30 +1229,30 @@ namespace LordeVex
                 str += ("\",0xff000000,0" + "\n");
                 str += "chousei,\"" + clsEasyData.FormatNumberStringFromDecimal(this.AdjustValue, 20, 0);
                 str += ("\",0xff000000,0" + "\n");
-                str += "kurikoshi,\"" + clsEasyData.FormatNumberStringFromDecimal(strParamKurikoshi, 20, 0);
+                str += "kurikoshi,\"" + clsEasyData.FormatNumberStringFromDecimal(kurikoshi, 20, 0);
                 str += ("\",0xff000000,0" + "\n");
-                str += "okaiage,\"" + clsEasyData.FormatNumberStringFromDecimal(strParamOkaiage, 20, 0);
+                str += "okaiage,\"" + clsEasyData.FormatNumberStringFromDecimal(okaiage, 20, 0);
                 str += ("\",0xff000000,0" + "\n");
                 if (this.DocData.PriceCalc.isTaxIncluded)
                 {
-                    str += "gouseizei,\"(" + clsEasyData.FormatNumberStringFromDecimal(strParamGouseizei, 20, 0) + ")";
+                    str += "gouseizei,\"(" + clsEasyData.FormatNumberStringFromDecimal(gouseizei, 20, 0) + ")";
                 }
                 else
                 {
-                    str += "gouseizei,\"" + clsEasyData.FormatNumberStringFromDecimal(strParamGouseizei, 20, 0);
+                    str += "gouseizei,\"" + clsEasyData.FormatNumberStringFromDecimal(gouseizei, 20, 0);
                 }
                 str += ("\",0xff000000,0" + "\n");
-                str += "konkaiseikyuu,\" 今回御請求額 \\" + clsEasyData.FormatNumberStringFromDecimal(strParamKonkai, 20, 0) + "- ";
+                str += "konkaiseikyuu,\" 今回御請求額 \\" + clsEasyData.FormatNumberStringFromDecimal(konkaiseikyuu, 20, 0) + "- ";
                 str += ("\",0xff000000,0" + "\n");
             }
             if (this.CurPage == this.MaxPage)
             {
                 //小計、消費税、合計は常に印字
-                str += "shoukeikingaku,\"" + clsEasyData.NumberFilter(strParamOkaiage.ToString()) + "\",0xff000000,0" + "\n";
+                str += "shoukeikingaku,\"" + clsEasyData.NumberFilter(okaiage.ToString()) + "\",0xff000000,0" + "\n";
                 // These totals go through NumberFilter on the raw decimal text rather than
                 // FormatNumberStringFromDecimal.
-                str += "shouhizeigaku,\"" + clsEasyData.NumberFilter(strParamGouseizei.ToString()) + "\",0xff000000,0" + "\n";
-                str += "goukeikingaku,\"" + clsEasyData.NumberFilter(strParamKonkai.ToString()) + "\",0xff000000,0" + "\n";
+                str += "shouhizeigaku,\"" + clsEasyData.NumberFilter(gouseizei.ToString()) + "\",0xff000000,0" + "\n";
+                str += "goukeikingaku,\"" + clsEasyData.NumberFilter(konkaiseikyuu.ToString()) + "\",0xff000000,0" + "\n";
                 str += "shoukei,小計,0xff000000,0" + "\n";
                 str += "shouhizei,消費税(" + this.EnvInfo.TaxPercent.ToString() + "%),0xff000000,0" + "\n";
                 str += "goukei,合計,0xff000000,0" + "\n";
