@@ -767,7 +767,7 @@ namespace LordeVex
             // that order.
             Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, isUseAgk);
 
-            Template.SetParameterText(GetMitumoriParam());
+            Template.SetParameterText(GetTotalParam());
             Template.hideComment = chkHideComment.Checked;
 
 
@@ -800,7 +800,7 @@ namespace LordeVex
         /// 印刷パラメータ
         /// </summary>
         /// <returns>印刷パラメータ</returns>
-        private string GetMitumoriParam()
+        private string GetTotalParam()
         {
             //パラメータはここ．
             string strParam = "";
