@@ -167,14 +167,14 @@ namespace LordeVex
             string[] stdTemp = { this.EnvInfo.StdTempMitumoriTate, this.EnvInfo.StdTempMitumoriYoko, this.EnvInfo.StdTempJyuryouTate, this.EnvInfo.StdTempJyuryouYoko };
             LordeVexData clsEasyData = new LordeVexData();
             string strFilePath = AppDomain.CurrentDomain.BaseDirectory + "用紙情報\\" + LayoutFiles[row];
-            bool isUseAgk = true;
+            bool bReplaceFont = true;
             string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\" + LayoutFolders[row] + "\\" + stdTemp[row];
             if (File.Exists(TestFilePath))
             {
                 strFilePath = TestFilePath;
-                isUseAgk = (stdTemp[row] == LayoutFiles[row]);
+                bReplaceFont = (stdTemp[row] == LayoutFiles[row]);
             }
-            this.Template.LoadTemplateData(strFilePath, e.Graphics, isUseAgk);
+            this.Template.LoadTemplateData(strFilePath, e.Graphics, bReplaceFont);
 
             // The layout holds hinmei01..NN; that many detail lines go on each page.
             if (CurPage == 1)

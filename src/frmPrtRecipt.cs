@@ -139,14 +139,14 @@ namespace LordeVex
             frmPrtMitumori.SetTemplateStyle(this.Template, this.EnvInfo);
             LordeVexData clsEasyData = new LordeVexData();
             string strFilePath = AppDomain.CurrentDomain.BaseDirectory + "用紙情報\\領収書標準.tpf";
-            bool isUseAgk = true;
+            bool bReplaceFont = true;
             string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\Ryousyuu\\Tate\\" + this.EnvInfo.StdTempRyousyuu;
             if (File.Exists(TestFilePath))
             {
                 strFilePath = TestFilePath;
-                isUseAgk = (this.EnvInfo.StdTempRyousyuu == "領収書標準.tpf");
+                bReplaceFont = (this.EnvInfo.StdTempRyousyuu == "領収書標準.tpf");
             }
-            this.Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, isUseAgk);
+            this.Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, bReplaceFont);
             this.Template.SetParameterText(CreateFrameText());
             this.Template.LoadHeaderData(clsEasyData.GetLayoutFolderPath() + "\\自社情報.tpf", e.Graphics, false);
             this.Template.Print(frmPrtMitumori.PrinterPage(this.printDocument1, e));

@@ -695,7 +695,7 @@ namespace LordeVex
         {
             // True only while the bundled standard layout is in use. A custom layout from the
             // user's layout folder turns it off.
-            bool isUseAgk = true;
+            bool bReplaceFont = true;
             //フォントの種類によってSkeltonを変更
             if (this.EnvInfo.FontType == FontSample.FontMin)
             {
@@ -717,7 +717,7 @@ namespace LordeVex
                 strFilePath = TestFilePath;
                 if (this.EnvInfo.StdTempGouSei != "合計請求書標準.tpf")
                 {
-                    isUseAgk = false;
+                    bReplaceFont = false;
                 }
             }
             // Black line and fill is the black-and-white scheme used when no colour button is
@@ -765,7 +765,7 @@ namespace LordeVex
 
             // Template data is loaded first. Parameters, own-company header and printing follow in
             // that order.
-            Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, isUseAgk);
+            Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, bReplaceFont);
 
             Template.SetParameterText(GetTotalParam());
             Template.hideComment = chkHideComment.Checked;
@@ -1014,7 +1014,7 @@ namespace LordeVex
             string basepath = Application.StartupPath;
 
             LordeVexData clsEasyData = new LordeVexData();
-            bool isUseAgk = true;
+            bool bReplaceFont = true;
 
             //フォントの種類によってSkeltonを変更
             if (this.EnvInfo.FontType == FontSample.FontMin)
@@ -1034,15 +1034,15 @@ namespace LordeVex
                 string strFilePath2 = basepath + strFilePath + str1PageFile;
                 string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\" + strTemplateFolder;
                 TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSeiMeisai;
-                // A user layout other than the standard one turns isUseAgk off. The bundled
+                // A user layout other than the standard one turns bReplaceFont off. The bundled
                 // fallback always passes true.
                 if (strStdFile != this.EnvInfo.StdTempGouSeiMeisai)
                 {
-                    isUseAgk = false;
+                    bReplaceFont = false;
                 }
                 if (System.IO.File.Exists(TestFilePath) == true)
                 {
-                    this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, isUseAgk);
+                    this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, bReplaceFont);
                 }
                 else
                 {
@@ -1073,11 +1073,11 @@ namespace LordeVex
                     TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSeiMeisai;
                     if (strStdFile != this.EnvInfo.StdTempGouSeiMeisai)
                     {
-                        isUseAgk = false;
+                        bReplaceFont = false;
                     }
                     if (System.IO.File.Exists(TestFilePath) == true)
                     {
-                        this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, isUseAgk);
+                        this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, bReplaceFont);
                     }
                     else
                     {
