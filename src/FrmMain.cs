@@ -1172,11 +1172,11 @@ namespace LordeVex
             {
                 case "伝票日付":
                     // 見積書に登録されている伝票日付を取得
-                    System.Globalization.CultureInfo enUS = new System.Globalization.CultureInfo("ja-JP");
+                    System.Globalization.CultureInfo jaJP = new System.Globalization.CultureInfo("ja-JP");
                     // For the slip date column the document's own date is stored, parsed with
                     // Japanese culture and kept as yy/MM/dd; every other column gets today's date
                     // from GetYYMMDD.
-                    DateTime dtDay = DateTime.Parse(DocData.Transaction.Year, enUS,
+                    DateTime dtDay = DateTime.Parse(DocData.Transaction.Year, jaJP,
                         System.Globalization.DateTimeStyles.AssumeLocal);
                     strDay = dtDay.ToString("yy/MM/dd");
                     break;
