@@ -299,33 +299,33 @@ namespace LordeVex
         {
             // Receipts skip ResetZenkaiSeikyu, so the previous billed and received amounts are
             // kept. When no saved layout exists, the new empty PrtData is handed to the form.
-            frmPrtRecipt FrmReciponpt = new frmPrtRecipt();
+            frmPrtRecipt FrmRecipt = new frmPrtRecipt();
             LordeVexData EmtDt = new LordeVexData();
             string PrtFileName = "RECIPT.dat";
             LordeVex.PrtData wkPrtData = new LordeVex.PrtData();
             if (EmtDt.ReadPrtData(ref wkPrtData, PrtFileName))
             {
-                FrmReciponpt.prtdata = wkPrtData;
-                FrmReciponpt.DocData = DocData;
-                FrmReciponpt.EnvInfo = EnvInfo;
+                FrmRecipt.prtdata = wkPrtData;
+                FrmRecipt.DocData = DocData;
+                FrmRecipt.EnvInfo = EnvInfo;
             }
             else
             {
-                FrmReciponpt.prtdata = wkPrtData;
-                FrmReciponpt.Text = "領収書印刷";
-                FrmReciponpt.DocData = DocData;
-                FrmReciponpt.EnvInfo = EnvInfo;
+                FrmRecipt.prtdata = wkPrtData;
+                FrmRecipt.Text = "領収書印刷";
+                FrmRecipt.DocData = DocData;
+                FrmRecipt.EnvInfo = EnvInfo;
             }
-            FrmReciponpt.ShowDialog();
-            if (FrmReciponpt.bPrinted)
+            FrmRecipt.ShowDialog();
+            if (FrmRecipt.bPrinted)
             {
                 UpdHistory("領収");
             }
-            if (FrmReciponpt.nPeviewCount > 0)
+            if (FrmRecipt.nPeviewCount > 0)
             {
-                EnvInfo = FrmReciponpt.EnvInfo;
+                EnvInfo = FrmRecipt.EnvInfo;
             }
-            wkPrtData = FrmReciponpt.prtdata;
+            wkPrtData = FrmRecipt.prtdata;
             EmtDt.SavePrtData(wkPrtData, PrtFileName);
         }
         /// <summary>
