@@ -715,8 +715,8 @@ namespace LordeVex
             this.btnReadGousei.TabIndex = 366;
             this.btnReadGousei.Text = "合計請求書";
             this.btnReadGousei.Click += new System.EventHandler(this.btnReadGousei_Click);
-            this.btnReadGousei.MouseEnter += new System.EventHandler(this.btnPrt20_MouseEnter);
-            this.btnReadGousei.MouseLeave += new System.EventHandler(this.btnPrt20_MouseLeave);
+            this.btnReadGousei.MouseEnter += new System.EventHandler(this.btnReadGousei_MouseEnter);
+            this.btnReadGousei.MouseLeave += new System.EventHandler(this.btnReadGousei_MouseLeave);
             // 
             // btnPrt30
             // 

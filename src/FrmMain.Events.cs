@@ -288,11 +288,11 @@ namespace LordeVex {
 			btnPrt10.Image = global::LordeVex.Properties.Resources.btn_ryousyuu2b;
 		}
 
-		private void btnPrt20_MouseEnter(object sender, System.EventArgs e)
+		private void btnReadGousei_MouseEnter(object sender, System.EventArgs e)
 		{
 			btnReadGousei.Image = global::LordeVex.Properties.Resources.btn_goukei2a;
 		}
-		private void btnPrt20_MouseLeave(object sender, System.EventArgs e)
+		private void btnReadGousei_MouseLeave(object sender, System.EventArgs e)
 		{
 			btnReadGousei.Image = global::LordeVex.Properties.Resources.btn_goukei2b;
 		}
