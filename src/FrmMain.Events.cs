@@ -722,7 +722,7 @@ namespace LordeVex {
 				dt.Columns.Add("伝票番号");
 				dt.Columns.Add("金額");
 
-				List<string> alSheetName = new List<string>();
+				List<string> alSheetPath = new List<string>();
 
 				// 該当する伝票を１枚ずつ調べるループ
 				decimal dGoukei = 0;
@@ -798,9 +798,9 @@ namespace LordeVex {
 
 							dt.Rows.Add(row);
 
-							// alSheetName stays in step with the rows of dt, so the row index
+							// alSheetPath stays in step with the rows of dt, so the row index
 							// picked in the list maps to the same file path.
-							alSheetName.Add(oPath);
+							alSheetPath.Add(oPath);
 							saveCount++;
 						}
 					}
@@ -828,7 +828,7 @@ namespace LordeVex {
 						}
 
 						nSelIndex = frmShousai.nSelectIndex;
-						string CurFileName = alSheetName[nSelIndex];
+						string CurFileName = alSheetPath[nSelIndex];
 
 						EnvInfo.ShousaiListWidth = frmShousai.GridViewWidth;
 

@@ -226,7 +226,7 @@ namespace LordeVex
                     if (!dt.Columns.Contains("メモ")) dt.Columns.Add("メモ");
                     if (!dt.Columns.Contains("会社ID")) dt.Columns.Add("会社ID");
 
-                    List<String> strList = new List<String>();
+                    List<String> strFilePathList = new List<String>();
                     List<String> strFile = new List<String>();
 
                     int iList = 0;
@@ -280,10 +280,10 @@ namespace LordeVex
                                 newRow["会社ID"] = rows2[i]["会社ID"].ToString();
                                 dt.Rows.Add(newRow);
 
-                                // strList and strFile stay index-aligned with dt's rows.
+                                // strFilePathList and strFile stay index-aligned with dt's rows.
                                 // frmList.SelectRows values are used as indexes into both, so all
                                 // three must be added together.
-                                strList.Add(strFullFilePath);
+                                strFilePathList.Add(strFullFilePath);
                                 strFile.Add(fileName);
                                 iList++;
                             }
@@ -294,7 +294,7 @@ namespace LordeVex
                     {
                         using FrmListGousei frmList = new FrmListGousei();
                         frmList.dt = dt;
-                        frmList.strFileNameList = strList;
+                        frmList.strFileNameList = strFilePathList;
                         frmList.GridViewWidth = EnvInfo.GouseiListWidth;
 
                         if (DialogResult.OK == frmList.ShowDialog())
@@ -311,7 +311,7 @@ namespace LordeVex
                             for (int i = 0; i < frmList.SelectRows.Count; ++i)
                             {
                                 int row = frmList.SelectRows[i];
-                                String strFileToRead = strList[row];
+                                String strFileToRead = strFilePathList[row];
 
                                 TypeOfDocument5 infoToAdd = new TypeOfDocument5();
                                 object readObject = commonData.ReadFromBinaryFile(strFileToRead);
