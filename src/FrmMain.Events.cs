@@ -580,7 +580,7 @@ namespace LordeVex {
 						return;
 					}
 
-					List<string> List = new List<string>();
+					List<string> strCompanyList = new List<string>();
 
 					for (int i = 0; i < rsLen; i++)
 					{
@@ -639,15 +639,15 @@ namespace LordeVex {
 
 							if (dtStartDate <= dtCheck && dtCheck <= dtEndDate)
 							{
-								List.Add(companyName);
+								strCompanyList.Add(companyName);
 							}
 						}
 					}
 
 					frmCust.EffectiveCompanies = null;
-					if (List.Count > 0)
+					if (strCompanyList.Count > 0)
 					{
-						frmCust.EffectiveCompanies = List;
+						frmCust.EffectiveCompanies = strCompanyList;
 					}
 					else
 					{
