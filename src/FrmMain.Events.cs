@@ -58,8 +58,8 @@ namespace LordeVex {
 
 			// 履歴を保存
 			string strDataFolderPath = oLordeVex.GetDataFolderPath();
-			string oPath2 = strDataFolderPath + @"\History.dat";
-			oLordeVex.SaveCsvFromDt(oPath2, dtHistory);
+			string strHistoryPath = strDataFolderPath + @"\History.dat";
+			oLordeVex.SaveCsvFromDt(strHistoryPath, dtHistory);
 		}
 		#endregion
 
@@ -68,7 +68,7 @@ namespace LordeVex {
 		{
 			LordeVexData oLordeVex;
 			string strDataFolderPath;
-			string oPath2;
+			string strHistoryPath;
 
 			// The history is saved only when a matching row was found and deleted. The break keeps
 			// the loop from continuing over a collection it has just changed.
@@ -81,8 +81,8 @@ namespace LordeVex {
 					// 履歴を保存
 					oLordeVex = new LordeVexData();
 					strDataFolderPath = oLordeVex.GetDataFolderPath();
-					oPath2 = strDataFolderPath + @"\History.dat";
-					oLordeVex.SaveCsvFromDt(oPath2, dtHistory);
+					strHistoryPath = strDataFolderPath + @"\History.dat";
+					oLordeVex.SaveCsvFromDt(strHistoryPath, dtHistory);
 
 					break;
 				}
@@ -218,8 +218,8 @@ namespace LordeVex {
 
 			// 履歴を再保存
 			string strDataFolderPath = oLordeVex.GetDataFolderPath();
-			string oPath2 = strDataFolderPath + @"\History.dat";
-			oLordeVex.SaveCsvFromDt(oPath2, dtHistory);
+			string strHistoryPath = strDataFolderPath + @"\History.dat";
+			oLordeVex.SaveCsvFromDt(strHistoryPath, dtHistory);
 		}
 		#endregion
 
