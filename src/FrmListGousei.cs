@@ -35,7 +35,7 @@ namespace LordeVex
             int wc = 90;
             //表示初期化
             // 幅を渡されなければ選択列はデザイナの幅のまま (閉じるときと同じく null を許す)
-            if (GridViewWidth != null) dataGridView1.Columns[0].Width     = (int)GridViewWidth[0];
+            if (GridViewWidth != null) dataGridView1.Columns[0].Width     = GridViewWidth[0];
             // dt must hold columns with these exact names, or the indexer returns null and this
             // throws.
             dataGridView1.Columns["会社名"].Width = 140;

@@ -462,7 +462,7 @@ namespace LordeVex
                         DateTime dtGouseiDate = DateTime.Parse(addDoc.Transaction.Year, culture, DateTimeStyles.AssumeLocal);
                         // Only addDoc's first line marks a document start. If that line is blank,
                         // no line of this document gets Start.
-                        GouseiInfo[lInsert].Start = (0 == cnt) ? true : false;
+                        GouseiInfo[lInsert].Start = (0 == cnt);
                         GouseiInfo[lInsert].Year = dtGouseiDate.ToShortDateString();
                         GouseiInfo[lInsert].ReceiptNo = addDoc.Transaction.ReceiptNo;
                     }

@@ -637,7 +637,7 @@ namespace LordeVex
             //プレビューで起動
             this.printPreviewDialog1.StartPosition = FormStartPosition.CenterScreen;
             this.printPreviewDialog1.Size = new Size(1016,702);
-            this.printPreviewDialog1.PrintPreviewControl.Zoom = (double)0.75;
+            this.printPreviewDialog1.PrintPreviewControl.Zoom = 0.75;
             this.printPreviewDialog1.WindowState = FormWindowState.Maximized;
             // Counter for this preview session. PrintPage adds one for each complete pass over the
             // document.
