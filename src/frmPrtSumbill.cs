@@ -1278,12 +1278,12 @@ namespace LordeVex
 
             // Index of the last non-blank row. The loop below stops there, so a short last page
             // does not read past the data.
-            int lineCountofPage = this.GetDetailLineCount() - 1; //0 origin
+            int lastLineIndex = this.GetDetailLineCount() - 1; //0 origin
             int i = 1;
             long pagekei = 0;
             for (int j = StartLine; j <= EndLine; j++)
             {
-                if (j > lineCountofPage)
+                if (j > lastLineIndex)
                 {
                     break;
                 }
