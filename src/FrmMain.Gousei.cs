@@ -299,8 +299,8 @@ namespace LordeVex
 
                         if (DialogResult.OK == frmList.ShowDialog())
                         {
-                            bool bCalcChange = false;
-                            bool bCalcChange2 = false;
+                            bool bTaxPercentChange = false;
+                            bool bTaxCalcChange = false;
 
                             TypeOfDocument5 infoData = default(TypeOfDocument5);
 
@@ -360,11 +360,11 @@ namespace LordeVex
                                     // previous one.
                                     if (infoData.PriceCalc.BaseTaxPercent != infoToAdd.PriceCalc.BaseTaxPercent)
                                     {
-                                        bCalcChange = true;
+                                        bTaxPercentChange = true;
                                     }
                                     if (infoData.PriceCalc.TaxCalculation != infoToAdd.PriceCalc.TaxCalculation || infoData.PriceCalc.TaxRound != infoToAdd.PriceCalc.TaxRound || infoData.PriceCalc.isTaxIncluded != infoToAdd.PriceCalc.isTaxIncluded)
                                     {
-                                        bCalcChange2 = true;
+                                        bTaxCalcChange = true;
                                     }
 
                                     // On overflow the loop stops, but lines merged so far remain
@@ -379,13 +379,13 @@ namespace LordeVex
 
                             // Only the tax rate is replaced by the default. Calculation, rounding
                             // and tax-included settings stay those of the first document.
-                            if (bCalcChange)
+                            if (bTaxPercentChange)
                             {
                                 infoData.PriceCalc.BaseTaxPercent = EnvInfo.TaxPercent;
                                 MessageBox.Show(String.Format("消費税の異なるデータが含まれます。 \n非課税が変更された場合は環境設定で指定された{0}%で計算されます。", EnvInfo.TaxPercent), "注意", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
 
-                            if (bCalcChange2)
+                            if (bTaxCalcChange)
                             {
                                  MessageBox.Show("消費税計算方法の設定の異なるデータが含まれます。 \n最初に読み込んだファイルの設定で計算されます。", "注意", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
