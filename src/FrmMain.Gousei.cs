@@ -78,11 +78,11 @@ namespace LordeVex
                     // days, so the inclusive comparisons below take in every slip dated on either
                     // end day. This relies on ToShortDateString output parsing back under the same
                     // current culture.
-                    String str1 = startDate.ToShortDateString() + " 00:00:00";
-                    String str2 = endDate.ToShortDateString() + " 23:59:59";
+                    String strStart = startDate.ToShortDateString() + " 00:00:00";
+                    String strEnd = endDate.ToShortDateString() + " 23:59:59";
 
-                    startDate = DateTime.Parse(str1);
-                    endDate = DateTime.Parse(str2);
+                    startDate = DateTime.Parse(strStart);
+                    endDate = DateTime.Parse(strEnd);
 
                     nMonthType = dlg.nMonthType;
 
