@@ -1430,10 +1430,8 @@ namespace LordeVex
             // lineCount is the index of the last non-blank row plus one, so blank rows in between
             // still take space. Examples: 21 lines gives 1 page; 22 to 61 lines give 2 pages (26 +
             // 35); 62 to 101 give 3; 102 gives 4.
-            int n = lineCount;
-
             int ret = 0;
-            if (n <= this.LineCountOfPaper[0])
+            if (lineCount <= this.LineCountOfPaper[0])
             {
                 ret = 1;
             }
@@ -1441,7 +1439,7 @@ namespace LordeVex
             {
                 // Lines left over after the first page and the last page. Zero or less means they
                 // fit on two pages.
-                int a = n - this.LineCountOfPaper[1] - this.LineCountOfPaper[3];
+                int a = lineCount - this.LineCountOfPaper[1] - this.LineCountOfPaper[3];
                 if (a <= 0)
                 {
                     ret = 2;
