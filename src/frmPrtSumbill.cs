@@ -637,7 +637,7 @@ namespace LordeVex
             //プレビューで起動
             this.printPreviewDialog1.StartPosition = FormStartPosition.CenterScreen;
             this.printPreviewDialog1.Size = new Size(1016,702);
-            this.printPreviewDialog1.PrintPreviewControl.Zoom = (double)0.75;
+            this.printPreviewDialog1.PrintPreviewControl.Zoom = 0.75;
             this.printPreviewDialog1.WindowState = FormWindowState.Maximized;
             // Counter for this preview session. PrintPage adds one for each complete pass over the
             // document.
@@ -695,7 +695,7 @@ namespace LordeVex
         {
             // True only while the bundled standard layout is in use. A custom layout from the
             // user's layout folder turns it off.
-            bool isUseAgk = true;
+            bool bReplaceFont = true;
             //フォントの種類によってSkeltonを変更
             if (this.EnvInfo.FontType == FontSample.FontMin)
             {
@@ -717,7 +717,7 @@ namespace LordeVex
                 strFilePath = TestFilePath;
                 if (this.EnvInfo.StdTempGouSei != "合計請求書標準.tpf")
                 {
-                    isUseAgk = false;
+                    bReplaceFont = false;
                 }
             }
             // Black line and fill is the black-and-white scheme used when no colour button is
@@ -765,9 +765,9 @@ namespace LordeVex
 
             // Template data is loaded first. Parameters, own-company header and printing follow in
             // that order.
-            Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, isUseAgk);
+            Template.LoadTemplateData2(strFilePath, e.Graphics, 148.5f, bReplaceFont);
 
-            Template.SetParameterText(GetMitumoriParam());
+            Template.SetParameterText(GetTotalParam());
             Template.hideComment = chkHideComment.Checked;
 
 
@@ -800,7 +800,7 @@ namespace LordeVex
         /// 印刷パラメータ
         /// </summary>
         /// <returns>印刷パラメータ</returns>
-        private string GetMitumoriParam()
+        private string GetTotalParam()
         {
             //パラメータはここ．
             string strParam = "";
@@ -1014,7 +1014,7 @@ namespace LordeVex
             string basepath = Application.StartupPath;
 
             LordeVexData clsEasyData = new LordeVexData();
-            bool isUseAgk = true;
+            bool bReplaceFont = true;
 
             //フォントの種類によってSkeltonを変更
             if (this.EnvInfo.FontType == FontSample.FontMin)
@@ -1034,15 +1034,15 @@ namespace LordeVex
                 string strFilePath2 = basepath + strFilePath + str1PageFile;
                 string TestFilePath = clsEasyData.GetLayoutFolderPath() + "\\" + strTemplateFolder;
                 TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSeiMeisai;
-                // A user layout other than the standard one turns isUseAgk off. The bundled
+                // A user layout other than the standard one turns bReplaceFont off. The bundled
                 // fallback always passes true.
                 if (strStdFile != this.EnvInfo.StdTempGouSeiMeisai)
                 {
-                    isUseAgk = false;
+                    bReplaceFont = false;
                 }
                 if (System.IO.File.Exists(TestFilePath) == true)
                 {
-                    this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, isUseAgk);
+                    this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, bReplaceFont);
                 }
                 else
                 {
@@ -1073,11 +1073,11 @@ namespace LordeVex
                     TestFilePath = TestFilePath + "\\" + this.EnvInfo.StdTempGouSeiMeisai;
                     if (strStdFile != this.EnvInfo.StdTempGouSeiMeisai)
                     {
-                        isUseAgk = false;
+                        bReplaceFont = false;
                     }
                     if (System.IO.File.Exists(TestFilePath) == true)
                     {
-                        this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, isUseAgk);
+                        this.Template.LoadTemplateData(TestFilePath, strFilePath2, e.Graphics, bReplaceFont);
                     }
                     else
                     {
@@ -1117,17 +1117,17 @@ namespace LordeVex
 
         private string CreateFrameText()
         {
-            decimal strParamKurikoshi = 0.0m;
-            decimal strParamOkaiage = 0.0m;
-            decimal strParamGouseizei = 0.0m;
-            decimal strParamKonkai = 0.0m;
+            decimal kurikoshi = 0.0m;
+            decimal okaiage = 0.0m;
+            decimal gouseizei = 0.0m;
+            decimal konkaiseikyuu = 0.0m;
             LordeVexData clsEasyData = new LordeVexData();
             Keisan clsKeisan = new Keisan();
-            clsKeisan.ChangeTax(this.DocData, this.EnvInfo, ref strParamKurikoshi, ref strParamOkaiage, ref strParamGouseizei, ref strParamKonkai);
+            clsKeisan.ChangeTax(this.DocData, this.EnvInfo, ref kurikoshi, ref okaiage, ref gouseizei, ref konkaiseikyuu);
 
             //今回調整額は繰越額のマイナス設定
-            strParamKurikoshi = strParamKurikoshi - AdjustValue;
-            strParamKonkai = strParamKonkai - AdjustValue;
+            kurikoshi = kurikoshi - AdjustValue;
+            konkaiseikyuu = konkaiseikyuu - AdjustValue;
             string str = "";
             // Header, customer, own-company and balance fields print only on page 1. Totals print
             // only on the last page. A one-page bill gets both.
@@ -1229,30 +1229,30 @@ namespace LordeVex
                 str += ("\",0xff000000,0" + "\n");
                 str += "chousei,\"" + clsEasyData.FormatNumberStringFromDecimal(this.AdjustValue, 20, 0);
                 str += ("\",0xff000000,0" + "\n");
-                str += "kurikoshi,\"" + clsEasyData.FormatNumberStringFromDecimal(strParamKurikoshi, 20, 0);
+                str += "kurikoshi,\"" + clsEasyData.FormatNumberStringFromDecimal(kurikoshi, 20, 0);
                 str += ("\",0xff000000,0" + "\n");
-                str += "okaiage,\"" + clsEasyData.FormatNumberStringFromDecimal(strParamOkaiage, 20, 0);
+                str += "okaiage,\"" + clsEasyData.FormatNumberStringFromDecimal(okaiage, 20, 0);
                 str += ("\",0xff000000,0" + "\n");
                 if (this.DocData.PriceCalc.isTaxIncluded)
                 {
-                    str += "gouseizei,\"(" + clsEasyData.FormatNumberStringFromDecimal(strParamGouseizei, 20, 0) + ")";
+                    str += "gouseizei,\"(" + clsEasyData.FormatNumberStringFromDecimal(gouseizei, 20, 0) + ")";
                 }
                 else
                 {
-                    str += "gouseizei,\"" + clsEasyData.FormatNumberStringFromDecimal(strParamGouseizei, 20, 0);
+                    str += "gouseizei,\"" + clsEasyData.FormatNumberStringFromDecimal(gouseizei, 20, 0);
                 }
                 str += ("\",0xff000000,0" + "\n");
-                str += "konkaiseikyuu,\" 今回御請求額 \\" + clsEasyData.FormatNumberStringFromDecimal(strParamKonkai, 20, 0) + "- ";
+                str += "konkaiseikyuu,\" 今回御請求額 \\" + clsEasyData.FormatNumberStringFromDecimal(konkaiseikyuu, 20, 0) + "- ";
                 str += ("\",0xff000000,0" + "\n");
             }
             if (this.CurPage == this.MaxPage)
             {
                 //小計、消費税、合計は常に印字
-                str += "shoukeikingaku,\"" + clsEasyData.NumberFilter(strParamOkaiage.ToString()) + "\",0xff000000,0" + "\n";
+                str += "shoukeikingaku,\"" + clsEasyData.NumberFilter(okaiage.ToString()) + "\",0xff000000,0" + "\n";
                 // These totals go through NumberFilter on the raw decimal text rather than
                 // FormatNumberStringFromDecimal.
-                str += "shouhizeigaku,\"" + clsEasyData.NumberFilter(strParamGouseizei.ToString()) + "\",0xff000000,0" + "\n";
-                str += "goukeikingaku,\"" + clsEasyData.NumberFilter(strParamKonkai.ToString()) + "\",0xff000000,0" + "\n";
+                str += "shouhizeigaku,\"" + clsEasyData.NumberFilter(gouseizei.ToString()) + "\",0xff000000,0" + "\n";
+                str += "goukeikingaku,\"" + clsEasyData.NumberFilter(konkaiseikyuu.ToString()) + "\",0xff000000,0" + "\n";
                 str += "shoukei,小計,0xff000000,0" + "\n";
                 str += "shouhizei,消費税(" + this.EnvInfo.TaxPercent.ToString() + "%),0xff000000,0" + "\n";
                 str += "goukei,合計,0xff000000,0" + "\n";
@@ -1278,12 +1278,12 @@ namespace LordeVex
 
             // Index of the last non-blank row. The loop below stops there, so a short last page
             // does not read past the data.
-            int lineCountofPage = this.GetDetailLineCount() - 1; //0 origin
+            int lastLineIndex = this.GetDetailLineCount() - 1; //0 origin
             int i = 1;
             long pagekei = 0;
             for (int j = StartLine; j <= EndLine; j++)
             {
-                if (j > lineCountofPage)
+                if (j > lastLineIndex)
                 {
                     break;
                 }
@@ -1430,10 +1430,8 @@ namespace LordeVex
             // lineCount is the index of the last non-blank row plus one, so blank rows in between
             // still take space. Examples: 21 lines gives 1 page; 22 to 61 lines give 2 pages (26 +
             // 35); 62 to 101 give 3; 102 gives 4.
-            int n = lineCount;
-
             int ret = 0;
-            if (n <= this.LineCountOfPaper[0])
+            if (lineCount <= this.LineCountOfPaper[0])
             {
                 ret = 1;
             }
@@ -1441,7 +1439,7 @@ namespace LordeVex
             {
                 // Lines left over after the first page and the last page. Zero or less means they
                 // fit on two pages.
-                int a = n - this.LineCountOfPaper[1] - this.LineCountOfPaper[3];
+                int a = lineCount - this.LineCountOfPaper[1] - this.LineCountOfPaper[3];
                 if (a <= 0)
                 {
                     ret = 2;

@@ -78,11 +78,11 @@ namespace LordeVex
                     // days, so the inclusive comparisons below take in every slip dated on either
                     // end day. This relies on ToShortDateString output parsing back under the same
                     // current culture.
-                    String str1 = startDate.ToShortDateString() + " 00:00:00";
-                    String str2 = endDate.ToShortDateString() + " 23:59:59";
+                    String strStart = startDate.ToShortDateString() + " 00:00:00";
+                    String strEnd = endDate.ToShortDateString() + " 23:59:59";
 
-                    startDate = DateTime.Parse(str1);
-                    endDate = DateTime.Parse(str2);
+                    startDate = DateTime.Parse(strStart);
+                    endDate = DateTime.Parse(strEnd);
 
                     nMonthType = dlg.nMonthType;
 
@@ -226,7 +226,7 @@ namespace LordeVex
                     if (!dt.Columns.Contains("メモ")) dt.Columns.Add("メモ");
                     if (!dt.Columns.Contains("会社ID")) dt.Columns.Add("会社ID");
 
-                    List<String> strList = new List<String>();
+                    List<String> strFilePathList = new List<String>();
                     List<String> strFile = new List<String>();
 
                     int iList = 0;
@@ -280,10 +280,10 @@ namespace LordeVex
                                 newRow["会社ID"] = rows2[i]["会社ID"].ToString();
                                 dt.Rows.Add(newRow);
 
-                                // strList and strFile stay index-aligned with dt's rows.
+                                // strFilePathList and strFile stay index-aligned with dt's rows.
                                 // frmList.SelectRows values are used as indexes into both, so all
                                 // three must be added together.
-                                strList.Add(strFullFilePath);
+                                strFilePathList.Add(strFullFilePath);
                                 strFile.Add(fileName);
                                 iList++;
                             }
@@ -294,13 +294,13 @@ namespace LordeVex
                     {
                         using FrmListGousei frmList = new FrmListGousei();
                         frmList.dt = dt;
-                        frmList.strFileNameList = strList;
+                        frmList.strFileNameList = strFilePathList;
                         frmList.GridViewWidth = EnvInfo.GouseiListWidth;
 
                         if (DialogResult.OK == frmList.ShowDialog())
                         {
-                            bool bCalcChange = false;
-                            bool bCalcChange2 = false;
+                            bool bTaxPercentChange = false;
+                            bool bTaxCalcChange = false;
 
                             TypeOfDocument5 infoData = default(TypeOfDocument5);
 
@@ -311,7 +311,7 @@ namespace LordeVex
                             for (int i = 0; i < frmList.SelectRows.Count; ++i)
                             {
                                 int row = frmList.SelectRows[i];
-                                String strFileToRead = strList[row];
+                                String strFileToRead = strFilePathList[row];
 
                                 TypeOfDocument5 infoToAdd = new TypeOfDocument5();
                                 object readObject = commonData.ReadFromBinaryFile(strFileToRead);
@@ -360,11 +360,11 @@ namespace LordeVex
                                     // previous one.
                                     if (infoData.PriceCalc.BaseTaxPercent != infoToAdd.PriceCalc.BaseTaxPercent)
                                     {
-                                        bCalcChange = true;
+                                        bTaxPercentChange = true;
                                     }
                                     if (infoData.PriceCalc.TaxCalculation != infoToAdd.PriceCalc.TaxCalculation || infoData.PriceCalc.TaxRound != infoToAdd.PriceCalc.TaxRound || infoData.PriceCalc.isTaxIncluded != infoToAdd.PriceCalc.isTaxIncluded)
                                     {
-                                        bCalcChange2 = true;
+                                        bTaxCalcChange = true;
                                     }
 
                                     // On overflow the loop stops, but lines merged so far remain
@@ -379,13 +379,13 @@ namespace LordeVex
 
                             // Only the tax rate is replaced by the default. Calculation, rounding
                             // and tax-included settings stay those of the first document.
-                            if (bCalcChange)
+                            if (bTaxPercentChange)
                             {
                                 infoData.PriceCalc.BaseTaxPercent = EnvInfo.TaxPercent;
                                 MessageBox.Show(String.Format("消費税の異なるデータが含まれます。 \n非課税が変更された場合は環境設定で指定された{0}%で計算されます。", EnvInfo.TaxPercent), "注意", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
 
-                            if (bCalcChange2)
+                            if (bTaxCalcChange)
                             {
                                  MessageBox.Show("消費税計算方法の設定の異なるデータが含まれます。 \n最初に読み込んだファイルの設定で計算されます。", "注意", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
@@ -462,7 +462,7 @@ namespace LordeVex
                         DateTime dtGouseiDate = DateTime.Parse(addDoc.Transaction.Year, culture, DateTimeStyles.AssumeLocal);
                         // Only addDoc's first line marks a document start. If that line is blank,
                         // no line of this document gets Start.
-                        GouseiInfo[lInsert].Start = (0 == cnt) ? true : false;
+                        GouseiInfo[lInsert].Start = (0 == cnt);
                         GouseiInfo[lInsert].Year = dtGouseiDate.ToShortDateString();
                         GouseiInfo[lInsert].ReceiptNo = addDoc.Transaction.ReceiptNo;
                     }

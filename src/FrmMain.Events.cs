@@ -58,8 +58,8 @@ namespace LordeVex {
 
 			// 履歴を保存
 			string strDataFolderPath = oLordeVex.GetDataFolderPath();
-			string oPath2 = strDataFolderPath + @"\History.dat";
-			oLordeVex.SaveCsvFromDt(oPath2, dtHistory);
+			string strHistoryPath = strDataFolderPath + @"\History.dat";
+			oLordeVex.SaveCsvFromDt(strHistoryPath, dtHistory);
 		}
 		#endregion
 
@@ -68,7 +68,7 @@ namespace LordeVex {
 		{
 			LordeVexData oLordeVex;
 			string strDataFolderPath;
-			string oPath2;
+			string strHistoryPath;
 
 			// The history is saved only when a matching row was found and deleted. The break keeps
 			// the loop from continuing over a collection it has just changed.
@@ -81,8 +81,8 @@ namespace LordeVex {
 					// 履歴を保存
 					oLordeVex = new LordeVexData();
 					strDataFolderPath = oLordeVex.GetDataFolderPath();
-					oPath2 = strDataFolderPath + @"\History.dat";
-					oLordeVex.SaveCsvFromDt(oPath2, dtHistory);
+					strHistoryPath = strDataFolderPath + @"\History.dat";
+					oLordeVex.SaveCsvFromDt(strHistoryPath, dtHistory);
 
 					break;
 				}
@@ -218,8 +218,8 @@ namespace LordeVex {
 
 			// 履歴を再保存
 			string strDataFolderPath = oLordeVex.GetDataFolderPath();
-			string oPath2 = strDataFolderPath + @"\History.dat";
-			oLordeVex.SaveCsvFromDt(oPath2, dtHistory);
+			string strHistoryPath = strDataFolderPath + @"\History.dat";
+			oLordeVex.SaveCsvFromDt(strHistoryPath, dtHistory);
 		}
 		#endregion
 
@@ -288,11 +288,11 @@ namespace LordeVex {
 			btnPrt10.Image = global::LordeVex.Properties.Resources.btn_ryousyuu2b;
 		}
 
-		private void btnPrt20_MouseEnter(object sender, System.EventArgs e)
+		private void btnReadGousei_MouseEnter(object sender, System.EventArgs e)
 		{
 			btnReadGousei.Image = global::LordeVex.Properties.Resources.btn_goukei2a;
 		}
-		private void btnPrt20_MouseLeave(object sender, System.EventArgs e)
+		private void btnReadGousei_MouseLeave(object sender, System.EventArgs e)
 		{
 			btnReadGousei.Image = global::LordeVex.Properties.Resources.btn_goukei2b;
 		}
@@ -580,7 +580,7 @@ namespace LordeVex {
 						return;
 					}
 
-					List<string> List = new List<string>();
+					List<string> strCompanyList = new List<string>();
 
 					for (int i = 0; i < rsLen; i++)
 					{
@@ -639,15 +639,15 @@ namespace LordeVex {
 
 							if (dtStartDate <= dtCheck && dtCheck <= dtEndDate)
 							{
-								List.Add(companyName);
+								strCompanyList.Add(companyName);
 							}
 						}
 					}
 
 					frmCust.EffectiveCompanies = null;
-					if (List.Count > 0)
+					if (strCompanyList.Count > 0)
 					{
-						frmCust.EffectiveCompanies = List;
+						frmCust.EffectiveCompanies = strCompanyList;
 					}
 					else
 					{
@@ -722,7 +722,7 @@ namespace LordeVex {
 				dt.Columns.Add("伝票番号");
 				dt.Columns.Add("金額");
 
-				List<string> alSheetName = new List<string>();
+				List<string> alSheetPath = new List<string>();
 
 				// 該当する伝票を１枚ずつ調べるループ
 				decimal dGoukei = 0;
@@ -775,18 +775,18 @@ namespace LordeVex {
 						}
 						if (dtStartDate <= dtCheck && dtCheck <= dtEndDate)
 						{
-							Keisan oPa = new Keisan();
-							decimal tax5 = 0;
-							decimal tax = 0;
-							decimal priceTax0 = 0;
-							decimal priceTax5 = 0;
-							// The figure shown as the amount and added to the total is the tax
+							Keisan clsKeisan = new Keisan();
+							decimal kurikoshi = 0;
+							decimal okaiage = 0;
+							decimal zei = 0;
+							decimal seikyu = 0;
+							// The figure shown as the amount and added to the total is the okaiage
 							// value returned by ChangeTax.
-							oPa.ChangeTax(TmpDocData, EnvInfo, ref tax5, ref tax, ref priceTax0, ref priceTax5);
+							clsKeisan.ChangeTax(TmpDocData, EnvInfo, ref kurikoshi, ref okaiage, ref zei, ref seikyu);
 
 							// 金額
-							string goukei = String.Format("{0:N0}", tax);
-							dGoukei += tax;
+							string goukei = String.Format("{0:N0}", okaiage);
+							dGoukei += okaiage;
 
 							// rowに代入
 							DataRow row = dt.NewRow();
@@ -798,9 +798,9 @@ namespace LordeVex {
 
 							dt.Rows.Add(row);
 
-							// alSheetName stays in step with the rows of dt, so the row index
+							// alSheetPath stays in step with the rows of dt, so the row index
 							// picked in the list maps to the same file path.
-							alSheetName.Add(oPath);
+							alSheetPath.Add(oPath);
 							saveCount++;
 						}
 					}
@@ -828,7 +828,7 @@ namespace LordeVex {
 						}
 
 						nSelIndex = frmShousai.nSelectIndex;
-						string CurFileName = alSheetName[nSelIndex];
+						string CurFileName = alSheetPath[nSelIndex];
 
 						EnvInfo.ShousaiListWidth = frmShousai.GridViewWidth;
 
