@@ -2445,11 +2445,11 @@ namespace LordeVex
 				envInfo.AccountName = "口座名義人";
 			}
 			LordeVexData lordeVexData = new LordeVexData();
-			string filePath = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "ComStamp.bmp");
-			string filePath2 = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "Stamp1.bmp");
-			string filePath3 = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "Stamp2.bmp");
-			string filePath4 = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "Stamp3.bmp");
-			string filePath5 = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "AddrStamp.bmp");
+			string comStampPath = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "ComStamp.bmp");
+			string stamp1Path = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "Stamp1.bmp");
+			string stamp2Path = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "Stamp2.bmp");
+			string stamp3Path = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "Stamp3.bmp");
+			string addrStampPath = lordeVexData.GetFilePath(lordeVexData.GetImageFolderPath(), "AddrStamp.bmp");
 			TypeOfDocument5 docData = this.DocData;
 			if (docData.Transaction.Code == "")
 			{
@@ -2511,9 +2511,9 @@ namespace LordeVex
 			// the own-company lines, which get a single space.
 			if (this.LayoutType != LayoutFormatType.Zyuryo && envInfo.isUseAddrStamp)
 			{
-				if (File.Exists(filePath5))
+				if (File.Exists(addrStampPath))
 				{
-					text = text + "syahan,\"" + filePath5 + "\"\n";
+					text = text + "syahan,\"" + addrStampPath + "\"\n";
 				}
 				text += "my-zip,\" \",0xff000000,0\n";
 				text += "my-add1,\" \",0xff000000,0\n";
@@ -2538,21 +2538,21 @@ namespace LordeVex
 				text = text + "my-fax,\"" + envInfo.Tel2 + "\",0xff000000,0\n";
 			}
 			// Stamp lines are emitted only when their image file exists.
-			if (File.Exists(filePath2))
+			if (File.Exists(stamp1Path))
 			{
-				text = text + "kenin,\"検\u3000印\",\"" + filePath2 + "\"\n";
+				text = text + "kenin,\"検\u3000印\",\"" + stamp1Path + "\"\n";
 			}
-			if (File.Exists(filePath3))
+			if (File.Exists(stamp2Path))
 			{
-				text = text + "tantou,\"担当者\",\"" + filePath3 + "\"\n";
+				text = text + "tantou,\"担当者\",\"" + stamp2Path + "\"\n";
 			}
-			if (File.Exists(filePath4))
+			if (File.Exists(stamp3Path))
 			{
-				text = text + "syounin,\"承\u3000認\",\"" + filePath4 + "\"\n";
+				text = text + "syounin,\"承\u3000認\",\"" + stamp3Path + "\"\n";
 			}
-			if (envInfo.isUseCompanyStamp && this.LayoutType != LayoutFormatType.Zyuryo && File.Exists(filePath))
+			if (envInfo.isUseCompanyStamp && this.LayoutType != LayoutFormatType.Zyuryo && File.Exists(comStampPath))
 			{
-				text = text + "kaisyain,\"" + filePath + "\"\n";
+				text = text + "kaisyain,\"" + comStampPath + "\"\n";
 			}
 			text = text + "bank-branch,\"" + envInfo.BankName + "\",0xff000000,0\n";
 			text = text + "bank-no,\"" + envInfo.AccountNo + "\",0xff000000,0\n";
