@@ -1210,10 +1210,10 @@ namespace LordeVex
 			{
 				string keyWord = this.DataIndexTable[i].KeyWord;
 				CheckBox checkBox = null;
-				Control[] array = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
-				if (array.Length > 0)
+				Control[] found = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
+				if (found.Length > 0)
 				{
-					checkBox = (CheckBox)array[0];
+					checkBox = (CheckBox)found[0];
 					// A checkbox is enabled only when the template holds an object with its
 					// keyword. Its Checked state mirrors that object's Enable.
 					checkBox.Enabled = false;
@@ -1279,62 +1279,62 @@ namespace LordeVex
 			graphics.Clear(Color.AliceBlue);
 			Rectangle bounds = this.pictureBox1.Bounds;
 			bounds.Offset(-bounds.Left, -bounds.Top);
-			float num = 0f;
-			int num2 = this.TemplateData.EditSize.Width;
-			int num3 = this.TemplateData.EditSize.Height;
+			float scale = 0f;
+			int pageWidth = this.TemplateData.EditSize.Width;
+			int pageHeight = this.TemplateData.EditSize.Height;
 			// The page is fitted into the picture box less a 16 px margin, using the larger of the
 			// two shrink factors. Example: EditSize 1000×500 in a 949×401 box gives 1000/933 ≈
 			// 1.07 and 500/385 ≈ 1.30, so 1.30 wins.
-			float num4 = (float)num2 / (float)(bounds.Width - 16);
-			float num5 = (float)num3 / (float)(bounds.Height - 16);
-			if (num4 >= num5)
+			float shrinkX = (float)pageWidth / (float)(bounds.Width - 16);
+			float shrinkY = (float)pageHeight / (float)(bounds.Height - 16);
+			if (shrinkX >= shrinkY)
 			{
-				num = num4;
+				scale = shrinkX;
 			}
 			else
 			{
-				num = num5;
+				scale = shrinkY;
 			}
-			num2 = (int)((float)num2 / num);
-			num3 = (int)((float)num3 / num);
+			pageWidth = (int)((float)pageWidth / scale);
+			pageHeight = (int)((float)pageHeight / scale);
 			// Continuing the example, the page becomes 770×385 px at X = (949 − 770)/2 − 1 = 88, Y
 			// = (401 − 385)/2 − 1 = 7. The mouse handlers reuse this LabelRect, so they always
 			// work from the last painted layout.
-			this.LabelRect = new RectangleF((float)((bounds.Width - num2) / 2 - 1), (float)((bounds.Height - num3) / 2 - 1), (float)num2, (float)num3);
-			int width = (int)((float)this.TemplateData.EditSize.Width / num);
-			int height = (int)((float)this.TemplateData.EditSize.Height / num);
+			this.LabelRect = new RectangleF((float)((bounds.Width - pageWidth) / 2 - 1), (float)((bounds.Height - pageHeight) / 2 - 1), (float)pageWidth, (float)pageHeight);
+			int width = (int)((float)this.TemplateData.EditSize.Width / scale);
+			int height = (int)((float)this.TemplateData.EditSize.Height / scale);
 			Rectangle rect = new Rectangle((bounds.Width - width) / 2 - 1, (bounds.Height - height) / 2 - 1, width, height);
 			SolidBrush brush = new SolidBrush(Color.White);
 			e.Graphics.FillRectangle(brush, rect);
-			// num now holds display pixels per template unit, 770 / 1000 = 0.77 in the example
+			// scale now holds display pixels per template unit, 770 / 1000 = 0.77 in the example
 			// above. Grid lines and the selection frame are scaled by it.
-			num = (float)num2 / (float)this.TemplateData.EditSize.Width;
+			scale = (float)pageWidth / (float)this.TemplateData.EditSize.Width;
 			if (this.settingdata_GridDisp)
 			{
 				Pen pen = new Pen(this.settingdata_GridColor, 0f);
 				// Grid lines are spaced in template units. settingdata_GridWidth must stay
 				// positive; at zero these loops never advance.
-				for (float num6 = 0f; num6 < (float)this.TemplateData.EditSize.Width; num6 += (float)this.settingdata_GridWidth)
+				for (float gridX = 0f; gridX < (float)this.TemplateData.EditSize.Width; gridX += (float)this.settingdata_GridWidth)
 				{
-					PointF pointF = new PointF(this.LabelRect.Left + num6 * num, this.LabelRect.Top);
-					PointF pointF2 = new PointF(this.LabelRect.Left + num6 * num, this.LabelRect.Bottom);
-					e.Graphics.DrawLine(pen, pointF, pointF2);
+					PointF top = new PointF(this.LabelRect.Left + gridX * scale, this.LabelRect.Top);
+					PointF bottom = new PointF(this.LabelRect.Left + gridX * scale, this.LabelRect.Bottom);
+					e.Graphics.DrawLine(pen, top, bottom);
 				}
-				for (float num7 = 0f; num7 < (float)this.TemplateData.EditSize.Height; num7 += (float)this.settingdata_GridWidth)
+				for (float gridY = 0f; gridY < (float)this.TemplateData.EditSize.Height; gridY += (float)this.settingdata_GridWidth)
 				{
-					PointF pointF3 = new PointF(this.LabelRect.Left, this.LabelRect.Top + num7 * num);
-					PointF pointF4 = new PointF(this.LabelRect.Right, this.LabelRect.Top + num7 * num);
-					e.Graphics.DrawLine(pen, pointF3, pointF4);
+					PointF left = new PointF(this.LabelRect.Left, this.LabelRect.Top + gridY * scale);
+					PointF right = new PointF(this.LabelRect.Right, this.LabelRect.Top + gridY * scale);
+					e.Graphics.DrawLine(pen, left, right);
 				}
 			}
 			this.TemplateData.DrawTemplate(graphics, this.LabelRect, false, false);
 			if (this.SelectObj != null)
 			{
 				RectangleF frameRect = this.SelectObj.GetFrameRect();
-				frameRect.X = this.LabelRect.X + frameRect.X * num;
-				frameRect.Y = this.LabelRect.Y + frameRect.Y * num;
-				frameRect.Width *= num;
-				frameRect.Height *= num;
+				frameRect.X = this.LabelRect.X + frameRect.X * scale;
+				frameRect.Y = this.LabelRect.Y + frameRect.Y * scale;
+				frameRect.Width *= scale;
+				frameRect.Height *= scale;
 				// The style index (3 header, 2 line, 1 text, 0 other) must match the one passed to
 				// Utils.CheckHandle in the mouse handlers, so drawn handles and hit areas agree.
 				if (this.SelectObj.ToString() == "LordeVex.HeaderObj")
@@ -1362,24 +1362,24 @@ namespace LordeVex
 		{
 			float width = this.LabelRect.Width;
 			float height = this.LabelRect.Height;
-			float num = 1f;
-			float num2 = width / (float)this.TemplateData.EditSize.Width;
-			float num3 = height / (float)this.TemplateData.EditSize.Height;
-			if (num2 <= num3)
+			float scale = 1f;
+			float scaleX = width / (float)this.TemplateData.EditSize.Width;
+			float scaleY = height / (float)this.TemplateData.EditSize.Height;
+			if (scaleX <= scaleY)
 			{
-				num = num2;
+				scale = scaleX;
 			}
 			else
 			{
-				num = num2;
+				scale = scaleX;
 			}
 			Point location = e.Location;
 			// Converts from picture-box pixels to template units with the horizontal scale. With
 			// LabelRect.X 88 and 0.77 px per unit, a click at X 165 maps to (165 − 88) / 0.77 =
 			// 100.
-			float x = (float)(location.X - this.LabelRect.X) / num;
+			float x = (float)(location.X - this.LabelRect.X) / scale;
 			Point location2 = e.Location;
-			float y = (float)(location2.Y - this.LabelRect.Y) / num;
+			float y = (float)(location2.Y - this.LabelRect.Y) / scale;
 			if (e.Button == MouseButtons.Left)
 			{
 				if (this.SelectObj != null)
@@ -1414,22 +1414,22 @@ namespace LordeVex
 				// move (4).
 				if (this.MoveHandle == -1)
 				{
-					BasedObj basedObj = this.TemplateData.SelectObj(x, y);
-					if (this.SelectObj != basedObj)
+					BasedObj hitObj = this.TemplateData.SelectObj(x, y);
+					if (this.SelectObj != hitObj)
 					{
-						this.SelectObj = basedObj;
+						this.SelectObj = hitObj;
 						this.pictureBox1.Invalidate();
-						if (basedObj != null)
+						if (hitObj != null)
 						{
 							CheckBox checkBox = null;
 							for (int i = 0; i < this.DataIndexTable.GetLength(0); i++)
 							{
-								if (basedObj.DataName == this.DataIndexTable[i].KeyWord)
+								if (hitObj.DataName == this.DataIndexTable[i].KeyWord)
 								{
-									Control[] array = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
-									if (array.Length > 0)
+									Control[] found = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
+									if (found.Length > 0)
 									{
-										checkBox = (CheckBox)array[0];
+										checkBox = (CheckBox)found[0];
 										checkBox.Focus();
 										break;
 									}
@@ -1441,19 +1441,19 @@ namespace LordeVex
 							// different row gets selected.
 							if (checkBox == null)
 							{
-								int num4 = 0;
+								int row = 0;
 								for (int j = 0; j < this.TemplateData.EditDataList.Count; j++)
 								{
-									BasedObj basedObj2 = this.TemplateData.EditDataList[j];
-									if (basedObj2.ToString() == "LordeVex.FigureObj" || (basedObj2.ToString() == "LordeVex.TextObj" && basedObj2.DataName == "Text"))
+									BasedObj listedObj = this.TemplateData.EditDataList[j];
+									if (listedObj.ToString() == "LordeVex.FigureObj" || (listedObj.ToString() == "LordeVex.TextObj" && listedObj.DataName == "Text"))
 									{
-										if (basedObj == basedObj2)
+										if (hitObj == listedObj)
 										{
-											this.ObjectListView.Items[num4].Selected = true;
+											this.ObjectListView.Items[row].Selected = true;
 											this.ObjectListView.Focus();
 											break;
 										}
-										num4++;
+										row++;
 									}
 								}
 							}
@@ -1477,40 +1477,40 @@ namespace LordeVex
 			else if (e.Button == MouseButtons.Right && this.SelectObj != null)
 			{
 				float left = this.SelectObj.Position.Left;
-				float num5 = (float)this.SelectObj.Position.Right;
+				float right = (float)this.SelectObj.Position.Right;
 				float top = this.SelectObj.Position.Top;
-				float num6 = (float)this.SelectObj.Position.Bottom;
+				float bottom = (float)this.SelectObj.Position.Bottom;
 				// A line with width or height between -1 and 1 is widened by one unit on each side
 				// for the hit test, so a right-click can still land on it.
 				if (this.SelectObj.Position.Width < 1f && this.SelectObj.Position.Width > -1f)
 				{
-					if (left > num5)
+					if (left > right)
 					{
 						left += 1f;
-						num5 -= 1f;
+						right -= 1f;
 					}
 					else
 					{
 						left -= 1f;
-						num5 += 1f;
+						right += 1f;
 					}
 				}
 				if (this.SelectObj.Position.Height < 1f && this.SelectObj.Position.Height > -1f)
 				{
-					if (top > num6)
+					if (top > bottom)
 					{
 						top += 1f;
-						num6 -= 1f;
+						bottom -= 1f;
 					}
 					else
 					{
 						top -= 1f;
-						num6 += 1f;
+						bottom += 1f;
 					}
 				}
 				// All four orderings are accepted, because lines drawn right-to-left or upward
 				// have negative width or height.
-				if ((left <= x && x <= num5 && top <= y && y <= num6) || (num5 <= x && x <= left && top <= y && y <= num6) || (left <= x && x <= num5 && num6 <= y && y <= top) || (num5 <= x && x <= left && num6 <= y && y <= top))
+				if ((left <= x && x <= right && top <= y && y <= bottom) || (right <= x && x <= left && top <= y && y <= bottom) || (left <= x && x <= right && bottom <= y && y <= top) || (right <= x && x <= left && bottom <= y && y <= top))
 				{
 					// Figures and free text get contextMenuStrip1 (edit, delete, order). Other
 					// text objects get contextMenuStrip2 (edit, order, no delete). Everything else
@@ -1546,28 +1546,28 @@ namespace LordeVex
 				{
 					float width = this.LabelRect.Width;
 					float height = this.LabelRect.Height;
-					float num = 1f;
-					float num2 = width / (float)this.TemplateData.EditSize.Width;
-					float num3 = height / (float)this.TemplateData.EditSize.Height;
-					if (num2 <= num3)
+					float scale = 1f;
+					float scaleX = width / (float)this.TemplateData.EditSize.Width;
+					float scaleY = height / (float)this.TemplateData.EditSize.Height;
+					if (scaleX <= scaleY)
 					{
-						num = num2;
+						scale = scaleX;
 					}
 					else
 					{
-						num = num2;
+						scale = scaleX;
 					}
 					Point location = e.Location;
-					float num4 = (float)(location.X - this.LabelRect.X) / num;
+					float x = (float)(location.X - this.LabelRect.X) / scale;
 					Point location2 = e.Location;
-					float num5 = (float)(location2.Y - this.LabelRect.Y) / num;
+					float y = (float)(location2.Y - this.LabelRect.Y) / scale;
 					// Handle drags snap the pointer to the nearest grid line. With width 10, 23
 					// gives (23 + 5) / 10 = 2 → 20 and 26 gives 3 → 30 for non-negative values.
 					// Whole-object moves (4) snap their edges separately below.
 					if (this.settingdata_GridDisp && this.settingdata_GridFit && this.MoveHandle != 4)
 					{
-						num4 = (float)((int)((num4 + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth);
-						num5 = (float)((int)((num5 + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth);
+						x = (float)((int)((x + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth);
+						y = (float)((int)((y + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth);
 					}
 					// Handle codes as used here: 0 keeps Right and Bottom fixed, 2 keeps Left and
 					// Bottom, 6 keeps Right and Top, and 8 keeps Left and Top. 3 and 5 move only
@@ -1577,96 +1577,96 @@ namespace LordeVex
 					{
 					case 0:
 					{
-						SizeF sizeF = this.CheckSize((float)this.SelectObj.Position.Right - num4, (float)this.SelectObj.Position.Bottom - num5);
+						SizeF size = this.CheckSize((float)this.SelectObj.Position.Right - x, (float)this.SelectObj.Position.Bottom - y);
 						// A resulting side of 0.1 or less leaves the object unchanged for this
 						// event, so a corner cannot be dragged past the opposite one.
-						if (!(0.1 < (double)sizeF.Width) || !(0.1 < (double)sizeF.Height))
+						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
 						{
 							break;
 						}
-						num4 = (float)this.SelectObj.Position.Right - sizeF.Width;
-						num5 = (float)this.SelectObj.Position.Bottom - sizeF.Height;
+						x = (float)this.SelectObj.Position.Right - size.Width;
+						y = (float)this.SelectObj.Position.Bottom - size.Height;
 						// Width is set before X because Right is read as X + Width. Moving X first
 						// would shift the right edge this handle keeps fixed. Height and Y below
 						// follow the same order.
-						this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - num4;
-						this.SelectObj.Position.X = num4;
-						this.SelectObj.Position.Height = (float)this.SelectObj.Position.Bottom - num5;
-						this.SelectObj.Position.Y = num5;
+						this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - x;
+						this.SelectObj.Position.X = x;
+						this.SelectObj.Position.Height = (float)this.SelectObj.Position.Bottom - y;
+						this.SelectObj.Position.Y = y;
 						break;
 					}
 					case 2:
 					{
-						SizeF sizeF2 = this.CheckSize(num4 - this.SelectObj.Position.Left, (float)this.SelectObj.Position.Bottom - num5);
-						if (!(0.1 < (double)sizeF2.Width) || !(0.1 < (double)sizeF2.Height))
+						SizeF size = this.CheckSize(x - this.SelectObj.Position.Left, (float)this.SelectObj.Position.Bottom - y);
+						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
 						{
 							break;
 						}
-						num4 = this.SelectObj.Position.Left + sizeF2.Width;
-						num5 = (float)this.SelectObj.Position.Bottom - sizeF2.Height;
-						this.SelectObj.Position.Width = num4 - this.SelectObj.Position.X;
-						this.SelectObj.Position.Height = (float)this.SelectObj.Position.Bottom - num5;
-						this.SelectObj.Position.Y = num5;
+						x = this.SelectObj.Position.Left + size.Width;
+						y = (float)this.SelectObj.Position.Bottom - size.Height;
+						this.SelectObj.Position.Width = x - this.SelectObj.Position.X;
+						this.SelectObj.Position.Height = (float)this.SelectObj.Position.Bottom - y;
+						this.SelectObj.Position.Y = y;
 						break;
 					}
 					case 3:
 						// Edge handles require more than one unit of width to remain.
-						if ((float)this.SelectObj.Position.Right - num4 > 1f)
+						if ((float)this.SelectObj.Position.Right - x > 1f)
 						{
 							// Width goes before X for the same reason: the right edge stays put
 							// only if Right is read before X changes.
-							this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - num4;
-							this.SelectObj.Position.X = num4;
+							this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - x;
+							this.SelectObj.Position.X = x;
 						}
 						break;
 					case 5:
-						if (num4 - this.SelectObj.Position.Left > 1f)
+						if (x - this.SelectObj.Position.Left > 1f)
 						{
-							this.SelectObj.Position.Width = num4 - this.SelectObj.Position.Left;
+							this.SelectObj.Position.Width = x - this.SelectObj.Position.Left;
 						}
 						break;
 					case 6:
 					{
-						SizeF sizeF3 = this.CheckSize((float)this.SelectObj.Position.Right - num4, num5 - (float)this.SelectObj.Position.Top);
-						if (!(0.1 < (double)sizeF3.Width) || !(0.1 < (double)sizeF3.Height))
+						SizeF size = this.CheckSize((float)this.SelectObj.Position.Right - x, y - (float)this.SelectObj.Position.Top);
+						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
 						{
 							break;
 						}
-						num4 = (float)this.SelectObj.Position.Right - sizeF3.Width;
-						num5 = (float)this.SelectObj.Position.Top + sizeF3.Height;
+						x = (float)this.SelectObj.Position.Right - size.Width;
+						y = (float)this.SelectObj.Position.Top + size.Height;
 						// Width goes before X, and Height is taken from the unchanged Y, so the
 						// right and top edges stay where they were.
-						this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - num4;
-						this.SelectObj.Position.X = num4;
-						this.SelectObj.Position.Height = num5 - (float)this.SelectObj.Position.Y;
+						this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - x;
+						this.SelectObj.Position.X = x;
+						this.SelectObj.Position.Height = y - (float)this.SelectObj.Position.Y;
 						break;
 					}
 					case 8:
 					{
-						SizeF sizeF4 = this.CheckSize(num4 - this.SelectObj.Position.Left, num5 - (float)this.SelectObj.Position.Top);
-						if (!(0.1 < (double)sizeF4.Width) || !(0.1 < (double)sizeF4.Height))
+						SizeF size = this.CheckSize(x - this.SelectObj.Position.Left, y - (float)this.SelectObj.Position.Top);
+						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
 						{
 							break;
 						}
-						num4 = this.SelectObj.Position.Left + sizeF4.Width;
-						num5 = (float)this.SelectObj.Position.Top + sizeF4.Height;
-						this.SelectObj.Position.Width = num4 - this.SelectObj.Position.X;
-						this.SelectObj.Position.Height = num5 - (float)this.SelectObj.Position.Y;
+						x = this.SelectObj.Position.Left + size.Width;
+						y = (float)this.SelectObj.Position.Top + size.Height;
+						this.SelectObj.Position.Width = x - this.SelectObj.Position.X;
+						this.SelectObj.Position.Height = y - (float)this.SelectObj.Position.Y;
 						break;
 					}
 					case 9:
 					{
 						// Width and height are taken from the old far end before X and Y move, so
 						// the far end (Right, Bottom) stays fixed.
-						width = (float)this.SelectObj.Position.Right - num4;
-						height = (float)this.SelectObj.Position.Bottom - num5;
+						width = (float)this.SelectObj.Position.Right - x;
+						height = (float)this.SelectObj.Position.Bottom - y;
 						// With Shift, the line snaps to horizontal or vertical along the larger
 						// component, through the fixed far end.
 						if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 						{
 							if (System.Math.Abs(width) >= System.Math.Abs(height))
 							{
-								this.SelectObj.Position.X = num4;
+								this.SelectObj.Position.X = x;
 								this.SelectObj.Position.Y = (float)this.SelectObj.Position.Bottom;
 								this.SelectObj.Position.Width = width;
 								this.SelectObj.Position.Height = 0f;
@@ -1674,7 +1674,7 @@ namespace LordeVex
 							else
 							{
 								this.SelectObj.Position.X = (float)this.SelectObj.Position.Right;
-								this.SelectObj.Position.Y = num5;
+								this.SelectObj.Position.Y = y;
 								this.SelectObj.Position.Width = 0f;
 								this.SelectObj.Position.Height = height;
 							}
@@ -1683,14 +1683,14 @@ namespace LordeVex
 						{
 							this.SelectObj.Position.Width = width;
 							this.SelectObj.Position.Height = height;
-							this.SelectObj.Position.X = num4;
-							this.SelectObj.Position.Y = num5;
+							this.SelectObj.Position.X = x;
+							this.SelectObj.Position.Y = y;
 						}
 						break;
 					}
 					case 10:
-						this.SelectObj.Position.Width = num4 - this.SelectObj.Position.X;
-						this.SelectObj.Position.Height = num5 - this.SelectObj.Position.Y;
+						this.SelectObj.Position.Width = x - this.SelectObj.Position.X;
+						this.SelectObj.Position.Height = y - this.SelectObj.Position.Y;
 						// With Shift, the smaller component is zeroed, giving a horizontal or
 						// vertical line from the fixed start point.
 						if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -1711,41 +1711,41 @@ namespace LordeVex
 							// The snapped move offsets the rectangle recorded at MouseDown by the
 							// total pointer travel, so rounding does not accumulate from event to
 							// event.
-							float num6 = (float)(e.X - this.StartPos.X) / num;
-							float num7 = (float)(e.Y - this.StartPos.Y) / num;
+							float moveX = (float)(e.X - this.StartPos.X) / scale;
+							float moveY = (float)(e.Y - this.StartPos.Y) / scale;
 							RectangleF stratRect = this.StratRect;
-							stratRect.Offset(num6, num7);
-							int num8 = (int)((stratRect.Left + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
-							int num9 = (int)((stratRect.Right + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
+							stratRect.Offset(moveX, moveY);
+							int snapLeft = (int)((stratRect.Left + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
+							int snapRight = (int)((stratRect.Right + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
 							// Whichever edge lies nearer its grid line is snapped. With width 10,
 							// Left 22 and Right 57 differ by 2 and 3, so X becomes 20. Had Right
 							// been nearer, X would be 60 minus the width, putting the right edge
 							// on the line. Ties go to the right or bottom edge.
-							if (System.Math.Abs(stratRect.Left - (float)num8) < System.Math.Abs(stratRect.Right - (float)num9))
+							if (System.Math.Abs(stratRect.Left - (float)snapLeft) < System.Math.Abs(stratRect.Right - (float)snapRight))
 							{
-								this.SelectObj.Position.X = (float)num8;
+								this.SelectObj.Position.X = (float)snapLeft;
 							}
 							else
 							{
-								this.SelectObj.Position.X = (float)num9 - stratRect.Width;
+								this.SelectObj.Position.X = (float)snapRight - stratRect.Width;
 							}
-							int num10 = (int)((stratRect.Top + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
-							int num11 = (int)((stratRect.Bottom + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
-							if (System.Math.Abs(stratRect.Top - (float)num10) < System.Math.Abs(stratRect.Bottom - (float)num11))
+							int snapTop = (int)((stratRect.Top + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
+							int snapBottom = (int)((stratRect.Bottom + (float)this.settingdata_GridWidth / 2f) / (float)this.settingdata_GridWidth) * this.settingdata_GridWidth;
+							if (System.Math.Abs(stratRect.Top - (float)snapTop) < System.Math.Abs(stratRect.Bottom - (float)snapBottom))
 							{
-								this.SelectObj.Position.Y = (float)num10;
+								this.SelectObj.Position.Y = (float)snapTop;
 							}
 							else
 							{
-								this.SelectObj.Position.Y = (float)num11 - stratRect.Height;
+								this.SelectObj.Position.Y = (float)snapBottom - stratRect.Height;
 							}
 						}
 						else
 						{
 							// Unsnapped moves add the step since the last event. This depends on
 							// PrevPos being updated after every move event.
-							float dx = (float)(e.X - this.PrevPos.X) / num;
-							float dy = (float)(e.Y - this.PrevPos.Y) / num;
+							float dx = (float)(e.X - this.PrevPos.X) / scale;
+							float dy = (float)(e.Y - this.PrevPos.Y) / scale;
 							this.SelectObj.Position.Offset(dx, dy);
 						}
 						break;
@@ -1756,45 +1756,45 @@ namespace LordeVex
 			}
 			// During a drag the cursor shows the active handle; otherwise the handle under the
 			// pointer is tested for the hover cursor.
-			int num12 = this.MoveHandle;
+			int handle = this.MoveHandle;
 			if (this.MoveHandle == -1 && this.SelectObj != null)
 			{
 				float width = (float)this.LabelRect.Width;
 				float height = (float)this.LabelRect.Height;
-				float num = 1f;
-				float num13 = width / (float)this.TemplateData.EditSize.Width;
-				float num14 = height / (float)this.TemplateData.EditSize.Height;
-				if (num13 <= num14)
+				float scale = 1f;
+				float scaleX = width / (float)this.TemplateData.EditSize.Width;
+				float scaleY = height / (float)this.TemplateData.EditSize.Height;
+				if (scaleX <= scaleY)
 				{
-					num = num13;
+					scale = scaleX;
 				}
 				else
 				{
-					num = num13;
+					scale = scaleX;
 				}
 				Point location = e.Location;
-				float x = (float)(location.X - this.LabelRect.X) / num;
+				float x = (float)(location.X - this.LabelRect.X) / scale;
 				Point location2 = e.Location;
-				float y = (float)(location2.Y - this.LabelRect.Y) / num;
+				float y = (float)(location2.Y - this.LabelRect.Y) / scale;
 				RectangleF frameRect = this.SelectObj.GetFrameRect();
 				if (this.SelectObj.ToString() == "LordeVex.HeaderObj")
 				{
-					num12 = Utils.CheckHandle(new PointF(x, y), frameRect, 3);
+					handle = Utils.CheckHandle(new PointF(x, y), frameRect, 3);
 				}
 				else if (this.SelectObj.ToString() == "LordeVex.FigureObj" && ((FigureObj)this.SelectObj).Type == FigureType.Line)
 				{
-					num12 = Utils.CheckHandle(new PointF(x, y), frameRect, 2);
+					handle = Utils.CheckHandle(new PointF(x, y), frameRect, 2);
 				}
 				else if (this.SelectObj.ToString() == "LordeVex.TextObj")
 				{
-					num12 = Utils.CheckHandle(new PointF(x, y), frameRect, 1);
+					handle = Utils.CheckHandle(new PointF(x, y), frameRect, 1);
 				}
 				else
 				{
-					num12 = Utils.CheckHandle(new PointF(x, y), frameRect, 0);
+					handle = Utils.CheckHandle(new PointF(x, y), frameRect, 0);
 				}
 			}
-			this.Cursor = Utils.GetCursors(num12);
+			this.Cursor = Utils.GetCursors(handle);
 		}
 
 		private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
@@ -1817,25 +1817,25 @@ namespace LordeVex
 			{
 				float width = (float)this.LabelRect.Width;
 				float height = (float)this.LabelRect.Height;
-				float num = 1f;
-				float num2 = width / (float)this.TemplateData.EditSize.Width;
-				float num3 = height / (float)this.TemplateData.EditSize.Height;
-				if (num2 <= num3)
+				float scale = 1f;
+				float scaleX = width / (float)this.TemplateData.EditSize.Width;
+				float scaleY = height / (float)this.TemplateData.EditSize.Height;
+				if (scaleX <= scaleY)
 				{
-					num = num2;
+					scale = scaleX;
 				}
 				else
 				{
-					num = num2;
+					scale = scaleX;
 				}
 				Point location = e.Location;
-				float x = (float)(location.X - this.LabelRect.X) / num;
+				float x = (float)(location.X - this.LabelRect.X) / scale;
 				Point location2 = e.Location;
-				float y = (float)(location2.Y - this.LabelRect.Y) / num;
-				BasedObj basedObj = this.TemplateData.SelectObj(x, y);
-				if (basedObj != null)
+				float y = (float)(location2.Y - this.LabelRect.Y) / scale;
+				BasedObj hitObj = this.TemplateData.SelectObj(x, y);
+				if (hitObj != null)
 				{
-					basedObj = this.Property(basedObj);
+					hitObj = this.Property(hitObj);
 				}
 			}
 		}
@@ -1897,20 +1897,20 @@ namespace LordeVex
 
 		private SizeF CheckSize(float Width, float Height)
 		{
-			bool flag = false;
+			bool shift = false;
 			if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 			{
-				flag = true;
+				shift = true;
 			}
 			SizeF result = new SizeF(Width, Height);
 			// Figures (unless Shift is held), illustrations and stamps keep BaseRatio. Other
 			// objects take the size as given.
-			if ((this.SelectObj.ToString() == "LordeVex.FigureObj" && !flag) || this.SelectObj.ToString() == "LordeVex.IllustObj" || this.SelectObj.ToString() == "LordeVex.StampObj")
+			if ((this.SelectObj.ToString() == "LordeVex.FigureObj" && !shift) || this.SelectObj.ToString() == "LordeVex.IllustObj" || this.SelectObj.ToString() == "LordeVex.StampObj")
 			{
 				// The smaller side is enlarged to restore the ratio. With BaseRatio 2, a request
 				// of 100×80 becomes 160×80, and 300×100 becomes 300×150.
-				float num = Width / Height;
-				if (this.BaseRatio > num)
+				float ratio = Width / Height;
+				if (this.BaseRatio > ratio)
 				{
 					result.Width = Height * this.BaseRatio;
 				}
@@ -1966,18 +1966,18 @@ namespace LordeVex
 			{
 				return;
 			}
-			bool @checked = this.checkBox100.Checked;
+			bool allChecked = this.checkBox100.Checked;
 			for (int i = 0; i < this.DataIndexTable.GetLength(0); i++)
 			{
 				if (this.DataIndexTable[i].DataType == 2)
 				{
-					Control[] array = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
-					if (array.Length > 0)
+					Control[] found = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
+					if (found.Length > 0)
 					{
-						CheckBox checkBox = (CheckBox)array[0];
+						CheckBox checkBox = (CheckBox)found[0];
 						// Each change raises that box's CheckedChanged, which updates the object
 						// and selection.
-						checkBox.Checked = @checked;
+						checkBox.Checked = allChecked;
 					}
 				}
 			}
@@ -1989,16 +1989,16 @@ namespace LordeVex
 			{
 				return;
 			}
-			bool @checked = this.checkBox200.Checked;
+			bool allChecked = this.checkBox200.Checked;
 			for (int i = 0; i < this.DataIndexTable.GetLength(0); i++)
 			{
 				if (this.DataIndexTable[i].DataType == 3)
 				{
-					Control[] array = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
-					if (array.Length > 0)
+					Control[] found = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
+					if (found.Length > 0)
 					{
-						CheckBox checkBox = (CheckBox)array[0];
-						checkBox.Checked = @checked;
+						CheckBox checkBox = (CheckBox)found[0];
+						checkBox.Checked = allChecked;
 					}
 				}
 			}
@@ -2067,50 +2067,50 @@ namespace LordeVex
 
 		private void UpdateAllCehck()
 		{
-			bool flag = true;
-			bool flag2 = true;
+			bool allOwnChecked = true;
+			bool allToriChecked = true;
 			for (int i = 0; i < this.DataIndexTable.GetLength(0); i++)
 			{
-				Control[] array = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
-				if (array.Length > 0)
+				Control[] found = base.Controls.Find(this.DataIndexTable[i].ControlName, true);
+				if (found.Length > 0)
 				{
-					CheckBox checkBox = (CheckBox)array[0];
+					CheckBox checkBox = (CheckBox)found[0];
 					if (this.DataIndexTable[i].DataType == 2)
 					{
 						if (!checkBox.Checked)
 						{
-							flag = false;
+							allOwnChecked = false;
 						}
 					}
 					else if (this.DataIndexTable[i].DataType == 3 && !checkBox.Checked)
 					{
-						flag2 = false;
+						allToriChecked = false;
 					}
 				}
 				// DialbleProc stops the all-checkbox handlers from re-checking every box when
 				// their state is only being mirrored here.
 				this.DialbleProc = true;
-				this.checkBox100.Checked = flag;
-				this.checkBox200.Checked = flag2;
+				this.checkBox100.Checked = allOwnChecked;
+				this.checkBox200.Checked = allToriChecked;
 				this.DialbleProc = false;
 			}
 		}
 
 		private void ObjectListView_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 		{
-			int num = -1;
+			int selected = -1;
 			try
 			{
 				// SelectedItems is empty while an item is being deselected. The throw is caught
-				// and num stays -1, so the selection is left as it was.
-				num = this.ObjectListView.SelectedItems[0].Index;
+				// and selected stays -1, so the selection is left as it was.
+				selected = this.ObjectListView.SelectedItems[0].Index;
 			}
 			catch
 			{
 			}
-			if (num != -1)
+			if (selected != -1)
 			{
-				int num2 = 0;
+				int row = 0;
 				for (int i = 0; i < this.TemplateData.EditDataList.Count; i++)
 				{
 					BasedObj basedObj = this.TemplateData.EditDataList[i];
@@ -2118,13 +2118,13 @@ namespace LordeVex
 					// among figures and free text only.
 					if (basedObj.ToString() == "LordeVex.FigureObj" || (basedObj.ToString() == "LordeVex.TextObj" && basedObj.DataName == "Text"))
 					{
-						if (num == num2)
+						if (selected == row)
 						{
 							this.SelectObj = basedObj;
 							this.pictureBox1.Invalidate();
 							break;
 						}
-						num2++;
+						row++;
 					}
 				}
 			}
@@ -2140,12 +2140,12 @@ namespace LordeVex
 			{
 				return;
 			}
-			float num = this.CaltTextWidth(fontProp.Obj);
-			float num2 = fontProp.Obj.FontSize;
+			float width = this.CaltTextWidth(fontProp.Obj);
+			float height = fontProp.Obj.FontSize;
 			fontProp.Obj.Enable = true;
 			// The new text is centred in the edit area. With EditSize 1000×500, FontSize 5 and
 			// width 33.3, the box is placed at (483.35, 247.5).
-			fontProp.Obj.Position = new RectangleF((float)(this.TemplateData.EditSize.Width / 2) - num / 2f, (float)(this.TemplateData.EditSize.Height / 2) - num2 / 2f, num, num2);
+			fontProp.Obj.Position = new RectangleF((float)(this.TemplateData.EditSize.Width / 2) - width / 2f, (float)(this.TemplateData.EditSize.Height / 2) - height / 2f, width, height);
 			// Index 0 is the back of the stacking order; Front moves objects to the end of the
 			// list. The list rows are rebuilt because positions have shifted.
 			this.TemplateData.EditDataList.Insert(0, fontProp.Obj);
@@ -2189,11 +2189,11 @@ namespace LordeVex
 
 		private void CreateFigureObj(FigureObj Obj)
 		{
-			int num = 20;
-			int num2 = 20;
+			int width = 20;
+			int height = 20;
 			Obj.Enable = true;
 			// A new 20×20 figure is centred. With EditSize 1000×500 it lands at (490, 240).
-			Obj.Position = new RectangleF((float)(this.TemplateData.EditSize.Width / 2 - num / 2), (float)(this.TemplateData.EditSize.Height / 2 - num2 / 2), (float)num, (float)num2);
+			Obj.Position = new RectangleF((float)(this.TemplateData.EditSize.Width / 2 - width / 2), (float)(this.TemplateData.EditSize.Height / 2 - height / 2), (float)width, (float)height);
 			this.TemplateData.EditDataList.Insert(0, Obj);
 			this.PrevObjectList();
 			this.SelectObj = Obj;
