@@ -1477,9 +1477,9 @@ namespace LordeVex
 			else if (e.Button == MouseButtons.Right && this.SelectObj != null)
 			{
 				float left = this.SelectObj.Position.Left;
-				float right = (float)this.SelectObj.Position.Right;
+				float right = this.SelectObj.Position.Right;
 				float top = this.SelectObj.Position.Top;
-				float bottom = (float)this.SelectObj.Position.Bottom;
+				float bottom = this.SelectObj.Position.Bottom;
 				// A line with width or height between -1 and 1 is widened by one unit on each side
 				// for the hit test, so a right-click can still land on it.
 				if (this.SelectObj.Position.Width < 1f && this.SelectObj.Position.Width > -1f)
@@ -1577,45 +1577,45 @@ namespace LordeVex
 					{
 					case 0:
 					{
-						SizeF size = this.CheckSize((float)this.SelectObj.Position.Right - x, (float)this.SelectObj.Position.Bottom - y);
+						SizeF size = this.CheckSize(this.SelectObj.Position.Right - x, this.SelectObj.Position.Bottom - y);
 						// A resulting side of 0.1 or less leaves the object unchanged for this
 						// event, so a corner cannot be dragged past the opposite one.
-						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
+						if (!(0.1 < size.Width) || !(0.1 < size.Height))
 						{
 							break;
 						}
-						x = (float)this.SelectObj.Position.Right - size.Width;
-						y = (float)this.SelectObj.Position.Bottom - size.Height;
+						x = this.SelectObj.Position.Right - size.Width;
+						y = this.SelectObj.Position.Bottom - size.Height;
 						// Width is set before X because Right is read as X + Width. Moving X first
 						// would shift the right edge this handle keeps fixed. Height and Y below
 						// follow the same order.
-						this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - x;
+						this.SelectObj.Position.Width = this.SelectObj.Position.Right - x;
 						this.SelectObj.Position.X = x;
-						this.SelectObj.Position.Height = (float)this.SelectObj.Position.Bottom - y;
+						this.SelectObj.Position.Height = this.SelectObj.Position.Bottom - y;
 						this.SelectObj.Position.Y = y;
 						break;
 					}
 					case 2:
 					{
-						SizeF size = this.CheckSize(x - this.SelectObj.Position.Left, (float)this.SelectObj.Position.Bottom - y);
-						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
+						SizeF size = this.CheckSize(x - this.SelectObj.Position.Left, this.SelectObj.Position.Bottom - y);
+						if (!(0.1 < size.Width) || !(0.1 < size.Height))
 						{
 							break;
 						}
 						x = this.SelectObj.Position.Left + size.Width;
-						y = (float)this.SelectObj.Position.Bottom - size.Height;
+						y = this.SelectObj.Position.Bottom - size.Height;
 						this.SelectObj.Position.Width = x - this.SelectObj.Position.X;
-						this.SelectObj.Position.Height = (float)this.SelectObj.Position.Bottom - y;
+						this.SelectObj.Position.Height = this.SelectObj.Position.Bottom - y;
 						this.SelectObj.Position.Y = y;
 						break;
 					}
 					case 3:
 						// Edge handles require more than one unit of width to remain.
-						if ((float)this.SelectObj.Position.Right - x > 1f)
+						if (this.SelectObj.Position.Right - x > 1f)
 						{
 							// Width goes before X for the same reason: the right edge stays put
 							// only if Right is read before X changes.
-							this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - x;
+							this.SelectObj.Position.Width = this.SelectObj.Position.Right - x;
 							this.SelectObj.Position.X = x;
 						}
 						break;
@@ -1627,39 +1627,39 @@ namespace LordeVex
 						break;
 					case 6:
 					{
-						SizeF size = this.CheckSize((float)this.SelectObj.Position.Right - x, y - (float)this.SelectObj.Position.Top);
-						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
+						SizeF size = this.CheckSize(this.SelectObj.Position.Right - x, y - this.SelectObj.Position.Top);
+						if (!(0.1 < size.Width) || !(0.1 < size.Height))
 						{
 							break;
 						}
-						x = (float)this.SelectObj.Position.Right - size.Width;
-						y = (float)this.SelectObj.Position.Top + size.Height;
+						x = this.SelectObj.Position.Right - size.Width;
+						y = this.SelectObj.Position.Top + size.Height;
 						// Width goes before X, and Height is taken from the unchanged Y, so the
 						// right and top edges stay where they were.
-						this.SelectObj.Position.Width = (float)this.SelectObj.Position.Right - x;
+						this.SelectObj.Position.Width = this.SelectObj.Position.Right - x;
 						this.SelectObj.Position.X = x;
-						this.SelectObj.Position.Height = y - (float)this.SelectObj.Position.Y;
+						this.SelectObj.Position.Height = y - this.SelectObj.Position.Y;
 						break;
 					}
 					case 8:
 					{
-						SizeF size = this.CheckSize(x - this.SelectObj.Position.Left, y - (float)this.SelectObj.Position.Top);
-						if (!(0.1 < (double)size.Width) || !(0.1 < (double)size.Height))
+						SizeF size = this.CheckSize(x - this.SelectObj.Position.Left, y - this.SelectObj.Position.Top);
+						if (!(0.1 < size.Width) || !(0.1 < size.Height))
 						{
 							break;
 						}
 						x = this.SelectObj.Position.Left + size.Width;
-						y = (float)this.SelectObj.Position.Top + size.Height;
+						y = this.SelectObj.Position.Top + size.Height;
 						this.SelectObj.Position.Width = x - this.SelectObj.Position.X;
-						this.SelectObj.Position.Height = y - (float)this.SelectObj.Position.Y;
+						this.SelectObj.Position.Height = y - this.SelectObj.Position.Y;
 						break;
 					}
 					case 9:
 					{
 						// Width and height are taken from the old far end before X and Y move, so
 						// the far end (Right, Bottom) stays fixed.
-						width = (float)this.SelectObj.Position.Right - x;
-						height = (float)this.SelectObj.Position.Bottom - y;
+						width = this.SelectObj.Position.Right - x;
+						height = this.SelectObj.Position.Bottom - y;
 						// With Shift, the line snaps to horizontal or vertical along the larger
 						// component, through the fixed far end.
 						if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -1667,13 +1667,13 @@ namespace LordeVex
 							if (System.Math.Abs(width) >= System.Math.Abs(height))
 							{
 								this.SelectObj.Position.X = x;
-								this.SelectObj.Position.Y = (float)this.SelectObj.Position.Bottom;
+								this.SelectObj.Position.Y = this.SelectObj.Position.Bottom;
 								this.SelectObj.Position.Width = width;
 								this.SelectObj.Position.Height = 0f;
 							}
 							else
 							{
-								this.SelectObj.Position.X = (float)this.SelectObj.Position.Right;
+								this.SelectObj.Position.X = this.SelectObj.Position.Right;
 								this.SelectObj.Position.Y = y;
 								this.SelectObj.Position.Width = 0f;
 								this.SelectObj.Position.Height = height;
@@ -1759,8 +1759,8 @@ namespace LordeVex
 			int handle = this.MoveHandle;
 			if (this.MoveHandle == -1 && this.SelectObj != null)
 			{
-				float width = (float)this.LabelRect.Width;
-				float height = (float)this.LabelRect.Height;
+				float width = this.LabelRect.Width;
+				float height = this.LabelRect.Height;
 				float scale = 1f;
 				float scaleX = width / (float)this.TemplateData.EditSize.Width;
 				float scaleY = height / (float)this.TemplateData.EditSize.Height;
@@ -1815,8 +1815,8 @@ namespace LordeVex
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				float width = (float)this.LabelRect.Width;
-				float height = (float)this.LabelRect.Height;
+				float width = this.LabelRect.Width;
+				float height = this.LabelRect.Height;
 				float scale = 1f;
 				float scaleX = width / (float)this.TemplateData.EditSize.Width;
 				float scaleY = height / (float)this.TemplateData.EditSize.Height;
