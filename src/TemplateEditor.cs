@@ -1171,8 +1171,7 @@ namespace LordeVex
 				}
 				return result;
 			}
-			result = false;
-			return result;
+			return false;
 		}
 
 		public void SaveTemplateData(string FileName)
@@ -1373,13 +1372,11 @@ namespace LordeVex
 			{
 				scale = scaleX;
 			}
-			Point location = e.Location;
 			// Converts from picture-box pixels to template units with the horizontal scale. With
 			// LabelRect.X 88 and 0.77 px per unit, a click at X 165 maps to (165 − 88) / 0.77 =
 			// 100.
-			float x = (float)(location.X - this.LabelRect.X) / scale;
-			Point location2 = e.Location;
-			float y = (float)(location2.Y - this.LabelRect.Y) / scale;
+			float x = (e.Location.X - this.LabelRect.X) / scale;
+			float y = (e.Location.Y - this.LabelRect.Y) / scale;
 			if (e.Button == MouseButtons.Left)
 			{
 				if (this.SelectObj != null)
@@ -1517,21 +1514,18 @@ namespace LordeVex
 					// gets contextMenuStrip4 (order only).
 					if (this.SelectObj.ToString() == "LordeVex.FigureObj" || (this.SelectObj.ToString() == "LordeVex.TextObj" && this.SelectObj.DataName == "Text"))
 					{
-						Point point = e.Location;
-						Point point2 = this.pictureBox1.PointToScreen(point);
-						this.contextMenuStrip1.Show(point2.X, point2.Y);
+						Point menu1Pos = this.pictureBox1.PointToScreen(e.Location);
+						this.contextMenuStrip1.Show(menu1Pos.X, menu1Pos.Y);
 						return;
 					}
 					if (this.SelectObj.ToString() == "LordeVex.TextObj")
 					{
-						Point point3 = e.Location;
-						Point point4 = this.pictureBox1.PointToScreen(point3);
-						this.contextMenuStrip2.Show(point4.X, point4.Y);
+						Point menu2Pos = this.pictureBox1.PointToScreen(e.Location);
+						this.contextMenuStrip2.Show(menu2Pos.X, menu2Pos.Y);
 						return;
 					}
-					Point point5 = e.Location;
-					Point point6 = this.pictureBox1.PointToScreen(point5);
-					this.contextMenuStrip4.Show(point6.X, point6.Y);
+					Point menu4Pos = this.pictureBox1.PointToScreen(e.Location);
+					this.contextMenuStrip4.Show(menu4Pos.X, menu4Pos.Y);
 				}
 			}
 		}
@@ -1557,10 +1551,8 @@ namespace LordeVex
 					{
 						scale = scaleX;
 					}
-					Point location = e.Location;
-					float x = (float)(location.X - this.LabelRect.X) / scale;
-					Point location2 = e.Location;
-					float y = (float)(location2.Y - this.LabelRect.Y) / scale;
+					float x = (e.Location.X - this.LabelRect.X) / scale;
+					float y = (e.Location.Y - this.LabelRect.Y) / scale;
 					// Handle drags snap the pointer to the nearest grid line. With width 10, 23
 					// gives (23 + 5) / 10 = 2 → 20 and 26 gives 3 → 30 for non-negative values.
 					// Whole-object moves (4) snap their edges separately below.
@@ -1772,10 +1764,8 @@ namespace LordeVex
 				{
 					scale = scaleX;
 				}
-				Point location = e.Location;
-				float x = (float)(location.X - this.LabelRect.X) / scale;
-				Point location2 = e.Location;
-				float y = (float)(location2.Y - this.LabelRect.Y) / scale;
+				float x = (e.Location.X - this.LabelRect.X) / scale;
+				float y = (e.Location.Y - this.LabelRect.Y) / scale;
 				RectangleF frameRect = this.SelectObj.GetFrameRect();
 				if (this.SelectObj.ToString() == "LordeVex.HeaderObj")
 				{
@@ -1828,10 +1818,8 @@ namespace LordeVex
 				{
 					scale = scaleX;
 				}
-				Point location = e.Location;
-				float x = (float)(location.X - this.LabelRect.X) / scale;
-				Point location2 = e.Location;
-				float y = (float)(location2.Y - this.LabelRect.Y) / scale;
+				float x = (e.Location.X - this.LabelRect.X) / scale;
+				float y = (e.Location.Y - this.LabelRect.Y) / scale;
 				BasedObj hitObj = this.TemplateData.SelectObj(x, y);
 				if (hitObj != null)
 				{
