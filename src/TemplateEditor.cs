@@ -417,7 +417,7 @@ namespace LordeVex
 				this.toolStripMenuItem4_Back,
 				this.toolStripMenuItem4_Bottom
 			});
-			this.contextMenuStrip4.Name = "contextMenuStrip2";
+			this.contextMenuStrip4.Name = "contextMenuStrip4";
 			this.contextMenuStrip4.Size = new System.Drawing.Size(130, 92);
 			this.toolStripMenuItem4_Front.Name = "toolStripMenuItem4_Front";
 			this.toolStripMenuItem4_Front.Size = new System.Drawing.Size(129, 22);
