@@ -1353,8 +1353,8 @@ namespace LordeVex
 					Utils.DrawSelectoon(graphics, frameRect, 0);
 				}
 			}
-			SolidBrush brush2 = new SolidBrush(Color.Red);
-			e.Graphics.DrawRectangle(new Pen(brush2, 1f), this.LabelRect.X, this.LabelRect.Y, this.LabelRect.Width, this.LabelRect.Height);
+			SolidBrush frameBrush = new SolidBrush(Color.Red);
+			e.Graphics.DrawRectangle(new Pen(frameBrush, 1f), this.LabelRect.X, this.LabelRect.Y, this.LabelRect.Width, this.LabelRect.Height);
 		}
 
 		private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
