@@ -616,8 +616,8 @@ namespace LordeVex
             this.MinimizeBox = false;
             this.Name = "frmPrnCustomer";
             this.Text = "取引先情報";
-            this.Load += new System.EventHandler(this.frmEnvCustomer_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmEnvCustomer_FormClosing);
+            this.Load += new System.EventHandler(this.frmPrnCustomer_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmPrnCustomer_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cRMBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CRMDataSet)).EndInit();

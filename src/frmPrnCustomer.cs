@@ -101,7 +101,7 @@ namespace LordeVex
             FillTable();
         }
 
-        private void frmEnvCustomer_Load(object sender, EventArgs e)
+        private void frmPrnCustomer_Load(object sender, EventArgs e)
         {
             // Any other length is ignored, and the designer widths stay.
             if (GridViewWidth != null
@@ -241,7 +241,7 @@ namespace LordeVex
             }
         }
 
-        private void frmEnvCustomer_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmPrnCustomer_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The array is allocated only when none was supplied. A supplied array is written into
             // as it is, so one shorter than 12 throws here.
