@@ -398,11 +398,11 @@ namespace LordeVex
             dataGridView1.EndEdit();
             try
             {
-                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter ds = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
+                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter adapter = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
                 // The adapter is built here so it uses connectString rather than the designer's
                 // connection. Any failure leaves the grid with its previous contents.
-                ds.Connection.ConnectionString = connectString;
-                ds.Fill(this.CRMDataSet.CRM);
+                adapter.Connection.ConnectionString = connectString;
+                adapter.Fill(this.CRMDataSet.CRM);
 
             }
             catch { }
@@ -421,9 +421,9 @@ namespace LordeVex
             }
             try
             {
-                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter ds = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
-                ds.Connection.ConnectionString = connectString;
-                ds.Update(this.CRMDataSet.CRM);
+                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter adapter = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
+                adapter.Connection.ConnectionString = connectString;
+                adapter.Update(this.CRMDataSet.CRM);
             }
             catch (Exception ex)
             {
