@@ -197,7 +197,7 @@ namespace LordeVex
             int col = e.ColumnIndex;
             int row = e.RowIndex;
 
-            LordeVexData cns = new LordeVexData();
+            LordeVexData eData = new LordeVexData();
 
             int c = 0;
             if (dg.Columns["CompanyAddress1"] != null)
@@ -206,18 +206,18 @@ namespace LordeVex
                 // Assigning the trimmed value raises CellValueChanged again, and the recursion
                 // ends once AnkLen reports 36 or less. Both address columns are read-only in the
                 // grid, so this limit applies to values set from code, such as in AddCustomer.
-                if (col == c && cns.AnkLen(dg[col, row].Value.ToString()) > 36)
+                if (col == c && eData.AnkLen(dg[col, row].Value.ToString()) > 36)
                 {
-                    dg[col, row].Value = cns.HalfString(dg[col, row].Value.ToString(), 36);
+                    dg[col, row].Value = eData.HalfString(dg[col, row].Value.ToString(), 36);
                 }
             }
 
             if (dg.Columns["CompanyAddress2"] != null)
             {
                 c = dg.Columns["CompanyAddress2"].Index;
-                if (col == c && cns.AnkLen(dg[col, row].Value.ToString()) > 36)
+                if (col == c && eData.AnkLen(dg[col, row].Value.ToString()) > 36)
                 {
-                    dg[col, row].Value = cns.HalfString(dg[col, row].Value.ToString(), 36);
+                    dg[col, row].Value = eData.HalfString(dg[col, row].Value.ToString(), 36);
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace LordeVex
             cRMTableAdapter.Fill(CRMDataSet.CRM);
             FillTable();
 
-            bool bFlag = false;
+            bool bUpdate = false;
 
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
@@ -292,7 +292,7 @@ namespace LordeVex
                 // turns DBNull into "". Every matching row is overwritten, not just the first.
                 if (Convert.ToString(row.Cells["_CompanyName"].Value) == txtCompanyName)
                 {
-                    bFlag = true;
+                    bUpdate = true;
                     // Values go into the grid's bound rows. This method does not call the
                     // adapter's Update.
                     row.Cells["CompanyCode"].Value      = txtCode;
@@ -309,7 +309,7 @@ namespace LordeVex
                 }
             }
 
-            if (!bFlag)
+            if (!bUpdate)
             {
                 CRMDataSet.CRM.Rows.Add();
                 // The new row is the table's last one regardless of the grid's ID sort, because
@@ -454,7 +454,7 @@ namespace LordeVex
         public bool AddCsvData(string[,] CSVMapDB, int CSVLen)
         {
             // Stays true only if every row was added without an exception.
-            bool noooo = true;
+            bool bAllAdded = true;
             string msg = "";
             // CSVMapDB is one column wider than the table, and its last column is never read here.
             int DBCount = CRMDataSet.CRM.Columns.Count;
@@ -503,17 +503,17 @@ namespace LordeVex
                 {
                     // i + 1 counts data lines, so row 1 in the log is the second line of the file.
                     msg += ("CSVファイル" + (i + 1) + "行目　[ID]が入力されていないか、半角英数ではありません。" + Environment.NewLine);
-                    noooo = false;
+                    bAllAdded = false;
                 }
                 catch (ConstraintException)
                 {
                     msg += ("CSVファイル" + (i + 1) + "行目　[ID]が重複しています。" + Environment.NewLine);
-                    noooo = false;
+                    bAllAdded = false;
                 }
                 catch
                 {
                     msg += ("CSVファイル" + (i + 1) + "行目　" + Environment.NewLine);
-                    noooo = false;
+                    bAllAdded = false;
                 }
             }
             // 取り込んだ行をデータベースに書き込んでから読み直す
@@ -522,7 +522,7 @@ namespace LordeVex
             adapter.Update(this.CRMDataSet.CRM);
             FillTable();
 
-            if (!noooo)
+            if (!bAllAdded)
             {
                 if (System.Windows.Forms.DialogResult.Yes ==
                 MessageBox.Show("CSVの読み込みに失敗しました。\n" +
@@ -555,7 +555,7 @@ namespace LordeVex
                     }
                 }
             }
-            return noooo;
+            return bAllAdded;
         }
 
         # endregion
