@@ -699,7 +699,7 @@ namespace LordeVex
                     // A missing ID raises NoNullAllowedException and a duplicate raises
                     // ConstraintException. Each failure is logged under its 1-based CSV row
                     // number, and the remaining rows go on.
-                    DataRow row = this.CRMDataSet.CRM.Rows.Add(dest);
+                    this.CRMDataSet.CRM.Rows.Add(dest);
                 }
                 catch (NoNullAllowedException)
                 {
