@@ -398,11 +398,11 @@ namespace LordeVex
             dataGridView1.EndEdit();
             try
             {
-                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter ds = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
+                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter adapter = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
                 // The adapter is built here so it uses connectString rather than the designer's
                 // connection. Any failure leaves the grid with its previous contents.
-                ds.Connection.ConnectionString = connectString;
-                ds.Fill(this.CRMDataSet.CRM);
+                adapter.Connection.ConnectionString = connectString;
+                adapter.Fill(this.CRMDataSet.CRM);
 
             }
             catch { }
@@ -421,9 +421,9 @@ namespace LordeVex
             }
             try
             {
-                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter ds = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
-                ds.Connection.ConnectionString = connectString;
-                ds.Update(this.CRMDataSet.CRM);
+                LordeVex.CRMDataSetTableAdapters.CRMTableAdapter adapter = new LordeVex.CRMDataSetTableAdapters.CRMTableAdapter();
+                adapter.Connection.ConnectionString = connectString;
+                adapter.Update(this.CRMDataSet.CRM);
             }
             catch (Exception ex)
             {
@@ -699,7 +699,7 @@ namespace LordeVex
                     // A missing ID raises NoNullAllowedException and a duplicate raises
                     // ConstraintException. Each failure is logged under its 1-based CSV row
                     // number, and the remaining rows go on.
-                    DataRow row = this.CRMDataSet.CRM.Rows.Add(dest);
+                    this.CRMDataSet.CRM.Rows.Add(dest);
                 }
                 catch (NoNullAllowedException)
                 {
