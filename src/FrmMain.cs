@@ -348,30 +348,30 @@ namespace LordeVex
                 if (datSelection.nSelect == 1)
                 {
                     // 全て表示
-                    using frmPrnCustomer frmEnvCust1 = new frmPrnCustomer();
-                    frmEnvCust1.GridViewWidth = EnvInfo.PrnCustomerListWidth;
-                    if (frmEnvCust1.ShowDialog() != DialogResult.OK)
+                    using frmPrnCustomer frmPrnCust1 = new frmPrnCustomer();
+                    frmPrnCust1.GridViewWidth = EnvInfo.PrnCustomerListWidth;
+                    if (frmPrnCust1.ShowDialog() != DialogResult.OK)
                     {
                         // The grid width is kept even on cancel, so the next list opens at the
                         // width the user left.
-                        EnvInfo.PrnCustomerListWidth = frmEnvCust1.GridViewWidth;
+                        EnvInfo.PrnCustomerListWidth = frmPrnCust1.GridViewWidth;
                         continue;
                     }
-                    infoCustomeres = frmEnvCust1.infoCustomeres;
-                    EnvInfo.PrnCustomerListWidth = frmEnvCust1.GridViewWidth;
+                    infoCustomeres = frmPrnCust1.infoCustomeres;
+                    EnvInfo.PrnCustomerListWidth = frmPrnCust1.GridViewWidth;
                 }
                 else if (datSelection.nSelect == 2)
                 {
                     // 得意先でデータを取得
-                    using frmPrnCustomer frmEnvCust2 = new frmPrnCustomer();
+                    using frmPrnCustomer frmPrnCust2 = new frmPrnCustomer();
                     // With nSelect 2 the customer form is opened minimized and told to close
                     // itself; SetAllData then supplies every customer without the user picking
                     // any.
-                    frmEnvCust2.bClose = true;
-                    frmEnvCust2.WindowState = FormWindowState.Minimized;
-                    frmEnvCust2.ShowDialog();
-                    frmEnvCust2.SetAllData();
-                    infoCustomeres = frmEnvCust2.infoCustomeres;
+                    frmPrnCust2.bClose = true;
+                    frmPrnCust2.WindowState = FormWindowState.Minimized;
+                    frmPrnCust2.ShowDialog();
+                    frmPrnCust2.SetAllData();
+                    infoCustomeres = frmPrnCust2.infoCustomeres;
                 }
                 else if (datSelection.nSelect == 4)
                 {
