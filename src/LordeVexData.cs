@@ -24,12 +24,12 @@ namespace LordeVex
         public bool InitDocData(ref TypeOfDocument5 docData, ref TypeOfEnvironment6 EnvInfo)
         {
             string defaultDate = "";
-            string defaultJEra = "";
             string defaultJYear = "";
-            string defaultJMonth = "";
+            string defaultMonth = "";
+            string defaultDay = "";
 
             //初期値を現在の日付にする
-            defaultDate = ToJpCalendarString( DateTime.Today, ref defaultJEra, ref defaultJYear, ref defaultJMonth );
+            defaultDate = ToJpCalendarString( DateTime.Today, ref defaultJYear, ref defaultMonth, ref defaultDay );
 
             docData.FileInfo.Version = 256;			//ファイルのバージョン
             docData.FileInfo.memo = "";				//ユーザメモ
