@@ -60,23 +60,23 @@ namespace LordeVex
 
             try
             {
-                object WriteObject = DataIo.ReadFromBinaryFile(filepath);
-                Type wType = WriteObject.GetType();
-                if (wType.Name == "TypeOfDocument")
+                object ReadObject = DataIo.ReadFromBinaryFile(filepath);
+                Type rType = ReadObject.GetType();
+                if (rType.Name == "TypeOfDocument")
                 {
-                    TypeOfDocument DocRead1 = (TypeOfDocument)WriteObject;
+                    TypeOfDocument DocRead1 = (TypeOfDocument)ReadObject;
                     TypeOfDocument3 DocRead3 = new TypeOfDocument3();
                     DocRead3 = DataIo.Change_TypeOfDocument3(DocRead1);
                     tmpData = DataIo.Change_TypeOfDocument5(DocRead3);
                 }
-                else if (wType.Name == "TypeOfDocument3")
+                else if (rType.Name == "TypeOfDocument3")
                 {
-                    TypeOfDocument3 DocRead3 = (TypeOfDocument3)WriteObject;
+                    TypeOfDocument3 DocRead3 = (TypeOfDocument3)ReadObject;
                     tmpData = DataIo.Change_TypeOfDocument5(DocRead3);
                 }
                 else
                 {
-                    tmpData = (TypeOfDocument5)WriteObject;
+                    tmpData = (TypeOfDocument5)ReadObject;
                 }
                 if (tmpData.Detail != null)
                 {
