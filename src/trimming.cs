@@ -102,7 +102,7 @@ namespace LordeVex
                 float y = (pictureBox1.Height - iSize.Height) / 2;
 
                 // 回転処理
-                double rad = (double)newBitMap.TrimAngle / (180 / Math.PI);
+                double rad = newBitMap.TrimAngle / (180 / Math.PI);
                 double cos = Math.Cos(rad);
                 double sin = Math.Sin(rad);
 
