@@ -7,7 +7,7 @@ using Xunit;
 
 namespace LordeVex.Tests
 {
-    /// <summary>読出・保存・履歴・バックアップ (issue 8)</summary>
+    /// <summary>読出・保存・履歴・バックアップ</summary>
     public class FileHistoryBackupTests
     {
         readonly LordeVexData io = new LordeVexData();
