@@ -312,15 +312,13 @@ namespace LordeVex
         public String GetFilePath(String FolderPath, String Filename)
         {
             //FolderPathにFileNameをくっつけたパスを返す
-            String FilePath = FolderPath + sc + Filename;
-            return (FilePath);
+            return (FolderPath + sc + Filename);
         }
 
         public String GetFileName(String FullPath)
         {
             //フルパスからファイル名を返す
-            String Path = FullPath;
-            string[] PathAry = Path.Split(sc);
+            string[] PathAry = FullPath.Split(sc);
             String FileName = PathAry[PathAry.Length - 1];
             FileName = FileName.Remove(FileName.Length - 4, 4);
             return (FileName);
@@ -408,8 +406,7 @@ namespace LordeVex
         public Bitmap ReadFromBitmap(String path)
         {
             //Bitmap型を読み込んで返す
-            Bitmap bmp = new System.Drawing.Bitmap(path);
-            return (bmp);
+            return (new System.Drawing.Bitmap(path));
         }
         public bool SaveComboList(String fname, ref ComboBox cmb)
         {
@@ -424,8 +421,7 @@ namespace LordeVex
             String dirPath = GetDataFolderPath();
             String fPath = dirPath + fname;
 
-            bool ret = SaveCsvFromDt(fPath, dt);
-            return (ret);
+            return (SaveCsvFromDt(fPath, dt));
         }
 
         public bool ReadComboList(String fname, ref ComboBox cmb)
@@ -765,8 +761,7 @@ namespace LordeVex
                 new System.Globalization.CultureInfo("ja-JP", true);
             ci.DateTimeFormat.Calendar = new System.Globalization.JapaneseCalendar();
 
-            String str = dtime.ToString("ggyy年M月d日", ci);
-            return str;
+            return dtime.ToString("ggyy年M月d日", ci);
         }
 
         public string ToJpCalendarString(DateTime dtime, ref string strYY, ref string strMM, ref string strDD)
@@ -789,8 +784,7 @@ namespace LordeVex
             String strMM = string.Format("{0:D2}", System.DateTime.Today.Month);
             String strDD = string.Format("{0:D2}", System.DateTime.Today.Day);
 
-            String strDate = strYY + "/" + strMM + "/" + strDD;
-            return strDate;
+            return strYY + "/" + strMM + "/" + strDD;
         }
 
         public String NumberFilter(String num)
@@ -802,8 +796,7 @@ namespace LordeVex
             try
             {
                 double d = Double.Parse(num);
-                String str = string.Format("{0:N0}", d);
-                return (str);
+                return (string.Format("{0:N0}", d));
             }
             catch
             {
@@ -905,13 +898,10 @@ namespace LordeVex
         public string DecToStr(decimal decVal, int DecLen)
         {
             string strFormat;
-            string strOut;
 
             strFormat = "{0:N" + DecLen.ToString() + "}";
 
-            strOut = string.Format(strFormat, decVal);
-
-            return (strOut);
+            return (string.Format(strFormat, decVal));
         }
 
         //数字の桁数を調整する
