@@ -531,13 +531,13 @@ namespace LordeVex
 
         public bool ReadCsvToDt(String fPath, ref DataTable dt)
         {
-            String sr = "";
+            String csvText = "";
             try
             {
                 using (StreamReader file = new StreamReader(fPath, System.Text.Encoding.GetEncoding("Shift_JIS")))
                 {
-                    sr = file.ReadToEnd();
-                    CsvTextToDt(sr, ref dt);
+                    csvText = file.ReadToEnd();
+                    CsvTextToDt(csvText, ref dt);
                 }
             }
             catch
