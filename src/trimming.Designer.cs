@@ -93,7 +93,7 @@ namespace LordeVex
             this.numericUpDown_angle.Size = new System.Drawing.Size(75, 19);
             this.numericUpDown_angle.TabIndex = 3;
             this.numericUpDown_angle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.numericUpDown_angle.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
+            this.numericUpDown_angle.ValueChanged += new System.EventHandler(this.numericUpDown_angle_ValueChanged);
             // 
             // label1
             // 

@@ -305,7 +305,7 @@ namespace LordeVex
             pictureBox1.Invalidate();
         }
 
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e)
+        private void numericUpDown_angle_ValueChanged(object sender, EventArgs e)
         {
             newBitMap.TrimAngle = (double)numericUpDown_angle.Value;
             pictureBox1.Invalidate();
