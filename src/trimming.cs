@@ -102,7 +102,7 @@ namespace LordeVex
                 float y = (pictureBox1.Height - iSize.Height) / 2;
 
                 // 回転処理
-                double rad = (double)newBitMap.TrimAngle / (180 / Math.PI);
+                double rad = newBitMap.TrimAngle / (180 / Math.PI);
                 double cos = Math.Cos(rad);
                 double sin = Math.Sin(rad);
 
@@ -305,7 +305,7 @@ namespace LordeVex
             pictureBox1.Invalidate();
         }
 
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e)
+        private void numericUpDown_angle_ValueChanged(object sender, EventArgs e)
         {
             newBitMap.TrimAngle = (double)numericUpDown_angle.Value;
             pictureBox1.Invalidate();
